@@ -1,0 +1,4444 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.Collections;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Per-level controller. Awake reads stored settings and sizes the camera and GUI, and Start spawns
+/// the first creature. Each frame it routes mouse input (onPC) or touch input, drives the camera,
+/// and runs the end-of-level scoring and menu sequence. The static fields are shared with other
+/// scripts and keep their values across scene loads, so Start and the restart path reset them.
+/// </summary>
+[Serializable]
+public class MainLevelScript : MonoBehaviour
+{
+	public bool CamDebug;
+	public bool StaticCamera;
+
+	public bool CamFollowY;
+	public bool CamFollowX;
+
+	public bool CamCanZoomBig;
+	public float CamZoomDepthBig;
+	public bool DramaticZoomInAllowed;
+	public float DramaticZoomInDepth;
+	public float DramaticZoomInReturnTime;
+	public float ManualPinchModifier;
+	public bool StartPinch;
+
+	Vector2 curMiddlePoint;
+	Vector2 prevMiddlePoint;
+	float dragFactor;
+	Vector2 camDrag;
+	public bool threefingerdrag;
+
+	public bool threefingerActive;
+	public int PreventZeroFingersMistake;
+
+	public float CamZoomSpeed;
+	public float CamFollowSpeed;
+	public float CamFollowSpeedZoomOut;
+	public float CamXYFollowSpeed;
+
+	public float CamZoomBackTime;
+	public float CamZoomDepth;
+
+	public bool CamEndMove;
+	public Vector3 CamEndPos;
+	public int EndMenuDelay;
+	public int CamEndZoomin;
+
+	public bool CamLaunchpadCenter;
+	public int CamX;
+	public int CamY;
+	public bool CamLaunchpadReturn;
+	public bool CamLaunchpadReturnX;
+	public bool CamLaunchpadReturnY;
+	public bool CamLaunchpadReturnZoom;
+
+	public bool CamSlowMove;
+	public int CamSlowMoveModifier;
+	public float CamWaitTime;
+	public Vector3 ActiveBullPos;
+
+	public bool CamLaunchpadCenterNow;
+
+	public bool ZoomOutWhenShooting;
+
+	public Transform myTransform;
+	Vector2 CamVelocity;
+	public float CamSizeVel;
+	public float GluddleDamp;
+
+	public bool BorderReached;
+	public int PinchZoom;
+	public int PinchZoom2;
+	public bool scrollwheeling;
+	public Vector3 BorderBoxSize;
+	public Vector3 Gravity;
+	public bool GravityShift;
+	[NonSerialized]
+	public static int GravityTransfer;
+	[NonSerialized]
+	public static bool ChangeGravity;
+	[NonSerialized]
+	public static bool GotoZero;
+	[NonSerialized]
+	public static bool GotoMinus180;
+	[NonSerialized]
+	public static int GravityY;
+
+	public float GluddlePower;
+	public float startAngle;
+	public float extraPower;
+	public GameObject Bullet;
+	public GameObject Hinge;
+
+	public int Halfrate;
+	public int Halfrate2;
+	public int Halfrate44;
+
+	public float CamMainPosX;
+	public float CamMainPosY;
+	public float CamMainPosOSize;
+
+	[NonSerialized]
+	public static float Timenow;
+	public bool GluddleSick;
+	[NonSerialized]
+	public static bool GluddleExcited;
+	public bool InSpace;
+	public int state;
+	public float ScreenWidth;
+	public float ScreenHeight;
+	public bool arrowdrag;
+	public bool mousearrowdrag;
+	public float rotatespeed;
+	public Vector3 shootangle;
+	public GameObject ArrowCircle;
+	public GameObject CamMain;
+	public int OldDevice;
+	public int LiteVersion;
+
+	public int showhicheck;
+	public int rotatedir;
+	public int rotateaxis;
+	public bool rotatelock;
+
+	public Rigidbody gluddle;
+	public Rigidbody gluddleClone;
+	public Material[] gluddletypes;
+	public float MaxPosX;
+	public float MinPosX;
+	public float MaxPosY;
+	public float MinPosY;
+
+	public GameObject sticker;
+
+	public int SwitchBallCount;
+	public int SwitchBallOnCount;
+
+	public int lastColor;
+	[NonSerialized]
+	public static int newColor;
+
+	public int stars;
+	public int thislevel;
+	public int maxAllowedLevel;
+	public int LevelOffset;
+	public int nextlevel;
+	public string NameOfThisLevel;
+	[NonSerialized]
+	public static bool onPC;
+	public int TutorialState;
+
+	public GameObject FoundTension;
+
+	public bool GluddleGlued;
+	public bool GluddleJustUnglued;
+
+	public bool CamWait;
+	public bool RelaunchBool;
+	public GameObject hit;
+	public bool gluddleTouch;
+	public bool bulltouch;
+	public bool bulltouchflag;
+	public GameObject touchedGluddle;
+	public GameObject gluddleSelection;
+	public GameObject gluddleSelection_clone;
+	public bool gluddleRemoving;
+	public AudioClip[] FreezeSounds;
+	public AudioClip[] ExcitedSounds2;
+	public int ExcitedNumber;
+	public AudioClip[] FreezeVoiceSounds;
+	public AudioClip[] LaunchSounds;
+	public AudioClip[] ImpatientSounds;
+	public AudioClip[] TouchGluddleSounds;
+	public AudioClip[] EasterEgg;
+	public AudioClip[] BullTouchSounds;
+	public bool justlaunched;
+	public GUISkin PauseSkin;
+	public Texture EmptyTexture;
+	public bool ButtonTouch;
+	public Rect PauseMenuRect;
+	public bool PauseMenuOn;
+	public float PauseLeft;
+	public float PauseTop;
+	public float PauseVspacer;
+	public float PauseButtonWidth;
+	public float PauseButtonHeight;
+	public float PauseButtonSize;
+	public float LeftSpacer;
+	public float hratio;
+	public float wratio;
+	public float hcalc;
+	public float vcalc;
+	public float endbuttonh;
+	public float endbuttonw;
+
+	public bool TouchEnded;
+
+	public float PrevGluddleSpeed;
+	public float GluddleSpeed;
+	[NonSerialized]
+	public static int Ammo;
+
+	public bool Endlevel;
+	public int BullFlaggy;
+	public ParticleAnimator freezeburst;
+	public ParticleAnimator disappear;
+	public int RotateGluddleCount;
+	public GameObject FingerCircle;
+	public Material[] FingerSkins;
+	public Material[] ArrowSkins;
+	public int BullsEyeCounter;
+	public bool EndMenuToggle;
+	public int PersonalRecord;
+	public int BouncesPerSecond;
+	public bool BounceCheck;
+	public int NumOfGluddles;
+	[NonSerialized]
+	public static int NumOfOis;
+	[NonSerialized]
+	public static int NumOfCoins;
+	[NonSerialized]
+	public static int BreakingBackThislevel;
+	[NonSerialized]
+	public static int DeepImpactThislevel;
+	[NonSerialized]
+	public static int DemonstrationThislevel;
+	[NonSerialized]
+	public static int AvalancheThislevel;
+	[NonSerialized]
+	public static int BallerinaThislevel;
+	[NonSerialized]
+	public static int OccupyThislevel;
+	public int NumOfRevivedGluddle;
+
+	public bool interAction;
+
+	public bool downCatch;
+	public bool clickCatch;
+	public bool launchCatch;
+	public bool stickerCatch;
+	public bool InPortal;
+	public bool gluddleRoto;
+	public bool doubleclickcatch;
+	public bool launchcatchcatch;
+	public bool freezeclickcatch;
+	public bool spawncatch;
+	public int NotOnScreenClick;
+	public int controlMethod;
+	public bool cursortouch;
+	public Transform objecthit;
+	public Transform touchedBull;
+
+	public MusicScript musicScript;
+	public GluddleScript gluddleScript;
+
+	public GameObject levelSelectmenu;
+	public GameObject levelSelectmenu_Clone;
+	public int TimeStartoffset;
+	public int HiTime;
+	public string PausebuttonStyle;
+	public LevelTitles leveltitles;
+	public UnityScript.Lang.Array levelchallengetime2;
+	public UnityScript.Lang.Array levelchallengenumber2;
+	public int levelchallenge_number;
+	public int levelchallenge_time;
+	public GameObject BestNewGluddle;
+	public GameObject BestNewTime;
+	public GameObject GluddleChallenge;
+	public GameObject TimeChallenge;
+
+	public bool ZoomNow;
+	[NonSerialized]
+	public static bool ZoomInNow2;
+	[NonSerialized]
+	public static bool ZoomOutNow;
+	public bool ZoomBigNow;
+
+	public Transform mouseobjecthit;
+	public float CamSize;
+	public int InBullRange;
+	public GameObject BorderBox;
+
+	public float CamLeftMax;
+	public float CamRightMax;
+	public float CamTopMax;
+	public float CamBottomMax;
+	public bool LeftBorderReached;
+	public bool RightBorderReached;
+	public bool TopBorderReached;
+	public bool BottomBorderReached;
+	public float CamWidthHalf;
+	public float CamHeightHalf;
+	public Vector3 Camlefttop;
+	public Vector3 Camrightbottom;
+	public float Cheight;
+	public float Cwidth;
+	public Camera CamMain2;
+	public GameObject Launchpad;
+	public GameObject Background;
+	public backgroundcamscript backgroundScript;
+	public LineRenderer Line;
+	public LineRenderer sightLine1;
+	public int numVertices;
+	public int maxnumofvertices;
+	public float segmentScale;
+	GameObject hitObject1;
+	Vector3[] positions1;
+	public GameObject Dot;
+	public GameObject[] Dots;
+	public bool ThereArePortals;
+
+	Vector3 dVec;
+
+
+	float minDist;
+	float maxDist;
+	float moveFactor;
+	public bool pinch;
+	public bool pinchblock;
+	object nTouch;
+
+
+	Touch touch1;
+	Touch touch2;
+	Touch touch3;
+	Vector2 curDist;
+	Vector2 prevDist;
+	float slide;
+	float mag;
+	public bool OverridePauseButton;
+	public bool LightPauseButton;
+	public bool RestartWaiting;
+	public int numBull;
+	public int SceneryPoints;
+	public Vector3 BullReboundSpot;
+	public Vector3 PreviousBullReboundSpot;
+	public int StylePoints;
+	public int BullscoreMultiplyer;
+	public int BullhitCounter;
+	public GameObject BullBadge;
+	Vector3 velocity;
+	public int ShowChallengePopups;
+	public int DisableCameraShake;
+	public Font Font2;
+	public int HiResPref;
+	[NonSerialized]
+	public static float shakeInt;
+	public float decrease = 8f;
+	public float magnitude = 2f;
+
+	/// <summary>
+	/// These are only defaults; Unity replaces public fields with the values saved on the component
+	/// after construction.
+	/// </summary>
+	public MainLevelScript()
+	{
+		PauseMenuRect = new Rect(0f, 0f, ScreenWidth, ScreenHeight);
+		BounceCheck = true;
+		levelchallengetime2 = new UnityScript.Lang.Array();
+		levelchallengenumber2 = new UnityScript.Lang.Array();
+		numVertices = 10;
+		segmentScale = 3f;
+		velocity = Vector3.zero;
+	}
+	
+	public virtual void Awake()
+	{
+		LiteVersion = PlayerPrefs.GetInt("LiteVersion");
+		HiResPref = PlayerPrefs.GetInt("HiRes");
+		// A near-zero time scale holds physics and scaled timers almost still until Start sets it
+		// back to 1.
+		Time.timeScale = 0.0000000001f;
+		DisableCameraShake = PlayerPrefs.GetInt("DisableCameraShake");
+		ShowChallengePopups = PlayerPrefs.GetInt("ShowChallengePopups");
+		// The stored preference is overwritten here, so SetScore always clears showhicheck and
+		// schedules only the end menu.
+		ShowChallengePopups = 0;
+		// This runs after Awake has finished, so numBull, which LoadExcitedSounds reads, is
+		// already counted.
+		Invoke("LoadExcitedSounds", 0.5f);
+		OldDevice = PlayerPrefs.GetInt("OldDevice");
+		UnityScript.Lang.Array a = (UnityScript.Lang.Array)Resources.FindObjectsOfTypeAll(typeof(GameObject));
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("num of gameobjects " + a.length);
+		}
+		useGUILayout = false;
+		myTransform = transform;
+		// The depth is doubled on every load, so the inspector value is half the depth that gets
+		// applied.
+		CamZoomDepth = CamZoomDepth * 2;
+		Physics.gravity = Gravity;
+		GameObject[] array = GameObject.FindGameObjectsWithTag("BullDestroy");
+		foreach (GameObject gameObject in array)
+		{
+			// Only clones with exactly this name are removed; other objects with the same tag are
+			// kept.
+			if (gameObject.name == "BullDestroy(Clone)")
+			{
+				UnityEngine.Object.Destroy(gameObject);
+				bool isDebugBuild2 = Debug.isDebugBuild;
+				if (isDebugBuild2)
+				{
+					Debug.Log("Bulldestroy in this level! Removed for You!");
+				}
+			}
+		}
+		if (GameObject.Find("GravityshiftBall"))
+		{
+			GravityShift = true;
+		}
+		// The bullseye count is taken once at load. ExcitedNumber then points at the last of
+		// numBull clip slots and counts down in PlayExcitedSound. With no bullseyes it starts at
+		// -1.
+		numBull = GameObject.FindGameObjectsWithTag("bullseye").Length;
+		bool isDebugBuild3 = Debug.isDebugBuild;
+		if (isDebugBuild3)
+		{
+			Debug.Log("numBull " + numBull);
+		}
+		ExcitedNumber = numBull - 1;
+		CamMain2 = Camera.main;
+		Launchpad = GameObject.Find("Launchpad");
+		Background = GameObject.Find("Background");
+		backgroundScript = (backgroundcamscript)Background.GetComponent(typeof(backgroundcamscript));
+
+		// Border limits are only measured when the camera follows. Otherwise BorderBoxSize keeps
+		// whatever the component holds.
+		if (CamFollowY || CamFollowX)
+		{
+			CamLaunchpadCenter = true;
+			Cheight = 2f * Camera.main.orthographicSize;
+			Cwidth = Cheight * Camera.main.aspect;
+			BorderBox = GameObject.Find("BorderBox");
+			BorderBoxSize = BorderBox.transform.localScale;
+			// A box centred at x 10 with scale 40 gives left 10 - 20 = -10 and right 10 + 20 = 30.
+			CamLeftMax = BorderBox.transform.position.x - BorderBoxSize.x * 0.5f;
+			CamRightMax = BorderBox.transform.position.x + BorderBoxSize.x * 0.5f;
+			CamBottomMax = BorderBox.transform.position.y - BorderBoxSize.y * 0.5f;
+			CamTopMax = BorderBox.transform.position.y + BorderBoxSize.y * 0.5f;
+		}
+		// A box wider than 1.5 times its height sizes the pinch zoom from its width, otherwise
+		// from its height. For 60x30, 60 > 45 gives 60/3 - M = 20 - M. For 30x40 it gives 40/2 - M
+		// = 20 - M. The result is truncated to int.
+		if (!(BorderBoxSize.x <= BorderBoxSize.y + BorderBoxSize.y / 2f))
+		{
+			PinchZoom = (int)(BorderBoxSize.x / 3f - ManualPinchModifier);
+			bool isDebugBuild4 = Debug.isDebugBuild;
+			if (isDebugBuild4)
+			{
+				Debug.Log("BorderBoxX>Y");
+			}
+		}
+		else
+		{
+			PinchZoom = (int)(BorderBoxSize.y / 2f - ManualPinchModifier);
+			bool isDebugBuild5 = Debug.isDebugBuild;
+			if (isDebugBuild5)
+			{
+				Debug.Log("BorderBoxY>X");
+			}
+		}
+		bool isDebugBuild6 = Debug.isDebugBuild;
+		if (isDebugBuild6)
+		{
+			Debug.Log("PinchZoom " + PinchZoom);
+		}
+		// Halved once per load, so the inspector value is twice the speed in use.
+		CamZoomSpeed /= 2;
+		interAction = false;
+		if (OverridePauseButton)
+		{
+			if (LightPauseButton)
+			{
+				PausebuttonStyle = "Pausebuttonlight";
+			}
+			else
+			{
+				PausebuttonStyle = "Pausebuttondark";
+			}
+		}
+		else if (backgroundcamscript.PausebuttonImg == 1)
+		{
+			PausebuttonStyle = "Pausebuttondark";
+		}
+		else
+		{
+			PausebuttonStyle = "Pausebuttonlight";
+		}
+		LevelOffset = 5;
+		// The level number is the scene index minus 5, so scene 12 is level 7. nextlevel is taken
+		// before the fallback below, so it always equals this scene index minus 4.
+		thislevel = Application.loadedLevel - LevelOffset;
+		bool isDebugBuild7 = Debug.isDebugBuild;
+		if (isDebugBuild7)
+		{
+			Debug.Log("The loaded level is " + Application.loadedLevel);
+		}
+		NameOfThisLevel = PlayerPrefs.GetString("LoadedLevelName");
+		bool isDebugBuild8 = Debug.isDebugBuild;
+		if (isDebugBuild8)
+		{
+			Debug.Log(NameOfThisLevel);
+		}
+		nextlevel = thislevel + 1;
+		// Scenes at index 5 or lower get level 56 and are not stored as LastPlayed.
+		if (thislevel > 0)
+		{
+			PlayerPrefs.SetInt("LastPlayed", thislevel);
+		}
+		else
+		{
+			thislevel = 56;
+			bool isDebugBuild9 = Debug.isDebugBuild;
+			if (isDebugBuild9)
+			{
+				Debug.Log("standardlevel 56");
+			}
+		}
+		// Levels 1 to 55 always use a fixed camera, whatever the follow flags say.
+		if (thislevel <= 55)
+		{
+			bool isDebugBuild10 = Debug.isDebugBuild;
+			if (isDebugBuild10)
+			{
+				Debug.Log("below or equal to 55, staticCam!");
+			}
+			StaticCamera = true;
+		}
+		// A level that follows on neither axis also uses a fixed camera, so pinch, drag and border
+		// code never runs for it.
+		if (!CamFollowX && !CamFollowY)
+		{
+			StaticCamera = true;
+		}
+		// Outside these two scenes the tutorial state is at least 1. NextLevelTrigger reads 1 as
+		// the first tutorial step.
+		if (Application.loadedLevelName != "tutorial" && Application.loadedLevelName != "levelselect_final")
+		{
+			TutorialState = PlayerPrefs.GetInt("TutorialState");
+			if (TutorialState == 0)
+			{
+				TutorialState = 1;
+			}
+		}
+		// GetInt returns 0 for a missing key. 0 means no record yet, and 999 lets any launch count
+		// beat it.
+		PersonalRecord = PlayerPrefs.GetInt("min" + thislevel);
+		if (PersonalRecord == 0)
+		{
+			PersonalRecord = 999;
+		}
+		// With no stored value the first level is the highest unlocked.
+		maxAllowedLevel = PlayerPrefs.GetInt("MaxLevel");
+		if (maxAllowedLevel == 0)
+		{
+			maxAllowedLevel = 1;
+		}
+		int num = 0;
+		Screen.sleepTimeout = num;
+
+		// Exact model string match only. The orthographic size and camera height are then fixed
+		// for this device.
+		if (SystemInfo.deviceModel == "iPad") {
+			CamMain2.orthographicSize = 11.3f;
+			int num2 = 1;
+			Vector3 position = CamMain2.transform.position;
+			position.y = num2;
+			CamMain2.transform.position = position;
+		}
+		// Truncated to whole units. On axes that do not follow, shake in Update wobbles around
+		// these values, so the camera settles back on them.
+		CamX = (int)Camera.main.transform.position.x;
+		CamY = (int)Camera.main.transform.position.y;
+		bool isDebugBuild11 = Debug.isDebugBuild;
+		if (isDebugBuild11)
+		{
+			Debug.Log("This level is " + thislevel);
+		}
+		ScreenWidth = Screen.width;
+		ScreenHeight = Screen.height;
+		if (OldDevice == 1)
+		{
+			Application.targetFrameRate = 45;
+		}
+		else
+		{
+			Application.targetFrameRate = 60;
+		}
+		// Scale factors against a 960x640 layout. A 1920x1280 screen gives 2 and 2.
+		hcalc = 0.0010416667f * ScreenWidth;
+		vcalc = 0.0015625f * ScreenHeight;
+		float num7 = ScreenHeight / ScreenWidth;
+		// Height over width below 0.6 counts as a wide screen. 1136x640 gives 0.563 and a button
+		// height of width/12, about 95 px. 1024x768 gives 0.75 and width/8, 128 px.
+		if (!(num7 >= 0.6f))
+		{
+			bool isDebugBuild12 = Debug.isDebugBuild;
+			if (isDebugBuild12)
+			{
+				Debug.Log("Probably 16:9 device - " + num7);
+			}
+			PauseButtonHeight = 0.08333334f * ScreenWidth;
+			PauseVspacer = 0.08328125f * ScreenHeight;
+		}
+		else
+		{
+			PauseButtonHeight = 0.125f * ScreenWidth;
+			PauseVspacer = 0.08328125f * ScreenHeight;
+		}
+		PauseLeft = 0.090625f * ScreenWidth;
+		PauseTop = 0.05546875f * ScreenHeight;
+		PauseButtonWidth = 0.8333333f * ScreenWidth;
+		PauseButtonSize = 0.104166664f * ScreenWidth;
+		LeftSpacer = 0.29f * ScreenWidth;
+		// At a height of 1280, hratio is 0.5 and endbuttonh becomes 40.
+		hratio = 640f / ScreenHeight;
+		if (hratio == 0)
+		{
+			hratio = 1f;
+		}
+		wratio = 960f / ScreenHeight;
+		if (wratio == 0)
+		{
+			wratio = 1f;
+		}
+		endbuttonh = 80f * hratio;
+		endbuttonw = 120f * wratio;
+		InPortal = false;
+		controlMethod = 5;
+		EndMenuToggle = false;
+		RotateGluddleCount = 0;
+		clickCatch = false;
+		launchCatch = false;
+		stickerCatch = false;
+		gluddleTouch = false;
+		gluddleRoto = false;
+		doubleclickcatch = false;
+		launchcatchcatch = false;
+		freezeclickcatch = false;
+		GluddleGlued = false;
+		rotatespeed = 24f;
+		cursortouch = false;
+		// A single selection marker is parked off screen at x -500. Show/HideSelection move it and
+		// toggle its renderer instead of creating new ones.
+		gluddleSelection_clone = (GameObject)UnityEngine.Object.Instantiate(gluddleSelection, new Vector3(-500f, 0f, 3f), Quaternion.identity);
+		InBullRange = 0;
+		gluddleRemoving = false;
+		ArrowCircle = GameObject.Find("Arrow");
+		if (GameObject.Find("Portal_Orange") != null)
+		{
+			ThereArePortals = true;
+		}
+		pinch = false;
+		dVec = Vector3.zero;
+		minDist = 10f;
+		maxDist = 30f;
+		moveFactor = 1f;
+		// Three-finger drag moves the camera 0.05 units per pixel, opposite to the finger. 20 px
+		// moves it 1 unit.
+		dragFactor = 0.05f;
+		if (GameObject.Find("AntiGravity"))
+		{
+			InSpace = true;
+			bool isDebugBuild13 = Debug.isDebugBuild;
+			if (isDebugBuild13)
+			{
+				Debug.Log("we're in space!");
+			}
+		}
+	}
+
+	/// <summary>
+	/// Start resets the per-level static counters, because statics survive a scene reload while
+	/// instance fields do not.
+	/// </summary>
+	public virtual void Start()
+	{
+		TouchEnded = true;
+		BreakingBackThislevel = 0;
+		DeepImpactThislevel = 0;
+		DemonstrationThislevel = 0;
+		AvalancheThislevel = 0;
+		BallerinaThislevel = 0;
+		OccupyThislevel = 0;
+		SceneryPoints = 0;
+		StylePoints = 0;
+		BullscoreMultiplyer = 0;
+		BullhitCounter = 0;
+		GotoMinus180 = false;
+		GotoZero = false;
+		GravityTransfer = 0;
+		ChangeGravity = false;
+		// Stored truncated to int. LateUpdate compares this whole number against the base gravity
+		// to decide when a flip is done.
+		GravityY = (int)Physics.gravity.y;
+		// Used below as a SmoothDamp smooth time, so an inspector value of 2 gives 0.2 s.
+		CamXYFollowSpeed *= 0.1f;
+		CamSize = Camera.main.orthographicSize;
+		hit = GameObject.Find("Arrow");
+		// Everything except the iPhone and Android players, the editor included, takes the mouse
+		// path in Update.
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+		{
+			onPC = false;
+		}
+		else if (Application.platform == RuntimePlatform.Android)
+		{
+			onPC = false;
+		}
+		else
+		{
+			onPC = true;
+		}
+		musicScript = (MusicScript)Camera.main.GetComponent(typeof(MusicScript));
+		AudioListener.volume = 1f;
+		shootangle = new Vector3(0f, 0f, startAngle);
+		GameObject.Find("Arrow").transform.eulerAngles = shootangle;
+		BounceCheck = true;
+		downCatch = false;
+		BullsEyeCounter = GameObject.FindGameObjectsWithTag("bullseye").Length;
+		SwitchBallCount = GameObject.FindGameObjectsWithTag("switchball").Length;
+		SwitchBallOnCount = 0;
+		NumOfGluddles = 0;
+		NumOfOis = 0;
+		NumOfCoins = 0;
+		Ammo = 0;
+		leveltitles = (LevelTitles)GetComponent(typeof(LevelTitles));
+		levelchallengetime2 = leveltitles.levelchallengetime;
+		// The challenge table is indexed by level number, so it must hold at least thislevel + 1
+		// entries, which is 57 for the level 56 fallback.
+		levelchallenge_time = RuntimeServices.UnboxInt32(levelchallengetime2[thislevel]);
+		positions1 = new Vector3[numVertices];
+		sightLine1 = (LineRenderer)UnityEngine.Object.Instantiate(Line, new Vector3(-100f, -100f, 3f), Quaternion.identity);
+		sightLine1.renderer.enabled = false;
+		// Ten dots are created and written into Dots, so the Dots array must already have at least
+		// ten slots.
+		for (int i = 0; i < 10; i++)
+		{
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Dot, new Vector3(-100f, -100f, 3f), Quaternion.identity);
+			gameObject.gameObject.transform.Rotate(-90f, 0f, 0f);
+			Color color = gameObject.renderer.material.color;
+			if (PausebuttonStyle == "Pausebuttondark")
+			{
+				// Alpha fades along the path. The dark style goes from 0.8 down to 0.08 at the
+				// tenth dot, the light style from 0.5 down to 0.05.
+				color.a = 0.8f - (float)i * 0.08f;
+			}
+			else
+			{
+				color.a = 0.5f - (float)i * 0.05f;
+			}
+			gameObject.renderer.material.color = color;
+			Dots[i] = gameObject.gameObject;
+		}
+		if (InSpace)
+		{
+			HideLine();
+		}
+		// The coroutine runs up to its first yield right away. If the colour loop has to retry,
+		// the creature appears a frame or more later.
+		StartCoroutine(SpawnGluddle());
+		MaxPosX = CamRightMax;
+		MinPosX = CamLeftMax;
+		MaxPosY = CamTopMax;
+		MinPosY = CamBottomMax;
+		if (CamLaunchpadCenter)
+		{
+			CamLaunchpadCenterNow = true;
+		}
+		else
+		{
+			CamLaunchpadCenterNow = false;
+		}
+		if (StartPinch)
+		{
+			backgroundScript.SmallerBG();
+			pinch = true;
+			Invoke("Unpinch", 4f);
+		}
+		AudioListener.pause = false;
+		// Time is restored only after the creature, dots and camera flags are set up.
+		Time.timeScale = 1f;
+		justlaunched = true;
+		// This clears the input locks now. The spawn schedules a second MakeActive 0.2 s later.
+		MakeActive();
+	}
+
+	/// <summary>
+	/// Ends the opening overview zoom. It does nothing while pinchblock is set, and only
+	/// ResetPinchBlock clears that.
+	/// </summary>
+	public virtual void Unpinch()
+	{
+		if (pinch && !pinchblock)
+		{
+			StartPinch = false;
+			pinch = false;
+			backgroundScript.LargerBGNOW();
+		}
+	}
+
+	/// <summary>
+	/// Window callback; it runs on every GUI pass while paused, so the near-zero time scale and
+	/// audio pause are reapplied each pass. Invoke timers use scaled time, so pending invokes stay
+	/// held while paused. Screens narrower than 800 px use the Custom styles and go straight to the
+	/// gen3 level select.
+	/// </summary>
+	public virtual void ShowPauseMenu(int windowID)
+	{
+		Time.timeScale = 1E-08f;
+		AudioListener.pause = true;
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("PauseButtonHeight " + PauseButtonHeight);
+		}
+		if (Screen.width < 800)
+		{
+			GUI.Box(new Rect(PauseLeft, PauseTop, PauseButtonWidth, PauseButtonHeight + 20f), "Level " + thislevel + "\n" + NameOfThisLevel + string.Empty, "CustomBox");
+			GUI.skin = PauseSkin;
+			if (!RestartWaiting)
+			{
+				if (GUI.Button(new Rect(LeftSpacer, 2f * PauseTop + PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Resume", "CustomButton"))
+				{
+					GC.Collect();
+					Time.timeScale = 1f;
+					AudioListener.pause = false;
+					PauseMenuOn = false;
+					// justlaunched is true from Start until the first launch, and again for 0.3 s
+					// of scaled time after each launch. Resuming inside that window puts the
+					// creature back on the launchpad.
+					if (justlaunched)
+					{
+						RespawnGluddle();
+					}
+				}
+				if (GUI.Button(new Rect(LeftSpacer, 3f * PauseTop + 2f * PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Restart", "CustomButton"))
+				{
+					// RestartWaiting stops the buttons from being drawn again while the reload is
+					// pending, so a second press cannot fire.
+					RestartWaiting = true;
+					StoreStats();
+					GravityTransfer = 0;
+					GotoMinus180 = false;
+					GotoZero = false;
+					Camera.main.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+					Application.LoadLevel(Application.loadedLevel);
+				}
+				if (GUI.Button(new Rect(LeftSpacer, 4f * PauseTop + 3f * PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Menu", "CustomButton"))
+				{
+					StoreStats();
+					musicScript.MusicState = 5;
+					PauseMenuOn = false;
+					state = 3;
+					Application.LoadLevel("levelselect_final_gen3");
+				}
+			}
+		}
+		else
+		{
+			GUI.Box(new Rect(PauseLeft, PauseTop, PauseButtonWidth, PauseButtonHeight + 20f), "Level " + thislevel + "\n" + NameOfThisLevel + string.Empty);
+			GUI.skin = PauseSkin;
+			if (HiResPref == 1)
+			{
+				GUI.skin.font = Font2;
+			}
+			if (!RestartWaiting)
+			{
+				if (GUI.Button(new Rect(LeftSpacer, 2f * PauseTop + PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Resume"))
+				{
+					GC.Collect();
+					Time.timeScale = 1f;
+					AudioListener.pause = false;
+					PauseMenuOn = false;
+					if (justlaunched)
+					{
+						RespawnGluddle();
+					}
+				}
+				if (GUI.Button(new Rect(LeftSpacer, 3f * PauseTop + 2f * PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Restart"))
+				{
+					RestartWaiting = true;
+					StoreStats();
+					GotoMinus180 = false;
+					GotoZero = false;
+					Camera.main.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+					GravityTransfer = 0;
+					if (OldDevice == 1)
+					{
+						Application.LoadLevel(Application.loadedLevel);
+					}
+					else
+					{
+						GC.Collect();
+						Application.LoadLevel(Application.loadedLevel);
+					}
+				}
+				if (GUI.Button(new Rect(LeftSpacer, 4f * PauseTop + 3f * PauseButtonHeight, PauseButtonWidth / 2f, PauseButtonHeight), "Menu"))
+				{
+					StoreStats();
+					musicScript.MusicState = 5;
+					PauseMenuOn = false;
+					state = 3;
+					// Old devices pass through a transfer scene. It reads its target scene from
+					// GotoLevel, which must be written before loading.
+					if (OldDevice == 1)
+					{
+						PlayerPrefs.SetString("GotoLevel", "levelselect_final_gen3");
+						Application.LoadLevel("transfer_olddevice");
+					}
+					else
+					{
+						GC.Collect();
+						Application.LoadLevel("levelselect_final");
+					}
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// While the menu is up, ButtonTouch stays set every GUI pass, so Update does not treat the
+	/// release of a menu press as a launch. The next press clears it.
+	/// </summary>
+	public virtual void OnGUI()
+	{
+		if (PauseMenuOn)
+		{
+			ButtonTouch = true;
+			useGUILayout = true;
+			GUI.skin = PauseSkin;
+			if (!Endlevel)
+			{
+				// After the level ends the same window is drawn with the empty DoWindow0, giving a
+				// shade with no buttons.
+				GUI.Window(0, new Rect(0f, 0f, ScreenWidth, ScreenHeight), ShowPauseMenu, EmptyTexture);
+			}
+			else
+			{
+				GUI.Window(0, new Rect(0f, 0f, ScreenWidth, ScreenHeight), DoWindow0, EmptyTexture);
+				bool isDebugBuild = Debug.isDebugBuild;
+				if (isDebugBuild)
+				{
+					Debug.Log("show shade from menu");
+				}
+			}
+		}
+		else if (!Endlevel)
+		{
+			GUI.skin = PauseSkin;
+			PauseMenuOn = GUI.Toggle(new Rect(0f, 0f, PauseButtonSize, PauseButtonSize), PauseMenuOn, string.Empty, PausebuttonStyle);
+		}
+	}
+	
+	public virtual void DoWindow0(int windowID)
+	{
+	}
+
+	/// <summary>
+	/// The body runs on every second fixed step: Halfrate alternates 0 and 1. Time.deltaTime read
+	/// inside FixedUpdate is the fixed step, so Timenow holds the fixed step length, which Update
+	/// uses for SmoothDamp times and rotation.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		Timenow = Time.deltaTime;
+		if (Halfrate != 1)
+		{
+			Halfrate++;
+			return;
+		}
+		Halfrate = 0;
+		if (GravityShift)
+		{
+			// The camera rotation flag drops once the transfer angle reaches either end of its 0
+			// to -180 range.
+			if (GravityTransfer >= 0 || GravityTransfer <= -180)
+			{
+				ChangeGravity = false;
+			}
+			GravityY = (int)Physics.gravity.y;
+		}
+	}
+
+	/// <summary>
+	/// Resets camera return state for a new shot. It does nothing while pinching, so a user zoom is
+	/// not undone.
+	/// </summary>
+	public virtual void ReturnToInnocence()
+	{
+		if (pinch)
+		{
+			return;
+		}
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("ReturnToInnocence");
+		}
+		if (CamCanZoomBig)
+		{
+			CamLaunchpadReturn = true;
+			CamLaunchpadReturnX = false;
+			CamLaunchpadReturnY = false;
+			CamLaunchpadReturnZoom = false;
+		}
+		else
+		{
+			CamLaunchpadReturnX = false;
+			CamLaunchpadReturnY = false;
+			CamLaunchpadReturnZoom = false;
+		}
+		// Levels that recentre on the launchpad keep their zoom flags, and the rest clear every
+		// zoom request.
+		if (CamLaunchpadCenter)
+		{
+			CamLaunchpadCenterNow = true;
+		}
+		else
+		{
+			CamLaunchpadReturn = true;
+			CamLaunchpadReturnX = false;
+			CamLaunchpadReturnY = false;
+			CamLaunchpadReturnZoom = false;
+			InBullRange = 0;
+			ZoomNow = false;
+			ZoomBigNow = false;
+			ZoomOutNow = false;
+		}
+	}
+
+	public virtual void CamWaitTrue()
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("CamWait");
+		}
+		// Update skips camera following while CamWait is set, so the camera holds still for
+		// CamWaitTime seconds.
+		CamWait = true;
+		Invoke("CamWaitFalse", CamWaitTime);
+	}
+
+	public virtual void CamWaitFalse()
+	{
+		CamWait = false;
+	}
+
+	public virtual void ZoomIn2()
+	{
+		if (!pinch)
+		{
+			ZoomInNow2 = true;
+		}
+	}
+
+	public virtual void ZoomOut2()
+	{
+		if (!pinch)
+		{
+			ZoomInNow2 = false;
+		}
+	}
+
+	public virtual void ZoomIn()
+	{
+		if (!pinch)
+		{
+			ZoomOutNow = false;
+		}
+	}
+
+	public virtual void ZoomGluddle()
+	{
+		if (!pinch)
+		{
+			ZoomOutNow = false;
+		}
+	}
+
+	public virtual void ZoomOut()
+	{
+		if (!pinch)
+		{
+			ZoomNow = false;
+		}
+	}
+
+	public virtual void CalculateBullRange()
+	{
+	}
+
+	public virtual void DeZoom()
+	{
+		// Only levels that follow on neither axis honour a zoom-out request.
+		if (!CamFollowY && !CamFollowX && !pinch)
+		{
+			ZoomOutNow = true;
+		}
+	}
+
+	public virtual void StartWakeThem()
+	{
+		// Cancelling first keeps repeated calls from stacking several 0.2 s timers. LateUpdate
+		// cancels the timer when the gravity flip ends.
+		CancelInvoke("Wake");
+		InvokeRepeating("Wake", 0.2f, 0.2f);
+	}
+
+	public virtual void Wake()
+	{
+		// Scans every rigidbody in the scene on each call, so sleeping bodies react to the
+		// changing gravity.
+		Rigidbody[] array = UnityEngine.Object.FindObjectsOfType(typeof(Rigidbody)) as Rigidbody[];
+		foreach (Rigidbody rigidbody in array)
+		{
+			rigidbody.WakeUp();
+		}
+	}
+
+	/// <summary>
+	/// Flips gravity gradually: GravityTransfer moves one degree per rendered frame between 0 and
+	/// -180, and the camera is rolled to match.
+	/// </summary>
+	public virtual void LateUpdate()
+	{
+		if (GravityShift)
+		{
+			if (ChangeGravity)
+			{
+				Camera.main.transform.rotation = Quaternion.Euler(0f, 0f, (float)GravityTransfer);
+			}
+			if (GotoMinus180)
+			{
+				if (GravityTransfer <= -180)
+				{
+					ChangeGravity = false;
+					CancelInvoke("Wake");
+				}
+				else
+				{
+					ChangeGravity = true;
+					GravityTransfer--;
+				}
+				if (!(GravityY > Mathf.Abs(Gravity.y)))
+				{
+					// Each frame moves gravity by Gravity.y / 90. With a base of -9 that is +0.1
+					// per frame, about 180 frames from -9 to +9, matching the 180 one-degree
+					// camera steps. The step stops once the truncated GravityY, refreshed on every
+					// second fixed step, exceeds the base magnitude.
+					float num = Physics.gravity.y - Gravity.y / 180f * 2f;
+					Vector3 gravity = Physics.gravity;
+					gravity.y = num;
+					Physics.gravity = gravity;
+				}
+			}
+			if (GotoZero)
+			{
+				if (GravityTransfer >= 0)
+				{
+					ChangeGravity = false;
+					CancelInvoke("Wake");
+				}
+				else
+				{
+					ChangeGravity = true;
+					GravityTransfer++;
+				}
+				if (!(GravityY < Gravity.y))
+				{
+					// This is the reverse step back toward the base gravity. It stops once the
+					// truncated GravityY drops below Gravity.y.
+					float num5 = Physics.gravity.y + Gravity.y / 180f * 2f;
+					Vector3 gravity = Physics.gravity;
+					gravity.y = num5;
+					Physics.gravity = gravity;
+				}
+			}
+		}
+	}
+
+	public virtual void DramaticZoom()
+	{
+		if (!ZoomInNow2)
+		{
+			ZoomInNow2 = true;
+		}
+		// Each call schedules its own reset, so overlapping calls end the zoom at the earliest
+		// pending time.
+		Invoke("ResetZoom", DramaticZoomInReturnTime);
+	}
+
+	public virtual void ResetZoom()
+	{
+		ZoomInNow2 = false;
+		ZoomBigNow = false;
+	}
+
+	public virtual void Update()
+	{
+		// Compared against downCatch below, which makes those checks equal to testing downCatch
+		// for true.
+		bool flag = true;
+		if (DisableCameraShake == 0 && !EndMenuToggle)
+		{
+			// A negative shake value is clamped to 0 and ends the shake.
+			if (!(shakeInt >= 0f))
+			{
+				shakeInt = 0f;
+			}
+			if (shakeInt != 0f)
+			{
+				// Exponential decay: each frame multiplies the shake by 1 - decrease * dt. With
+				// decrease 8 at 60 fps that is about 0.87 per frame, roughly halving every 5
+				// frames.
+				shakeInt -= 1f * decrease * shakeInt * Time.deltaTime;
+			}
+			Transform transform = CamMain2.transform;
+			if (!(shakeInt <= 0f))
+			{
+				// On a following axis the random offset is added to the current position. On a
+				// fixed axis it is centred on CamX/CamY, so the camera returns there. With
+				// magnitude 2 and shake 0.5 the offset is within ±1 unit.
+				if (CamFollowX)
+				{
+					float num = transform.position.x + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					Vector3 position = transform.position;
+					position.x = num;
+					transform.position = position;
+				}
+				else
+				{
+					float num3 = CamX + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					Vector3 position = transform.position;
+					position.x = num3;
+					transform.position = position;
+				}
+				if (CamFollowY)
+				{
+					float num5 = transform.position.y + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					Vector3 position = transform.position;
+					position.y = num5;
+					transform.position = position;
+				}
+				else
+				{
+					float num7 = CamY + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					Vector3 position = transform.position;
+					position.y = num7;
+					transform.position = position;
+				}
+			}
+		}
+		if (!Endlevel)
+		{
+			if (!StaticCamera)
+			{
+				CamMainPosX = CamMain2.transform.position.x;
+				CamMainPosY = CamMain2.transform.position.y;
+				CamMainPosOSize = CamMain2.orthographicSize;
+				// Alternates frames: one frame samples the view corners in world space, the next
+				// compares them with the border box. The border flags are therefore a frame old.
+				if (Halfrate2 == 1)
+				{
+					Halfrate2 = 0;
+					Camlefttop = CamMain2.ScreenToWorldPoint(new Vector3(0f, CamMain2.pixelHeight, 0f));
+					Camrightbottom = CamMain2.ScreenToWorldPoint(new Vector3((float)CamMain2.pixelWidth, 0f, 0f));
+				}
+				else
+				{
+					if (CamFollowX)
+					{
+						// A flag is set once that edge of the view has passed the matching edge of
+						// the box.
+						if (!(Camlefttop.x >= CamLeftMax))
+						{
+							LeftBorderReached = true;
+						}
+						else
+						{
+							LeftBorderReached = false;
+						}
+						if (!(Camrightbottom.x <= CamRightMax))
+						{
+							RightBorderReached = true;
+						}
+						else
+						{
+							RightBorderReached = false;
+						}
+					}
+					if (CamFollowY)
+					{
+						if (!(Camlefttop.y <= CamTopMax))
+						{
+							TopBorderReached = true;
+						}
+						else
+						{
+							TopBorderReached = false;
+						}
+						if (!(Camrightbottom.y >= CamBottomMax))
+						{
+							BottomBorderReached = true;
+						}
+						else
+						{
+							BottomBorderReached = false;
+						}
+					}
+					Halfrate2++;
+				}
+				// Opening overview. While slide is 0 or more, the camera centres on the border box
+				// and zooms out to PinchZoom. A negative slide zooms back to the creature, and the
+				// overview ends within 0.2 of CamSize.
+				if (StartPinch)
+				{
+					if (!(slide >= 0f))
+					{
+						if (!(CamMainPosOSize > CamSize + 0.2f))
+						{
+							StartPinch = false;
+						}
+						else
+						{
+							CamMain2.orthographicSize = Mathf.SmoothDamp(CamMainPosOSize, CamSize, ref CamSizeVel, 0.2f);
+						}
+						// The smooth time is CamZoomBackTime steps of the fixed timestep: 10 at
+						// 0.02 s gives 0.2 s.
+						float num9 = Mathf.SmoothDamp(CamMainPosX, GluddleScript.GluddlePos.x, ref CamVelocity.x, CamZoomBackTime * Timenow);
+						Vector3 position = CamMain2.transform.position;
+						position.x = num9;
+						CamMain2.transform.position = position;
+						float num11 = Mathf.SmoothDamp(CamMainPosY, GluddleScript.GluddlePos.y, ref CamVelocity.y, CamZoomBackTime * Timenow);
+						Vector3 position2 = CamMain2.transform.position;
+						position2.y = num11;
+						CamMain2.transform.position = position2;
+						backgroundScript.LargerBG();
+					}
+					else
+					{
+						float num13 = Mathf.SmoothDamp(CamMainPosX, BorderBox.transform.position.x, ref CamVelocity.x, CamZoomBackTime * Timenow);
+						Vector3 position = CamMain2.transform.position;
+						position.x = num13;
+						CamMain2.transform.position = position;
+						float num15 = Mathf.SmoothDamp(CamMainPosY, BorderBox.transform.position.y, ref CamVelocity.y, CamZoomBackTime * Timenow);
+						Vector3 position2 = CamMain2.transform.position;
+						position2.y = num15;
+						CamMain2.transform.position = position2;
+						CamMain2.orthographicSize = Mathf.SmoothDamp(CamMainPosOSize, PinchZoom, ref CamSizeVel, 0.4f);
+						backgroundScript.SmallerBG();
+					}
+				}
+				else if (threefingerdrag || (pinch && scrollwheeling))
+				{
+					// Each axis moves only while the new position stays strictly inside
+					// MinPos/MaxPos. A step that would touch a limit is dropped whole, not
+					// clamped.
+					if (threefingerdrag && threefingerActive)
+					{
+						float num17 = CamMain2.transform.position.x + camDrag.x;
+						float num18 = CamMain2.transform.position.y + camDrag.y;
+						if (!(num17 >= MaxPosX) && !(num17 <= MinPosX))
+						{
+							Vector3 position3 = CamMain2.transform.position;
+							position3.x = num17;
+							CamMain2.transform.position = position3;
+						}
+						if (!(num18 >= MaxPosY) && !(num18 <= MinPosY))
+						{
+							Vector3 position4 = CamMain2.transform.position;
+							position4.y = num18;
+							CamMain2.transform.position = position4;
+						}
+					}
+					if (pinch && scrollwheeling)
+					{
+						// Positive slide grows the view by 0.8 per frame until it exceeds
+						// PinchZoom. The test comes before the add, so it can overshoot by up to
+						// 0.8: from 10 with PinchZoom 20 it takes 13 frames to reach 20.4. slide
+						// keeps its last value, so the zoom continues every frame while
+						// scrollwheeling stays set.
+						if (!(slide <= 0f) && !(CamMain2.orthographicSize > PinchZoom))
+						{
+							CamMain2.orthographicSize += 0.8f;
+							backgroundScript.SmallerBG();
+						}
+						if (!(slide >= 0f))
+						{
+							// Negative slide shrinks the view to within 0.2 of CamSize, then
+							// leaves pinch mode.
+							if (!(CamMain2.orthographicSize < CamSize + 0.2f))
+							{
+								CamMain2.orthographicSize -= 0.8f;
+								backgroundScript.LargerBG();
+							}
+							else
+							{
+								pinch = false;
+							}
+						}
+					}
+				}
+				else if (!CamWait)
+				{
+					// The smoothed creature speed is divided by 10 and floored at 1. With only
+					// vertical follow it is sampled on every second frame.
+					if (CamFollowX || (CamFollowY && Halfrate2 == 1))
+					{
+						GluddleSpeed = Mathf.SmoothDamp(PrevGluddleSpeed, GluddleScript.Gluddlevelo, ref GluddleDamp, Timenow) * 0.1f;
+						if (!(GluddleSpeed >= 1f))
+						{
+							GluddleSpeed = 1f;
+						}
+					}
+					if (CamFollowY)
+					{
+						float num23 = Mathf.SmoothDamp(CamMainPosY, GluddleScript.GluddlePos.y, ref CamVelocity.y, CamXYFollowSpeed);
+						// At the top border only moves that lower the camera are taken, and at the
+						// bottom only moves that raise it. The view can leave a border but not
+						// push further past it.
+						if (TopBorderReached)
+						{
+							if (!(num23 >= CamMainPosY))
+							{
+								Vector3 position5 = CamMain2.transform.position;
+								position5.y = num23;
+								CamMain2.transform.position = position5;
+							}
+						}
+						else if (BottomBorderReached)
+						{
+							if (!(num23 <= CamMainPosY))
+							{
+								Vector3 position6 = CamMain2.transform.position;
+								position6.y = num23;
+								CamMain2.transform.position = position6;
+							}
+						}
+						else
+						{
+							Vector3 position7 = CamMain2.transform.position;
+							position7.y = num23;
+							CamMain2.transform.position = position7;
+						}
+						// A glued creature always asks for the wide zoom. A free one asks for it
+						// at a scaled speed of 3 or more, a raw speed of about 30.
+						if (GluddleGlued)
+						{
+							if (!ZoomBigNow)
+							{
+								ZoomBigNow = true;
+							}
+						}
+						else if (!(GluddleSpeed >= 3f))
+						{
+							ZoomBigNow = false;
+						}
+						else if (!ZoomBigNow)
+						{
+							ZoomBigNow = true;
+						}
+					}
+					if (CamFollowX)
+					{
+						float num30 = Mathf.SmoothDamp(CamMainPosX, GluddleScript.GluddlePos.x, ref CamVelocity.x, CamXYFollowSpeed);
+						// Same border rule on x: at the left border only moves to the right are
+						// taken, at the right border only moves to the left.
+						if (LeftBorderReached)
+						{
+							if (!(num30 <= CamMainPosX))
+							{
+								Vector3 position8 = CamMain2.transform.position;
+								position8.x = num30;
+								CamMain2.transform.position = position8;
+							}
+						}
+						else if (RightBorderReached)
+						{
+							if (!(num30 >= CamMainPosX))
+							{
+								Vector3 position9 = CamMain2.transform.position;
+								position9.x = num30;
+								CamMain2.transform.position = position9;
+							}
+						}
+						else
+						{
+							Vector3 position10 = CamMain2.transform.position;
+							position10.x = num30;
+							CamMain2.transform.position = position10;
+						}
+						// With both axes following, the zoom decision was already made in the
+						// vertical block.
+						if (!CamFollowY)
+						{
+							if (GluddleGlued)
+							{
+								if (!ZoomBigNow)
+								{
+									ZoomBigNow = true;
+								}
+							}
+							else if (!(GluddleSpeed >= 3f))
+							{
+								ZoomBigNow = false;
+							}
+							else if (!ZoomBigNow)
+							{
+								ZoomBigNow = true;
+							}
+						}
+					}
+					if (CamFollowX || CamFollowY)
+					{
+						// This frame's raw speed becomes the start value for next frame's
+						// smoothing.
+						PrevGluddleSpeed = GluddleScript.Gluddlevelo;
+					}
+				}
+				// Priority: wide zoom first, then the dramatic zoom in, then a return to CamSize.
+				// Without CamCanZoomBig a set ZoomBigNow holds the current size until something
+				// clears it.
+				if (ZoomBigNow && !pinch)
+				{
+					BorderReached = false;
+					if (CamCanZoomBig)
+					{
+						if (!(CamMain2.orthographicSize < CamSize + CamZoomDepthBig))
+						{
+							ZoomBigNow = false;
+						}
+						else
+						{
+							CamMain2.orthographicSize = Mathf.SmoothDamp(CamMainPosOSize, CamSize + CamZoomDepthBig, ref CamSizeVel, 2f);
+						}
+					}
+				}
+				else if (ZoomInNow2 && !pinch)
+				{
+					// Dramatic zoom-in runs only on levels that allow it.
+					if (DramaticZoomInAllowed)
+					{
+						CamMain2.orthographicSize = Mathf.SmoothDamp(CamMainPosOSize, CamSize - DramaticZoomInDepth, ref CamSizeVel, 0.2f);
+					}
+				}
+				else if (!ZoomBigNow && !pinch)
+				{
+					CamMain2.orthographicSize = Mathf.SmoothDamp(CamMainPosOSize, CamSize, ref CamSizeVel, 0.2f);
+				}
+			}
+		}
+		else if (CamEndMove)
+		{
+			// The camera glides to the end position with its own z kept, while the size eases
+			// toward CamEndZoomin.
+			CamMain2.transform.position = Vector3.SmoothDamp(CamMain2.transform.position, new Vector3(CamEndPos.x, CamEndPos.y, CamMain2.transform.position.z), ref velocity, 0.3f);
+			CamMain2.orthographicSize = Mathf.SmoothDamp(CamMain2.orthographicSize, CamEndZoomin, ref CamSizeVel, 0.2f);
+		}
+		if (onPC)
+		{
+			// The mouse point is taken with z 0 when turned into a world point.
+			Vector2 vector = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+			Vector3 vector2 = CamMain2.ScreenToWorldPoint(vector);
+			Vector3 vector3 = CamMain2.WorldToScreenPoint(hit.transform.position);
+			Vector2 vector4 = new Vector2(vector3.x, vector3.y);
+			// Aiming follows the cursor. Atan2(x, y) measures clockwise from up, and 90 minus it
+			// gives Unity's anticlockwise angle from right. A cursor straight right gives 90 - 90
+			// = 0, and straight above gives 90.
+			if (state == 1)
+			{
+				Vector2 vector5 = vector - vector4;
+				float num37 = Mathf.Atan2(vector5.x, vector5.y) * 57.29578f;
+				if (!(num37 >= 0f))
+				{
+					num37 += 360f;
+				}
+				num37 = num37 * -1f + 90f;
+				hit.transform.eulerAngles = new Vector3(0f, 0f, num37);
+				shootangle = hit.transform.eulerAngles;
+				if ((bool)gluddleClone)
+				{
+					gluddleClone.transform.eulerAngles = shootangle;
+				}
+				extraPower = 0f;
+				// extraPower is the aim's elevation from the horizontal, 0 to 90, on the half
+				// facing away from gravity. Under normal gravity 60° and 120° both give 60. Under
+				// flipped gravity 200° gives 20 and 300° gives 60.
+				if ((bool)gluddleClone)
+				{
+					if (!(Physics.gravity.y <= 0f))
+					{
+						if (!(gluddleClone.transform.eulerAngles.z <= 180f) && !(gluddleClone.transform.eulerAngles.z >= 360f))
+						{
+							if (!(gluddleClone.transform.eulerAngles.z <= 270f))
+							{
+								extraPower = gluddleClone.transform.eulerAngles.z * -1f + 360f;
+							}
+							else
+							{
+								extraPower = gluddleClone.transform.eulerAngles.z - 180f;
+							}
+						}
+					}
+					else if (!(Physics.gravity.y >= 0f) && !(gluddleClone.transform.eulerAngles.z <= 0f) && !(gluddleClone.transform.eulerAngles.z >= 180f))
+					{
+						if (!(gluddleClone.transform.eulerAngles.z <= 90f))
+						{
+							extraPower = gluddleClone.transform.eulerAngles.z * -1f + 180f;
+						}
+						else
+						{
+							extraPower = gluddleClone.transform.eulerAngles.z;
+						}
+					}
+				}
+				else
+				{
+					bool isDebugBuild = Debug.isDebugBuild;
+					if (isDebugBuild)
+					{
+						Debug.Log("no gluddleClone yet!");
+					}
+				}
+				// The preview path is refreshed every second frame while aiming.
+				if (Halfrate44 == 1)
+				{
+					Halfrate44 = 0;
+					ShowLine();
+					simulatePath();
+				}
+				else
+				{
+					Halfrate44++;
+				}
+			}
+			// The scroll wheel works only where the camera follows. It enters pinch mode, which
+			// stays on until a release clears it.
+			if (CamFollowY || CamFollowX)
+			{
+				if (Input.GetAxis("Mouse ScrollWheel") != 0f)
+				{
+					slide = Input.GetAxis("Mouse ScrollWheel");
+					pinch = true;
+					scrollwheeling = true;
+				}
+				else
+				{
+					scrollwheeling = false;
+				}
+			}
+			if (Input.GetKeyDown(KeyCode.Mouse0))
+			{
+				// Any press stops the impatience loop, which only restarts with the next spawn.
+				CancelInvoke("GluddleImpatient");
+				rotatedir = 0;
+				rotateaxis = 0;
+				rotatelock = false;
+				cursortouch = false;
+				ButtonTouch = false;
+				if (state == 1)
+				{
+					if (!(clickCatch || launchCatch))
+					{
+						// Arrow scale works as a press indicator: 10 idle, 11 pressed, 13 pressed
+						// on the arrow or the creature.
+						Vector3 vector6 = hit.transform.localScale;
+						vector6.x = 11f;
+						vector6.y = 11f;
+						hit.transform.localScale = vector6;
+					}
+					objecthit = CheckTouch(vector);
+					if ((bool)objecthit)
+					{
+						if ((bool)gluddleClone.gameObject)
+						{
+							// && binds first: this is (method 5 and the arrow was hit) or the
+							// current creature was hit.
+							if (controlMethod == 5 && objecthit.name == "Arrow" || objecthit.gameObject == gluddleClone.gameObject)
+							{
+								Vector3 vector8 = hit.transform.localScale;
+								vector8.x = 13f;
+								vector8.y = 13f;
+								hit.transform.localScale = vector8;
+								cursortouch = true;
+							}
+						}
+						// A second press on an already selected creature, or on its marker,
+						// destroys it through SetTouchGluddle.
+						if (objecthit.gameObject == touchedGluddle || objecthit.name == "GluddleSelection(Clone)")
+						{
+							SetTouchGluddle();
+							gluddleRemoving = true;
+						}
+						else if ((objecthit.gameObject != gluddleClone.gameObject && objecthit.name == "Gluddle(Clone)") || objecthit.name == "FrozenGluddle")
+						{
+							// Only creatures that are neither red-eyed nor stuck can be selected.
+							if (objecthit.name == "Gluddle(Clone)")
+							{
+								GluddleScript gluddleScript = (GluddleScript)objecthit.gameObject.GetComponent(typeof(GluddleScript));
+								if (!gluddleScript.RedEye && !gluddleScript.GluddleStuck)
+								{
+									gluddleTouch = true;
+									touchedGluddle = objecthit.collider.gameObject;
+									ShowSelection();
+								}
+							}
+							else if (objecthit.name == "FrozenGluddle")
+							{
+								FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)objecthit.gameObject.GetComponent(typeof(FrozenGluddleScript));
+								if (!frozenGluddleScript.RedEye && !frozenGluddleScript.GluddleStuck)
+								{
+									gluddleTouch = true;
+									touchedGluddle = objecthit.gameObject;
+									ShowSelection();
+								}
+							}
+						}
+						else
+						{
+							HideSelection();
+							gluddleTouch = false;
+						}
+						// Only bullseyes not yet under gravity react. The reset is timed for 0.1 s
+						// before the next music beat, and bulltouchflag blocks repeats until 0.5 s
+						// after it.
+						if (objecthit.name == "BullsEye" && !objecthit.rigidbody.useGravity && objecthit.gameObject != gluddleClone.gameObject)
+						{
+							if (!bulltouchflag)
+							{
+								MusicScript musicScript = (MusicScript)CamMain2.GetComponent(typeof(MusicScript));
+								float num38 = MusicScript.BeatTime - MusicScript.Timetime - 0.1f;
+								bulltouchflag = true;
+								bulltouch = true;
+								BullsEyeScript bullsEyeScript = (BullsEyeScript)objecthit.GetComponent(typeof(BullsEyeScript));
+								bullsEyeScript.LookAtPlayer = true;
+								bullsEyeScript.NegativeBull();
+								touchedBull = objecthit;
+								Invoke("resetBulltouch", num38);
+							}
+						}
+						else
+						{
+							bulltouch = false;
+						}
+					}
+					else
+					{
+						HideSelection();
+						gluddleTouch = false;
+					}
+				}
+				else if (!downCatch && !gluddleRoto && thislevel > 4)
+				{
+					// In flight (state 2) or after the level ends (state 3) a press triggers the
+					// creature's pickup action. Levels 1 to 4 have no in-flight action.
+					if ((gluddleClone != null && state == 2) || state == 3)
+					{
+						// A press at the end skips pending popups. showhicheck adds up bits, as
+						// the cases show: 1 best count, 2 best time, 4 count challenge, 8 time
+						// challenge. Each case cancels its own popups and brings the end menu
+						// forward.
+						if (Endlevel)
+						{
+							bool isDebugBuild2 = Debug.isDebugBuild;
+							if (isDebugBuild2)
+							{
+								Debug.Log("Skip by MouseClick " + showhicheck);
+							}
+							int num39 = showhicheck;
+							switch (num39)
+							{
+							case 0:
+								break;
+							case 1:
+								CancelInvoke("ShowBestNewGluddle");
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							case 2:
+								CancelInvoke("ShowBestNewTime");
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							case 3:
+								CancelInvoke("ShowBestNewGluddle");
+								CancelInvoke("ShowBestNewTime");
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							case 5:
+								CancelInvoke("ShowBestNewGluddle");
+								CancelInvoke("ShowGluddleChallenge");
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							case 7:
+								CancelInvoke("ShowBestNewGluddle");
+								CancelInvoke("ShowGluddleChallenge");
+								CancelInvoke("ShowBestNewTime");
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							case 10:
+								CancelInvoke("ShowBestNewTime");
+								CancelInvoke("ShowTimeChallenge");
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							case 11:
+								CancelInvoke("ShowBestNewGluddle");
+								CancelInvoke("ShowBestNewTime");
+								CancelInvoke("ShowTimeChallenge");
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							case 15:
+								CancelInvoke("ShowBestNewGluddle");
+								CancelInvoke("ShowGluddleChallenge");
+								CancelInvoke("ShowBestNewTime");
+								CancelInvoke("ShowTimeChallenge");
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							default:
+								if (!EndMenuToggle)
+								{
+									CancelInvoke("ToggleEndMenu");
+									ToggleEndMenu();
+								}
+								break;
+							}
+							bool isDebugBuild3 = Debug.isDebugBuild;
+							if (isDebugBuild3)
+							{
+								Debug.Log("cancel levelchallenges etc and toggle endmenu");
+							}
+						}
+						// This still runs after the skip above. Pickups 0 and 2 freeze, 1 jumps, 3
+						// shoots at the cursor, 4 hinges, and any other value does nothing on this
+						// path.
+						if (!GluddleGlued)
+						{
+							int pickup = gluddleScript.Pickup;
+							if (pickup == 0)
+							{
+								OccupyThislevel++;
+								FreezeGluddle();
+							}
+							else if (pickup == 1)
+							{
+								AirJump();
+							}
+							else if (pickup == 2)
+							{
+								FreezeGluddle();
+								OccupyThislevel++;
+							}
+							else if (pickup == 3)
+							{
+								Shoot(vector2);
+								if (ZoomOutWhenShooting)
+								{
+									ZoomOutNow = true;
+								}
+							}
+							else if (pickup == 4)
+							{
+								GoHinge(vector2);
+							}
+						}
+						else
+						{
+							// A glued creature is released instead, with the power truncated to
+							// int.
+							gluddleScript.UnGlueGluddle((int)GluddlePower);
+							if (!pinch)
+							{
+								ZoomOutNow = true;
+							}
+						}
+					}
+				}
+			}
+			// Releases are ignored while a click or sticker lock is set.
+			if (Input.GetKeyUp(KeyCode.Mouse0) && !clickCatch && !stickerCatch)
+			{
+				CancelInvoke("GluddleImpatient");
+				Vector3 vector10 = hit.transform.localScale;
+				vector10.x = 10f;
+				vector10.y = 10f;
+				hit.transform.localScale = vector10;
+				cursortouch = false;
+				// One release is consumed by downCatch, or by launchcatchcatch, which a spawn sets
+				// until MakeActive. The press that froze or spawned a creature therefore cannot
+				// also launch the next one.
+				if (downCatch == flag)
+				{
+					downCatch = false;
+				}
+				else if (launchcatchcatch)
+				{
+					launchcatchcatch = false;
+				}
+				else if (!ButtonTouch)
+				{
+					// A release that ends a wheel zoom does not launch.
+					if (pinch && !gluddleTouch && !gluddleRemoving)
+					{
+						pinch = false;
+						StartPinch = false;
+					}
+					else if (!clickCatch && !stickerCatch && state == 1 && !gluddleTouch && !gluddleRemoving)
+					{
+						gluddleScript.CalcGluddlePos();
+						Vector3 vector12 = CamMain2.WorldToScreenPoint(GluddleScript.GluddlePos);
+						// Launches at once when the creature is on screen. An off-screen release
+						// needs confirming, and the counter is reset only by an on-screen launch.
+						if (vector12.x < 0f || vector12.x > (float)Screen.width || vector12.y < 0f || !(vector12.y <= (float)Screen.height))
+						{
+							bool isDebugBuild4 = Debug.isDebugBuild;
+							if (isDebugBuild4)
+							{
+								Debug.Log("Gluddle not on Screen, Dudl-Dude!");
+							}
+							// The third off-screen release in a row launches.
+							if (NotOnScreenClick == 2)
+							{
+								LaunchGluddle();
+							}
+							else
+							{
+								NotOnScreenClick++;
+							}
+						}
+						else
+						{
+							bool isDebugBuild5 = Debug.isDebugBuild;
+							if (isDebugBuild5)
+							{
+								Debug.Log("Gluddle on Screen Dudl-Dude so launch!");
+							}
+							NotOnScreenClick = 0;
+							LaunchGluddle();
+						}
+					}
+				}
+				gluddleRemoving = false;
+			}
+		}
+		else if (!PauseMenuOn)
+		{
+			// Touch input is ignored while a freeze is in progress, until MakeActive clears
+			// freezeclickcatch.
+			if (!freezeclickcatch)
+			{
+				// Fingers not yet ended or cancelled are counted.
+				int num42 = 0;
+				Touch[] touches = Input.touches;
+				foreach (Touch touch in touches)
+				{
+					if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
+					{
+						num42++;
+					}
+				}
+				if (num42 > 0)
+				{
+					bool isDebugBuild6 = Debug.isDebugBuild;
+					if (isDebugBuild6)
+					{
+						Debug.Log(num42 + " finger(s) touching the screen");
+					}
+					PreventZeroFingersMistake = 0;
+				}
+				else
+				{
+					// Only the sixth frame in a row with no fingers ends three-finger mode, so
+					// brief zero-finger readings between frames are ignored.
+					if (PreventZeroFingersMistake > 4)
+					{
+						if (threefingerActive)
+						{
+							threefingerActive = false;
+						}
+					}
+					else
+					{
+						PreventZeroFingersMistake++;
+					}
+					if (!TouchEnded)
+					{
+						TouchEnded = true;
+						bool isDebugBuild7 = Debug.isDebugBuild;
+						if (isDebugBuild7)
+						{
+							Debug.Log("Ended");
+						}
+					}
+				}
+				// touch2 holds the last sample taken by the two- or three-finger branches, not
+				// necessarily this frame's.
+				if (num42 > 1 && touch2.phase == TouchPhase.Began && TouchEnded)
+				{
+					TouchEnded = false;
+					bool isDebugBuild8 = Debug.isDebugBuild;
+					if (isDebugBuild8)
+					{
+						Debug.Log("Start New");
+					}
+				}
+				Touch[] touches2 = Input.touches;
+				// The body reads finger 0 and the multi-finger samples by index. With several
+				// fingers down it repeats the same work once per finger.
+				foreach (Touch currentTouch in touches2)
+				{
+					Vector2 vector13 = Input.GetTouch(0).position;
+					Vector3 vector14 = CamMain2.WorldToScreenPoint(hit.transform.position);
+					Vector2 vector15 = new Vector2(vector14.x, vector14.y);
+					Vector2 deltaPosition = Input.GetTouch(0).deltaPosition;
+					Vector2 position = Input.touches[0].position;
+					Vector3 vector16 = new Vector3(position.x, position.y, 1f);
+					vector16 = CamMain2.ScreenToWorldPoint(vector16);
+					Transform transform = null;
+					// Stored boxed, so it is compared through RuntimeServices.
+					nTouch = Input.touchCount;
+					if (RuntimeServices.EqualityOperator(nTouch, 1))
+					{
+						// First-finger press: mirrors the mouse press path, with a default branch
+						// that freezes.
+						if (currentTouch.phase == TouchPhase.Began)
+						{
+							bool isDebugBuild9 = Debug.isDebugBuild;
+							if (isDebugBuild9)
+							{
+								Debug.Log("finger began");
+							}
+							CancelInvoke("GluddleImpatient");
+							rotatedir = 0;
+							rotateaxis = 0;
+							rotatelock = false;
+							cursortouch = false;
+							ButtonTouch = false;
+							if (state == 1)
+							{
+								if (!(clickCatch || launchCatch))
+								{
+									Vector3 vector17 = hit.transform.localScale;
+									vector17.x = 11f;
+									vector17.y = 11f;
+									hit.transform.localScale = vector17;
+								}
+								transform = CheckTouch(vector13);
+								bool isDebugBuild10 = Debug.isDebugBuild;
+								if (isDebugBuild10)
+								{
+									Debug.Log(transform);
+								}
+								if ((bool)transform)
+								{
+									if (transform.gameObject == touchedGluddle || transform.name == "GluddleSelection(Clone)")
+									{
+										SetTouchGluddle();
+										gluddleRemoving = true;
+										gluddleTouch = false;
+										bulltouch = false;
+									}
+									else if ((transform.gameObject != gluddleClone.gameObject && transform.name == "Gluddle(Clone)") || transform.name == "FrozenGluddle")
+									{
+										if (transform.name == "Gluddle(Clone)")
+										{
+											GluddleScript gluddleScript = (GluddleScript)transform.gameObject.GetComponent(typeof(GluddleScript));
+											if (!gluddleScript.RedEye && !gluddleScript.GluddleStuck)
+											{
+												gluddleTouch = true;
+												bulltouch = false;
+												touchedGluddle = transform.gameObject;
+												ShowSelection();
+											}
+										}
+										else if (transform.name == "FrozenGluddle")
+										{
+											FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)transform.gameObject.GetComponent(typeof(FrozenGluddleScript));
+											if (!frozenGluddleScript.RedEye && !frozenGluddleScript.GluddleStuck)
+											{
+												gluddleTouch = true;
+												bulltouch = false;
+												touchedGluddle = transform.gameObject;
+												ShowSelection();
+											}
+										}
+									}
+									else if (transform.name == "BullsEye" && !transform.rigidbody.useGravity && transform.gameObject != gluddleClone.gameObject)
+									{
+										if (!bulltouchflag)
+										{
+											MusicScript musicScript = (MusicScript)CamMain2.GetComponent(typeof(MusicScript));
+											float num43 = MusicScript.BeatTime - MusicScript.Timetime;
+											bulltouchflag = true;
+											bulltouch = true;
+											BullsEyeScript bullsEyeScript = (BullsEyeScript)transform.GetComponent(typeof(BullsEyeScript));
+											bullsEyeScript.NegativeBull();
+											touchedBull = transform;
+											Invoke("resetBulltouch", num43);
+										}
+									}
+									else
+									{
+										HideSelection();
+										if (!pinch)
+										{
+											gluddleTouch = false;
+										}
+										bulltouch = false;
+										ShowLine();
+									}
+								}
+							}
+							else if (!downCatch && !gluddleRoto && thislevel > 4)
+							{
+								if ((gluddleClone != null && state == 2) || state == 3)
+								{
+									if (!GluddleGlued)
+									{
+										// Pickup actions for touch. Unlike the mouse path, an
+										// unknown pickup freezes.
+										int pickup = gluddleScript.Pickup;
+										if (pickup == 0)
+										{
+											FreezeGluddle();
+											OccupyThislevel++;
+										}
+										else if (pickup == 1)
+										{
+											AirJump();
+										}
+										else if (pickup == 2)
+										{
+											FreezeGluddle();
+											OccupyThislevel++;
+										}
+										else if (pickup == 3)
+										{
+											Shoot(vector16);
+											if (ZoomOutWhenShooting)
+											{
+												ZoomOutNow = true;
+											}
+										}
+										else if (pickup == 4)
+										{
+											GoHinge(vector16);
+										}
+										else
+										{
+											FreezeGluddle();
+											OccupyThislevel++;
+										}
+									}
+									else
+									{
+										gluddleScript.UnGlueGluddle((int)GluddlePower);
+										if (!pinch)
+										{
+											ZoomOutNow = true;
+										}
+									}
+								}
+							}
+						}
+						else if (currentTouch.phase == TouchPhase.Moved)
+						{
+							bool isDebugBuild11 = Debug.isDebugBuild;
+							if (isDebugBuild11)
+							{
+								Debug.Log("finger moved");
+							}
+							// Dragging turns the arrow, except on level 1. Each axis is signed by
+							// gravity and by which side of the creature the finger is on, so
+							// circling the creature turns it the same way. 10 px at a 0.02 s step
+							// and speed 24 turns 4.8°.
+							if (state == 1 && thislevel > 1)
+							{
+								arrowdrag = true;
+								if (!(Physics.gravity.y >= 0f))
+								{
+									if (!(vector16.y >= gluddleClone.transform.position.y))
+									{
+										hit.transform.Rotate(Vector3.forward * deltaPosition.x * Timenow * rotatespeed);
+									}
+									else
+									{
+										hit.transform.Rotate(Vector3.forward * deltaPosition.x * Timenow * (0f - rotatespeed));
+									}
+									if (!(vector16.x >= gluddleClone.transform.position.x))
+									{
+										hit.transform.Rotate(Vector3.forward * deltaPosition.y * Timenow * (0f - rotatespeed));
+									}
+									else
+									{
+										hit.transform.Rotate(Vector3.forward * deltaPosition.y * Timenow * rotatespeed);
+									}
+								}
+								else
+								{
+									if (!(vector16.y >= gluddleClone.transform.position.y))
+									{
+										hit.transform.Rotate(Vector3.forward * deltaPosition.x * Timenow * (0f - rotatespeed));
+									}
+									else
+									{
+										hit.transform.Rotate(Vector3.forward * deltaPosition.x * Timenow * rotatespeed);
+									}
+									if (!(vector16.x >= gluddleClone.transform.position.x))
+									{
+										hit.transform.Rotate(Vector3.forward * deltaPosition.y * Timenow * rotatespeed);
+									}
+									else
+									{
+										hit.transform.Rotate(Vector3.forward * deltaPosition.y * Timenow * (0f - rotatespeed));
+									}
+								}
+								shootangle = hit.transform.eulerAngles;
+								gluddleClone.transform.eulerAngles = shootangle;
+								extraPower = 0f;
+								// Same elevation rule as the mouse path.
+								if (!(Physics.gravity.y <= 0f))
+								{
+									if (!(gluddleClone.transform.eulerAngles.z <= 180f) && !(gluddleClone.transform.eulerAngles.z >= 360f))
+									{
+										if (!(gluddleClone.transform.eulerAngles.z <= 270f))
+										{
+											extraPower = gluddleClone.transform.eulerAngles.z * -1f + 360f;
+										}
+										else
+										{
+											extraPower = gluddleClone.transform.eulerAngles.z - 180f;
+										}
+									}
+								}
+								else if (!(Physics.gravity.y >= 0f) && !(gluddleClone.transform.eulerAngles.z <= 0f) && !(gluddleClone.transform.eulerAngles.z >= 180f))
+								{
+									if (!(gluddleClone.transform.eulerAngles.z <= 90f))
+									{
+										extraPower = gluddleClone.transform.eulerAngles.z * -1f + 180f;
+									}
+									else
+									{
+										extraPower = gluddleClone.transform.eulerAngles.z;
+									}
+								}
+								simulatePath();
+							}
+						}
+						else if (currentTouch.phase == TouchPhase.Ended)
+						{
+							bool isDebugBuild12 = Debug.isDebugBuild;
+							if (isDebugBuild12)
+							{
+								Debug.Log("------------- Finger left " + num42);
+							}
+							bool isDebugBuild13 = Debug.isDebugBuild;
+							if (isDebugBuild13)
+							{
+								Debug.Log("finger ended");
+							}
+							rotatedir = 0;
+							rotateaxis = 0;
+							rotatelock = false;
+							if (controlMethod == 5)
+							{
+								Vector3 vector19 = hit.transform.localScale;
+								vector19.x = 10f;
+								vector19.y = 10f;
+								hit.transform.localScale = vector19;
+								cursortouch = false;
+							}
+							if (downCatch == flag)
+							{
+								downCatch = false;
+							}
+							else if (launchcatchcatch)
+							{
+								launchcatchcatch = false;
+							}
+							else if (!ButtonTouch)
+							{
+								// A release after turning the arrow does not launch.
+								if (arrowdrag)
+								{
+									arrowdrag = false;
+								}
+								else
+								{
+									bool isDebugBuild14 = Debug.isDebugBuild;
+									if (isDebugBuild14)
+									{
+										Debug.Log("gluddletouch " + gluddleTouch + " gluddleremoving " + gluddleRemoving);
+									}
+									// A release that ends a pinch resets the drag offset and the
+									// background size, and does not launch.
+									if (pinch && !gluddleTouch && !gluddleRemoving)
+									{
+										bool isDebugBuild15 = Debug.isDebugBuild;
+										if (isDebugBuild15)
+										{
+											Debug.Log("pinch && !gluddleTouch && !gluddleRemoving");
+										}
+										pinch = false;
+										StartPinch = false;
+										camDrag = new Vector2(0f, 0f);
+										backgroundScript.LargerBGNOW();
+									}
+									else if (threefingerdrag && !threefingerActive && !gluddleClone.renderer.isVisible)
+									{
+										// With three-finger drag done and the creature off screen,
+										// a release ends drag mode. It does not do so while a
+										// creature is selected.
+										if (gluddleTouch || gluddleRemoving)
+										{
+											bool isDebugBuild16 = Debug.isDebugBuild;
+											if (isDebugBuild16)
+											{
+												Debug.Log("Touching frozen gluddle so cam op zn plek");
+											}
+										}
+										else
+										{
+											bool isDebugBuild17 = Debug.isDebugBuild;
+											if (isDebugBuild17)
+											{
+												Debug.Log("fingerCount = " + num42);
+											}
+											threefingerdrag = false;
+											bool isDebugBuild18 = Debug.isDebugBuild;
+											if (isDebugBuild18)
+											{
+												Debug.Log("Stop threefingerdrag");
+											}
+										}
+									}
+									else
+									{
+										bool isDebugBuild19 = Debug.isDebugBuild;
+										if (isDebugBuild19)
+										{
+											Debug.Log("else ");
+										}
+										if (!clickCatch && !stickerCatch && state == 1 && !gluddleTouch && !gluddleRemoving)
+										{
+											if (threefingerdrag && !threefingerActive)
+											{
+												threefingerdrag = false;
+											}
+											gluddleScript.CalcGluddlePos();
+											Vector3 vector21 = CamMain2.WorldToScreenPoint(GluddleScript.GluddlePos);
+											if (vector21.x < 0f || vector21.x > (float)Screen.width || vector21.y < 0f || !(vector21.y <= (float)Screen.height))
+											{
+												bool isDebugBuild20 = Debug.isDebugBuild;
+												if (isDebugBuild20)
+												{
+													Debug.Log("Gluddle not on Screen, Dudl-Dude!");
+												}
+												// On touch, the second off-screen release in a row
+												// launches.
+												if (NotOnScreenClick == 1)
+												{
+													LaunchGluddle();
+													bool isDebugBuild21 = Debug.isDebugBuild;
+													if (isDebugBuild21)
+													{
+														Debug.Log("Launch Gluddle by security check");
+													}
+												}
+												else
+												{
+													bool isDebugBuild22 = Debug.isDebugBuild;
+													if (isDebugBuild22)
+													{
+														Debug.Log("Gluddle not on screen");
+													}
+													NotOnScreenClick++;
+												}
+											}
+											else
+											{
+												bool isDebugBuild23 = Debug.isDebugBuild;
+												if (isDebugBuild23)
+												{
+													Debug.Log("Gluddle on Screen so launch!");
+												}
+												NotOnScreenClick = 0;
+												LaunchGluddle();
+											}
+										}
+									}
+								}
+							}
+							gluddleRemoving = false;
+							bool isDebugBuild24 = Debug.isDebugBuild;
+							if (isDebugBuild24)
+							{
+								Debug.Log("gluddleremoving to false");
+							}
+						}
+					}
+					// Two fingers zoom only while aiming and only on moving cameras.
+					if (RuntimeServices.EqualityOperator(nTouch, 2) && !threefingerActive)
+					{
+						bool isDebugBuild25 = Debug.isDebugBuild;
+						if (isDebugBuild25)
+						{
+							Debug.Log("pinch 2");
+						}
+						bool isDebugBuild26 = Debug.isDebugBuild;
+						if (isDebugBuild26)
+						{
+							Debug.Log("Threefingeractive " + threefingerActive);
+						}
+						if (state == 1 && !StaticCamera)
+						{
+							bool isDebugBuild27 = Debug.isDebugBuild;
+							if (isDebugBuild27)
+							{
+								Debug.Log("ntouch=2 and state=1 and moving Cam");
+							}
+							touch1 = Input.GetTouch(0);
+							touch2 = Input.GetTouch(1);
+							dVec = Vector3.zero;
+							if (touch1.phase == TouchPhase.Moved && touch2.phase == TouchPhase.Moved)
+							{
+								pinch = true;
+								scrollwheeling = true;
+								curDist = touch1.position - touch2.position;
+								prevDist = touch1.position - touch1.deltaPosition - (touch2.position - touch2.deltaPosition);
+								// slide is how much closer the fingers got this frame. 300 px
+								// apart before and 280 now gives +20, zooming out. Spreading gives
+								// a negative value and zooms in.
+								slide = moveFactor * (prevDist.magnitude - curDist.magnitude);
+							}
+							else if (touch1.phase == TouchPhase.Ended || touch2.phase == TouchPhase.Ended)
+							{
+								scrollwheeling = false;
+							}
+						}
+					}
+					else if (RuntimeServices.EqualityOperator(nTouch, 3) && state == 1 && !StaticCamera)
+					{
+						bool isDebugBuild28 = Debug.isDebugBuild;
+						if (isDebugBuild28)
+						{
+							Debug.Log("ntouch=3 and state=1");
+						}
+						touch1 = Input.GetTouch(0);
+						touch2 = Input.GetTouch(1);
+						touch3 = Input.GetTouch(2);
+						if (touch1.phase == TouchPhase.Moved)
+						{
+							threefingerdrag = true;
+							threefingerActive = true;
+							// The first finger's movement drags the camera the opposite way. (20,
+							// -10) px gives (-1, 0.5).
+							camDrag = touch1.deltaPosition * dragFactor * -1f;
+						}
+						else if (touch1.phase == TouchPhase.Stationary && touch2.phase == TouchPhase.Stationary && touch3.phase == TouchPhase.Stationary)
+						{
+							bool isDebugBuild31 = Debug.isDebugBuild;
+							if (isDebugBuild31)
+							{
+								Debug.Log("all quiet!");
+							}
+							threefingerActive = false;
+						}
+						else if (touch1.phase == TouchPhase.Ended && touch2.phase == TouchPhase.Ended && touch3.phase == TouchPhase.Ended)
+						{
+							bool isDebugBuild32 = Debug.isDebugBuild;
+							if (isDebugBuild32)
+							{
+								Debug.Log("all ended!");
+							}
+							threefingerActive = false;
+						}
+						else if (touch1.phase == TouchPhase.Ended || touch2.phase == TouchPhase.Ended || touch3.phase == TouchPhase.Ended)
+						{
+							bool isDebugBuild33 = Debug.isDebugBuild;
+							if (isDebugBuild33)
+							{
+								Debug.Log("one or more ended!");
+							}
+						}
+					}
+				}
+			}
+			else if (Endlevel && Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
+			{
+				// Tap to skip at the end. This branch is reached only while freezeclickcatch is
+				// set.
+				bool isDebugBuild29 = Debug.isDebugBuild;
+				if (isDebugBuild29)
+				{
+					Debug.Log("Skip by Touch " + showhicheck);
+				}
+				int num44 = showhicheck;
+				switch (num44)
+				{
+				case 0:
+					break;
+				case 1:
+					CancelInvoke("ShowBestNewGluddle");
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				case 2:
+					CancelInvoke("ShowBestNewTime");
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				case 3:
+					CancelInvoke("ShowBestNewGluddle");
+					CancelInvoke("ShowBestNewTime");
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				case 5:
+					CancelInvoke("ShowBestNewGluddle");
+					CancelInvoke("ShowGluddleChallenge");
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				case 7:
+					CancelInvoke("ShowBestNewGluddle");
+					CancelInvoke("ShowGluddleChallenge");
+					CancelInvoke("ShowBestNewTime");
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				case 10:
+					CancelInvoke("ShowBestNewTime");
+					CancelInvoke("ShowTimeChallenge");
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				case 11:
+					CancelInvoke("ShowBestNewGluddle");
+					CancelInvoke("ShowBestNewTime");
+					CancelInvoke("ShowTimeChallenge");
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				case 15:
+					CancelInvoke("ShowBestNewGluddle");
+					CancelInvoke("ShowGluddleChallenge");
+					CancelInvoke("ShowBestNewTime");
+					CancelInvoke("ShowTimeChallenge");
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				default:
+					if (!EndMenuToggle)
+					{
+						CancelInvoke("ToggleEndMenu");
+						ToggleEndMenu();
+					}
+					break;
+				}
+				bool isDebugBuild30 = Debug.isDebugBuild;
+				if (isDebugBuild30)
+				{
+					Debug.Log("cancel levelchallenges etc and toggle endmenu");
+				}
+			}
+		}
+	}
+
+public virtual void ResetPinchBlock()
+{
+	pinchblock = false;
+}
+
+	/// <summary>
+	/// Casts five rays, one at the point and four 10 px out diagonally, up to 200 units, to make
+	/// small targets easier to hit. A creature found by any ray wins. Otherwise the centre ray's
+	/// result is returned.
+	/// </summary>
+	public virtual Transform CheckTouch(Vector2 Position)
+	{
+		int num = 1024;
+		// ~1024 keeps every layer except layer 10.
+		num = ~num;
+		RaycastHit hitInfo = default(RaycastHit);
+		Transform transform = null;
+		Transform transform2 = null;
+		Transform transform3 = null;
+		Transform transform4 = null;
+		Transform transform5 = null;
+		float num2 = 10f;
+		Vector3 vector = new Vector3(0f, 0f, 0f);
+		Ray ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, num))
+		{
+			transform = (hitInfo.transform as Transform);
+		}
+		else
+		{
+			// A miss yields this object's transform, so the name checks below never see null. The
+			// method therefore never returns null, and a miss looks like a hit on this object.
+			transform = this.transform;
+		}
+		vector = new Vector3(0f - num2, num2, 0f);
+		ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, num))
+		{
+			transform2 = (hitInfo.transform as Transform);
+		}
+		else
+		{
+			transform2 = this.transform;
+		}
+		vector = new Vector3(0f - num2, 0f - num2, 0f);
+		ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, num))
+		{
+			transform3 = (hitInfo.transform as Transform);
+		}
+		else
+		{
+			transform3 = this.transform;
+		}
+		vector = new Vector3(num2, 0f - num2, 0f);
+		ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, num))
+		{
+			transform4 = (hitInfo.transform as Transform);
+		}
+		else
+		{
+			transform4 = this.transform;
+		}
+		vector = new Vector3(num2, num2, 0f);
+		ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, num))
+		{
+			transform5 = (hitInfo.transform as Transform);
+		}
+		else
+		{
+			transform5 = this.transform;
+		}
+		if (transform.name == "Gluddle(Clone)")
+		{
+			mouseobjecthit = transform;
+		}
+		else if (transform2.name == "Gluddle(Clone)")
+		{
+			mouseobjecthit = transform2;
+		}
+		else if (transform3.name == "Gluddle(Clone)")
+		{
+			mouseobjecthit = transform3;
+		}
+		else if (transform4.name == "Gluddle(Clone)")
+		{
+			mouseobjecthit = transform4;
+		}
+		else if (transform5.name == "Gluddle(Clone)")
+		{
+			mouseobjecthit = transform5;
+		}
+		else if ((bool)transform)
+		{
+			mouseobjecthit = transform;
+		}
+		else if ((bool)transform2)
+		{
+			mouseobjecthit = transform2;
+		}
+		else if ((bool)transform3)
+		{
+			mouseobjecthit = transform3;
+		}
+		else if ((bool)transform4)
+		{
+			mouseobjecthit = transform4;
+		}
+		else if ((bool)transform5)
+		{
+			mouseobjecthit = transform5;
+		}
+		else
+		{
+			mouseobjecthit = null;
+		}
+		return mouseobjecthit;
+	}
+
+	public virtual void resetjustlaunched()
+	{
+		justlaunched = false;
+	}
+
+	/// <summary>
+	/// Releases the creature. justlaunched stays set for 0.3 s of scaled time, and Resume reads it.
+	/// </summary>
+	public virtual void LaunchGluddle()
+	{
+		justlaunched = true;
+		Invoke("resetjustlaunched", 0.3f);
+		HideLine();
+		CamLaunchpadCenterNow = false;
+		gluddleScript.gluddleState = 3;
+		gluddleScript.GluddleLaunch = false;
+		gluddleClone.useGravity = true;
+		gluddleClone.isKinematic = false;
+		gluddleClone.transform.eulerAngles = shootangle;
+		extraPower = 0f;
+		// Aims between 1 and 179 degrees add their elevation: 45 and 135 both give 45, while 200
+		// gives 0.
+		int num = (int)gluddleClone.transform.eulerAngles.z;
+		if (num > 0 && num < 180)
+		{
+			if (num > 90)
+			{
+				extraPower = (float)num * -1f + 180f;
+			}
+			else
+			{
+				extraPower = num;
+			}
+		}
+		// AddRelativeForce reads this object's right vector in the creature's local axes, which
+		// were just set to the aim. Power plus elevation is used under normal gravity, minus it
+		// under flipped gravity. When gravity.y is exactly 0 no launch force is added.
+		if (!(Physics.gravity.y >= 0f))
+		{
+			gluddleClone.AddRelativeForce(transform.right * (GluddlePower + extraPower));
+		}
+		else if (!(Physics.gravity.y <= 0f))
+		{
+			gluddleClone.AddRelativeForce(transform.right * (GluddlePower - extraPower));
+		}
+		PlayFreezeSound(LaunchSounds[UnityEngine.Random.Range(0, LaunchSounds.Length)], 1f, UnityEngine.Random.Range(0.2f, 0.3f));
+		HideArrow();
+		// The first launch starts the music composition and the level timer, in whole seconds of
+		// fixed time.
+		if (musicScript.MusicState == 1)
+		{
+			musicScript.MusicState = 2;
+			musicScript.CompositionState = 0;
+			TimeStartoffset = (int)Time.fixedTime;
+			musicScript.Block = RuntimeServices.UnboxInt32(musicScript.Composition[musicScript.CompositionState]);
+			musicScript.Clip = -1;
+		}
+		// Counts launches. RespawnGluddle takes one back.
+		NumOfGluddles++;
+		clickCatch = false;
+		state = 2;
+	}
+
+	/// <summary>
+	/// Freezes the flying creature in place and spawns the next one. It does nothing in a portal,
+	/// while red-eyed, spinning, spawning or just unglued.
+	/// </summary>
+	public virtual void FreezeGluddle()
+	{
+		bool check = true;
+		if (!(gluddleClone != null) || InPortal || gluddleScript.RedEye || gluddleRoto || spawncatch || GluddleJustUnglued)
+		{
+			return;
+		}
+		int num = 0;
+			// Distances are only checked for a creature under gravity or floating. Otherwise num
+			// stays 0 and it freezes.
+			if (gluddleClone.useGravity == check || gluddleScript.Float == check)
+			{
+				num = 0;
+				Vector3 vector = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+				// Within 2 units of the launcher the creature is sent back instead of frozen.
+				// Within 2 of a portal nothing happens. Portal_Blue is looked up unguarded
+				// whenever Portal_Orange exists.
+				if (!(Vector3.Distance(gluddleClone.position, vector) > 2f))
+				{
+					num = 1;
+				}
+				else if (ThereArePortals)
+				{
+					GameObject gameObject = GameObject.Find("Portal_Orange");
+					Vector3 vector2 = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, 10f);
+					if (!(Vector3.Distance(gluddleClone.position, vector2) > 2f))
+					{
+						num = 2;
+					}
+					else
+					{
+						GameObject gameObject2 = GameObject.Find("Portal_Blue");
+						Vector3 vector3 = new Vector3(gameObject2.transform.position.x, gameObject2.transform.position.y, 10f);
+						if (!(Vector3.Distance(gluddleClone.position, vector3) > 2f))
+						{
+							num = 2;
+						}
+					}
+				}
+			}
+			switch (num)
+			{
+			case 0:
+			{
+				freezeclickcatch = true;
+				gluddleClone.rigidbody.useGravity = false;
+				gluddleClone.rigidbody.isKinematic = true;
+				gluddleClone.rigidbody.drag = 1f;
+				// A floating creature is left non-kinematic after the freeze.
+				if (gluddleScript.Float)
+				{
+					gluddleClone.isKinematic = false;
+				}
+				if (gluddleScript.Pickup != 0)
+				{
+					gluddleScript.ReleasePickup();
+				}
+				GameObject[] array = null;
+				array = GameObject.FindGameObjectsWithTag("gluddleexcitedsound");
+				GluddleExcited = false;
+				if (!RuntimeServices.EqualityOperator(array.Length, typeof(void)))
+				{
+					int i = 0;
+					for (; i < array.Length; i++)
+					{
+						AudioSource audioSource = null;
+						audioSource = (AudioSource)array[i].GetComponent(typeof(AudioSource));
+						// Excited voices are silenced, not stopped, and are destroyed when their
+						// clip ends.
+						audioSource.volume = 0f;
+					}
+				}
+				PlayFreezeSound(FreezeSounds[UnityEngine.Random.Range(0, FreezeSounds.Length)], 1f, 0.25f);
+				PlayFreezeSound(FreezeVoiceSounds[UnityEngine.Random.Range(0, FreezeVoiceSounds.Length)], 1f, UnityEngine.Random.Range(0.17f, 0.25f));
+				StartGluddleFreezeAnimation();
+				break;
+			}
+			case 1:
+				RespawnGluddle();
+				break;
+			case 2:
+				return;
+			}
+	}
+
+	/// <summary>
+	/// Sticks the creature to a glue ball by parenting it. The glued flag set is the creature's
+	/// own.
+	/// </summary>
+	public virtual void GlueGluddle(GameObject glueBall_clone)
+	{
+		if ((bool)gluddleClone)
+		{
+			bool isDebugBuild = Debug.isDebugBuild;
+			if (isDebugBuild)
+			{
+				Debug.Log("glue gluddle!");
+			}
+			gluddleClone.rigidbody.useGravity = false;
+			gluddleClone.rigidbody.velocity = new Vector3(0f, 0f, 0f);
+			gluddleScript.GluddleGlued = true;
+			gluddleClone.transform.parent = glueBall_clone.gameObject.transform;
+		}
+	}
+
+	/// <summary>
+	/// Creates the next creature. The guard blocks a second spawn while one is running, while
+	/// spinning, or after the level ends.
+	/// </summary>
+	public virtual IEnumerator SpawnGluddle()
+	{
+		int num = 0;
+		if (state == 3 || launchCatch || gluddleRoto || spawncatch)
+		{
+			yield break;
+		}
+		BullscoreMultiplyer = 0;
+		BullhitCounter = 0;
+		spawncatch = true;
+		launchCatch = true;
+		launchcatchcatch = true;
+		GluddleGlued = false;
+		GluddleScript.Gluddlevelo = num;
+		GluddleScript.GluddleSoundlevel = 0;
+		ReturnToInnocence();
+		MuteTensionSound();
+		InBullRange = 0;
+		// Picks a colour different from the last, one try per frame. With a single material and
+		// newColor equal to lastColor this never finishes.
+		while (newColor == lastColor)
+		{
+			newColor = UnityEngine.Random.Range(0, gluddletypes.Length);
+			yield return null;
+		}
+		lastColor = newColor;
+		// Created off screen, then moved to this object's position at z 10. That is the z
+		// FreezeGluddle uses for its distance checks.
+		gluddleClone = (Rigidbody)UnityEngine.Object.Instantiate(gluddle, new Vector3(-100f, -100f, 10f), Quaternion.identity);
+		gluddleClone.renderer.sharedMaterial = gluddletypes[newColor];
+		gluddleClone.transform.eulerAngles = shootangle;
+		gluddleClone.useGravity = false;
+		gluddleClone.isKinematic = true;
+		gluddleClone.transform.position = new Vector3(transform.position.x, transform.position.y, 10f);
+		gluddleClone.tag = "gluddle";
+		gluddleScript = (GluddleScript)gluddleClone.GetComponent(typeof(GluddleScript));
+		GluddleScript.GluddlePos = gluddleClone.transform.position;
+		gluddleScript.CalcGluddlePos();
+		gluddleScript.gluddleIdentity = newColor;
+		gluddleScript.GluddleLaunch = true;
+		gluddleScript.gluddleState = 1;
+		ShowArrow();
+		// Input locks lift 0.2 s after the spawn.
+		Invoke("MakeActive", 0.2f);
+		state = 1;
+		// The impatience loop runs every 9.14 s until the next press cancels it.
+		InvokeRepeating("GluddleImpatient", 9.14f, 9.14f);
+		CamLaunchpadCenterNow = true;
+	}
+
+	/// <summary>
+	/// Puts the current creature back on the Launchpad instead of creating a new one. The launch is
+	/// uncounted, and the camera waits when it was not already centred.
+	/// </summary>
+	public virtual void RespawnGluddle()
+	{
+		int num = 0;
+		if (state == 3 || launchCatch || gluddleRoto || spawncatch)
+		{
+			return;
+		}
+		BullscoreMultiplyer = 0;
+		BullhitCounter = 0;
+		spawncatch = true;
+		launchCatch = true;
+		launchcatchcatch = true;
+		MuteTensionSound();
+		if (!CamLaunchpadCenterNow)
+		{
+			CamWaitTrue();
+		}
+		ReturnToInnocence();
+		InBullRange = 0;
+		PlayFreezeSound(FreezeVoiceSounds[UnityEngine.Random.Range(0, FreezeVoiceSounds.Length)], 1f, UnityEngine.Random.Range(0.17f, 0.25f));
+		gluddleClone.transform.position = new Vector3(Launchpad.transform.position.x, Launchpad.transform.position.y, 10f);
+		if (!GluddleGlued)
+		{
+			// Scale is reset to 2 unless the creature is glued.
+			gluddleClone.transform.localScale = new Vector3(2f, 2f, 2f);
+		}
+		gluddleClone.transform.eulerAngles = shootangle;
+		gluddleClone.useGravity = false;
+		gluddleClone.isKinematic = true;
+		gluddleScript.GluddleLaunch = true;
+		gluddleScript.gluddleState = 1;
+		ShowArrow();
+		NumOfGluddles--;
+		GluddleScript.Gluddlevelo = num;
+		GluddleScript.GluddleSoundlevel = 0;
+		Invoke("MakeActive", 0.2f);
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("Invoke MakeActive");
+		}
+		state = 1;
+		gluddleScript.CalcGluddlePos();
+	}
+
+	/// <summary>
+	/// Lifts every input lock set by a spawn or freeze.
+	/// </summary>
+	public virtual void MakeActive()
+	{
+		interAction = true;
+		clickCatch = false;
+		launchCatch = false;
+		launchcatchcatch = false;
+		downCatch = false;
+		freezeclickcatch = false;
+		spawncatch = false;
+		InPortal = false;
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("Execute MakeActive");
+		}
+	}
+
+	public virtual void StartGluddleFreezeAnimation()
+	{
+		gluddleRoto = true;
+		gluddleScript.RotateSpeed = new Vector3(700f, 700f, 700f);
+		// Spins for 0.3 s before the freeze takes effect and the next creature spawns.
+		Invoke("StopGluddleFreezeAnimation", 0.3f);
+		ParticleAnimator particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(freezeburst, new Vector3(gluddleClone.transform.position.x, gluddleClone.transform.position.y, 10f), Quaternion.identity);
+	}
+
+	public virtual void StopGluddleFreezeAnimation()
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("gluddle stop freeze anim");
+		}
+		gluddleScript.Freeze = true;
+		gluddleScript.gluddleState = 3;
+		MusicScript.WeWantParticles = false;
+		stickerCatch = false;
+		gluddleRoto = false;
+		StartCoroutine(SpawnGluddle());
+	}
+
+	public virtual void GluddleImpatient()
+	{
+		// Stops once the music reaches the end state, 9.
+		if (musicScript.MusicState != 9)
+		{
+			float num = UnityEngine.Random.Range(2f, 2.2f);
+			Vector3 localScale = gluddleClone.transform.localScale;
+			localScale.x = num;
+			gluddleClone.transform.localScale = localScale;
+			float num2 = UnityEngine.Random.Range(1.9f, 1.95f);
+			Vector3 localScale2 = gluddleClone.transform.localScale;
+			localScale2.y = num2;
+			gluddleClone.transform.localScale = localScale2;
+			float num3 = UnityEngine.Random.Range(2.05f, 2.09f);
+			Vector3 localScale3 = gluddleClone.transform.localScale;
+			localScale3.z = num3;
+			gluddleClone.transform.localScale = localScale3;
+			// Integer Range excludes the top value, so the easter egg has a 1 in 499 chance.
+			if (UnityEngine.Random.Range(1, 500) == 400)
+			{
+				PlayFreezeSound(EasterEgg[UnityEngine.Random.Range(0, EasterEgg.Length)], 1f, UnityEngine.Random.Range(0.3f, 0.3f));
+			}
+			else
+			{
+				PlayFreezeSound(ImpatientSounds[UnityEngine.Random.Range(0, ImpatientSounds.Length)], 1f, UnityEngine.Random.Range(0.3f, 0.4f));
+			}
+			// The random stretch around scale 2 is undone after 0.2 s.
+			Invoke("GluddleSizeReset", 0.2f);
+		}
+	}
+
+	public virtual void GluddleSizeReset()
+	{
+		float num = 2f;
+		Vector3 localScale = gluddleClone.transform.localScale;
+		localScale.x = num;
+		gluddleClone.transform.localScale = localScale;
+		float num2 = 2f;
+		Vector3 localScale2 = gluddleClone.transform.localScale;
+		localScale2.y = num2;
+		gluddleClone.transform.localScale = localScale2;
+		float num3 = 2f;
+		Vector3 localScale3 = gluddleClone.transform.localScale;
+		localScale3.z = num3;
+		gluddleClone.transform.localScale = localScale3;
+	}
+
+	/// <summary>
+	/// Called once per bullseye hit. The level ends when the count from Start reaches exactly 0, so
+	/// extra calls after that do not repeat the ending.
+	/// </summary>
+	public virtual void CheckEndLevel()
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("Check end level");
+		}
+		BullsEyeCounter--;
+		if (BullsEyeCounter == 0)
+		{
+			bool isDebugBuild2 = Debug.isDebugBuild;
+			if (isDebugBuild2)
+			{
+				Debug.Log("it is endlevel!");
+			}
+			Endlevel = true;
+			state = 3;
+			CamLaunchpadCenter = false;
+			musicScript.MusicState = 9;
+			Invoke("SetScore", 0.1f);
+			if (CamEndMove)
+			{
+				// EndMenuDelay / 2 is integer division: a delay of 5 gives 2, so the move starts
+				// after 2.1 s.
+				Invoke("MoveGluddle", 0.1f + EndMenuDelay / 2);
+			}
+			else
+			{
+				Invoke("MoveGluddle", 0.1f);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Only creatures on screen are tossed. Signs and rocks off screen are destroyed, and every
+	/// alwaysremove object is destroyed.
+	/// </summary>
+	public virtual void MoveGluddle()
+	{
+		NumOfRevivedGluddle = 0;
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("MoveGluddle");
+		}
+		ArrowCircle.renderer.enabled = false;
+		GameObject[] array = GameObject.FindGameObjectsWithTag("gluddle");
+		foreach (GameObject gameObject in array)
+		{
+			if (gameObject.renderer.isVisible)
+			{
+				StartCoroutine(MoveGluddleNow(gameObject));
+			}
+		}
+		HideLine();
+		HideArrow();
+		GameObject[] array2 = GameObject.FindGameObjectsWithTag("alwaysremove");
+		foreach (GameObject gameObject2 in array2)
+		{
+			UnityEngine.Object.Destroy(gameObject2);
+			bool isDebugBuild2 = Debug.isDebugBuild;
+			if (isDebugBuild2)
+			{
+				Debug.Log("destroy alwaysremove object (tutorial, ...");
+			}
+		}
+		bool isDebugBuild3 = Debug.isDebugBuild;
+		if (isDebugBuild3)
+		{
+			Debug.Log("Remove non visible signs");
+		}
+		GameObject[] array3 = GameObject.FindGameObjectsWithTag("sign");
+		foreach (GameObject gameObject3 in array3)
+		{
+			if (!gameObject3.renderer.isVisible)
+			{
+				UnityEngine.Object.Destroy(gameObject3);
+				bool isDebugBuild4 = Debug.isDebugBuild;
+				if (isDebugBuild4)
+				{
+					Debug.Log("destroy a sign off screen");
+				}
+			}
+		}
+		bool isDebugBuild5 = Debug.isDebugBuild;
+		if (isDebugBuild5)
+		{
+			Debug.Log("Remove non visible rocks");
+		}
+		GameObject[] array4 = GameObject.FindGameObjectsWithTag("rock");
+		foreach (GameObject gameObject4 in array4)
+		{
+			if (!gameObject4.renderer.isVisible)
+			{
+				UnityEngine.Object.Destroy(gameObject4);
+				bool isDebugBuild6 = Debug.isDebugBuild;
+				if (isDebugBuild6)
+				{
+					Debug.Log("destroy a rock off screen");
+				}
+			}
+		}
+	}
+
+	public virtual IEnumerator MoveGluddleNow(GameObject gluddle)
+	{
+				// The creature may be destroyed during the random wait, so it is checked
+				// afterwards.
+				yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.6f));
+				  if (gluddle)
+				{
+				  	if (!InSpace)
+				  	{
+				   		gluddle.rigidbody.useGravity = true;
+				  	}
+				  	// Retagged so later searches for "gluddle" skip it.
+				  	gluddle.tag = "endgluddle";
+				  	gluddle.rigidbody.isKinematic = false;
+				  	gluddle.rigidbody.AddTorque(0f, 2f, 0f, ForceMode.Impulse);
+				  	// Integer Range excludes its top value: x is -2..1, y is -1..0, and the scale
+				  	// is 4..8.
+				  	gluddle.rigidbody.AddForce(new Vector3(UnityEngine.Random.Range(-2, 2), UnityEngine.Random.Range(-1, 1), 0f) * UnityEngine.Random.Range(4, 9), ForceMode.Impulse);				
+				  	GluddleScript gluddleScript = null;
+				  	gluddleScript = (GluddleScript)gluddle.GetComponent("GluddleScript");
+				  	if ((bool)gluddleScript)
+				  	{
+				   		gluddleScript.RedEye = false;
+				  	}
+				  	else
+				  	{
+				   FrozenGluddleScript frozengluddleScript = (FrozenGluddleScript)gluddle.GetComponent("FrozenGluddleScript");
+				   if ((bool)frozengluddleScript)
+				   {
+				    frozengluddleScript.ResetGluddleSkin();
+				   }
+				   else
+				   {
+				    FrozenGluddletronScript frozengluddletronScript = (FrozenGluddletronScript)gluddle.GetComponent("FrozenGluddletronScript");
+				    if ((bool)frozengluddletronScript)
+				    {
+				     frozengluddletronScript.ResetGluddleSkin();
+				    }
+				   }
+				  	}
+				  	if ((bool)gluddleScript)
+				  	{
+				   		gluddleScript.RedEye = false;
+				  	}
+				  	// No more than 8 revive sounds play.
+				  	if (NumOfRevivedGluddle < 8)
+				  	{
+				   		Invoke("PlayTheSoundAfterMoving", UnityEngine.Random.Range(0.1f, 0.9f));
+				   		NumOfRevivedGluddle++;
+				  	}
+				}
+			}
+
+	public virtual void PlayTheSoundAfterMoving()
+	{
+		PlayFreezeSound(LaunchSounds[UnityEngine.Random.Range(0, LaunchSounds.Length)], 1f, UnityEngine.Random.Range(0.4f, 0.45f));
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("play freeze sound!");
+		}
+	}
+
+	/// <summary>
+	/// Writes this run's results and records, then schedules popups and the end menu.
+	/// </summary>
+	public virtual void SetScore()
+	{
+		// Finishing the highest unlocked level or beyond unlocks the next one. Level 7 with max 7
+		// stores 8, and replaying an earlier level changes nothing.
+		if (thislevel >= maxAllowedLevel)
+		{
+			int num = thislevel + 1;
+			PlayerPrefs.SetInt("MaxLevel", num);
+			bool isDebugBuild = Debug.isDebugBuild;
+			if (isDebugBuild)
+			{
+				Debug.Log("set Maxallowedlevel to " + num);
+			}
+		}
+		musicScript.MusicState = 9;
+		// A level cleared without a launch counts as 1, because a stored 0 means no record.
+		if (NumOfGluddles == 0)
+		{
+			NumOfGluddles = 1;
+		}
+		PlayerPrefs.SetInt("minlast" + thislevel, NumOfGluddles);
+		PlayerPrefs.SetInt("numofoilast" + thislevel, NumOfOis);
+		int num2 = PlayerPrefs.GetInt("KillBullTotal") + numBull;
+		PlayerPrefs.SetInt("KillBullTotal", num2);
+		PlayerPrefs.SetInt("coinslast" + thislevel, NumOfCoins);
+		PlayerPrefs.SetInt("scenerypoints" + thislevel, SceneryPoints);
+		PlayerPrefs.SetInt("stylepoints" + thislevel, StylePoints);
+		int num3 = PlayerPrefs.GetInt("BreakingBack");
+		int num4 = PlayerPrefs.GetInt("DeepImpact");
+		int num5 = PlayerPrefs.GetInt("Demonstration");
+		int num6 = PlayerPrefs.GetInt("Avalanche");
+		int num7 = PlayerPrefs.GetInt("Ballerina");
+		int num8 = PlayerPrefs.GetInt("Occupy");
+		PlayerPrefs.SetInt("BreakingBack", num3 + BreakingBackThislevel);
+		PlayerPrefs.SetInt("DeepImpact", num4 + DeepImpactThislevel);
+		PlayerPrefs.SetInt("Demonstration", num5 + DemonstrationThislevel);
+		PlayerPrefs.SetInt("Avalanche", num6 + AvalancheThislevel);
+		PlayerPrefs.SetInt("Ballerina", num7 + BallerinaThislevel);
+		PlayerPrefs.SetInt("Occupy", num8 + OccupyThislevel);
+		// Seconds since the first launch, rounded and at least 1.
+		int num9 = (int)Mathf.Round(Time.fixedTime - (float)TimeStartoffset);
+		if (!(num9 > 0))
+		{
+			num9 = 1;
+		}
+		PlayerPrefs.SetInt("mintimelast" + thislevel, num9);
+		showhicheck = 0;
+		int num10;
+		num10 = default(int);
+		if (PersonalRecord == 0)
+		{
+			num10 = 420000;
+		}
+		else
+		{
+			num10 = PersonalRecord;
+		}
+		// Strictly fewer launches sets a new record and adds bit 1. A strictly faster time adds
+		// bit 2.
+		if (NumOfGluddles < num10)
+		{
+			PlayerPrefs.SetInt("min" + thislevel, NumOfGluddles);
+			showhicheck++;
+		}
+		int num11 = PlayerPrefs.GetInt("mintime" + thislevel);
+		if (num11 == 0)
+		{
+			num11 = 400000;
+		}
+		if (!(num9 >= num11))
+		{
+			PlayerPrefs.SetInt("mintime" + thislevel, num9);
+			showhicheck += 2;
+		}
+		// Levels 1, 2, 5 and 8 never show popups.
+		if (thislevel == 1 || thislevel == 2 || thislevel == 5 || thislevel == 8)
+		{
+			showhicheck = 0;
+		}
+		if (ShowChallengePopups == 0)
+		{
+			showhicheck = 0;
+		}
+		int num12 = showhicheck;
+		// Popups are spaced 2 s apart, and the end menu follows the last one. The skip handlers in
+		// Update cancel these same names.
+		switch (num12)
+		{
+		case 0:
+			Invoke("ToggleEndMenu", 2f);
+			break;
+		case 1:
+			Invoke("ShowBestNewGluddle", 0.1f);
+			Invoke("ToggleEndMenu", 2f);
+			break;
+		case 2:
+			Invoke("ShowBestNewTime", 0.1f);
+			Invoke("ToggleEndMenu", 2f);
+			break;
+		case 3:
+			Invoke("ShowBestNewGluddle", 0.1f);
+			Invoke("ShowBestNewTime", 2f);
+			Invoke("ToggleEndMenu", 4f);
+			break;
+		case 5:
+			Invoke("ShowBestNewGluddle", 0.1f);
+			Invoke("ShowGluddleChallenge", 2f);
+			Invoke("ToggleEndMenu", 4f);
+			break;
+		case 7:
+			Invoke("ShowBestNewGluddle", 0.1f);
+			Invoke("ShowGluddleChallenge", 2f);
+			Invoke("ShowBestNewTime", 4f);
+			Invoke("ToggleEndMenu", 6f);
+			break;
+		case 10:
+			Invoke("ShowBestNewTime", 0.1f);
+			Invoke("ShowTimeChallenge", 2f);
+			Invoke("ToggleEndMenu", 4f);
+			break;
+		case 11:
+			Invoke("ShowBestNewGluddle", 0.1f);
+			Invoke("ShowBestNewTime", 2f);
+			Invoke("ShowTimeChallenge", 4f);
+			Invoke("ToggleEndMenu", 6f);
+			break;
+		case 15:
+			Invoke("ShowBestNewGluddle", 0.1f);
+			Invoke("ShowGluddleChallenge", 2f);
+			Invoke("ShowBestNewTime", 4f);
+			Invoke("ShowTimeChallenge", 6f);
+			Invoke("ToggleEndMenu", 8f);
+			break;
+		default:
+			Invoke("ToggleEndMenu", 2f);
+			break;
+		}
+	}
+
+	public virtual void ShowBestNewGluddle()
+	{
+		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(BestNewGluddle, position, Quaternion.identity);
+	}
+
+	public virtual void ShowBestNewTime()
+	{
+		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(BestNewTime, position, Quaternion.identity);
+	}
+
+	public virtual void ShowGluddleChallenge()
+	{
+		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(GluddleChallenge, position, Quaternion.identity);
+	}
+
+	public virtual void ShowTimeChallenge()
+	{
+		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
+		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(TimeChallenge, position, Quaternion.identity);
+	}
+
+	/// <summary>
+	/// Loads the end menu prefab. From here on, EndMenuToggle stops camera shake, scenery scoring
+	/// and further skips.
+	/// </summary>
+	public virtual void ToggleEndMenu()
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("Load GUITouch from resources");
+		}
+		levelSelectmenu = (GameObject)Resources.Load("GUITouchScroll", typeof(GameObject));
+		EndMenuToggle = true;
+		Invoke("ToggleEndMenuNow", 0.1f + (float)EndMenuDelay);
+		bool isDebugBuild2 = Debug.isDebugBuild;
+		if (isDebugBuild2)
+		{
+			Debug.Log("ToggleEndmenu");
+		}
+	}
+
+	/// <summary>
+	/// Polls every 0.2 s until the music reports the end sequence has started, then frees unused
+	/// assets and shows the menu 0.25 s later.
+	/// </summary>
+	public virtual void ToggleEndMenuNow()
+	{
+		if (musicScript.EndlevelAlreadyStarted)
+		{
+			Resources.UnloadUnusedAssets();
+			bool isDebugBuild = Debug.isDebugBuild;
+			if (isDebugBuild)
+			{
+				Debug.Log("unload unused assets");
+			}
+			Invoke("InstantiateEndmenu", 0.25f);
+		}
+		else
+		{
+			bool isDebugBuild2 = Debug.isDebugBuild;
+			if (isDebugBuild2)
+			{
+				Debug.Log("Wait for endmenu");
+			}
+			Invoke("ToggleEndMenuNow", 0.2f);
+		}
+	}
+
+	public virtual void InstantiateEndmenu()
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("Instantiate GUITouch");
+		}
+		levelSelectmenu_Clone = (GameObject)UnityEngine.Object.Instantiate(levelSelectmenu, new Vector3(0f, 0f, 10f), Quaternion.identity);
+	}
+
+	/// <summary>
+	/// A shot needs Ammo above 1, so the last unit is never fired. At 1 or less the pickup is
+	/// dropped. The creature must have a child named "Pickup", which shrinks by 0.25 per shot.
+	/// </summary>
+	public virtual void Shoot(Vector3 PointPosition)
+	{
+		if (Ammo > 1)
+		{
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Bullet, gluddleClone.transform.position, Quaternion.identity);
+			gameObject.transform.LookAt(new Vector3(PointPosition.x, PointPosition.y, 10f));
+			gameObject.rigidbody.AddRelativeForce(transform.forward * 2000f);
+			Ammo--;
+			((Component)gluddleClone.transform.Find("Pickup")).transform.localScale = ((Component)gluddleClone.transform.Find("Pickup")).transform.localScale - new Vector3(0.25f, 0.25f, 0.25f);
+		}
+		else
+		{
+			gluddleScript.Pickup = 0;
+			gluddleScript.ReleasePickup();
+		}
+	}
+
+	public virtual void GoHinge(Vector3 PointPosition)
+	{
+	}
+
+	public virtual void AirJump()
+	{
+		if (state != 3)
+		{
+			// Rotation is cleared first so the relative push goes straight up in world space, or
+			// straight down under flipped gravity.
+			gluddleClone.transform.rotation = Quaternion.identity;
+			if (!(Physics.gravity.y >= 0f))
+			{
+				gluddleClone.AddRelativeForce(transform.up * 700f);
+			}
+			else
+			{
+				gluddleClone.AddRelativeForce(transform.up * -700f);
+			}
+			PlayFreezeSound(LaunchSounds[UnityEngine.Random.Range(0, LaunchSounds.Length)], 1f, UnityEngine.Random.Range(0.15f, 0.2f));
+		}
+	}
+
+	public virtual void CheckIfBullsEye()
+	{
+		int bullState = musicScript.BullState;
+		// BullFlaggy makes this fire once per level. The fade and the load are timed to the
+		// music's ideal moment.
+		if (bullState == 1 && BullFlaggy == 0)
+		{
+			BullFlaggy = 1;
+			float num = musicScript.idealTime - MusicScript.TimeFixedtime;
+			Invoke("FadeAudioOut", num);
+			Invoke("NextLevelTrigger", num);
+		}
+	}
+
+	public virtual void ShowShade()
+	{
+		PauseMenuOn = true;
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("show Shade");
+		}
+	}
+
+	public virtual void RestartButMaxlevel()
+	{
+	}
+
+	public virtual void ThisLevelTrigger()
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("pausemenuontrue");
+		}
+		AudioListener.pause = true;
+		UnityEngine.Object.Destroy(levelSelectmenu_Clone);
+		PauseMenuOn = true;
+		Resources.UnloadUnusedAssets();
+		Application.LoadLevel(Application.loadedLevel);
+	}
+
+	/// <summary>
+	/// Loads the following scene: nextlevel + LevelOffset is this scene's index plus 1. Ending
+	/// scenes go to outros or the more-levels scene instead. Small screens and old devices go there
+	/// through the transfer scene, which reads GotoLevel.
+	/// </summary>
+	public virtual void NextLevelTrigger()
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("pausemenuontrue");
+		}
+		UnityEngine.Object.Destroy(levelSelectmenu_Clone);
+		PauseMenuOn = true;
+		Resources.UnloadUnusedAssets();
+		if (TutorialState == 1)
+		{
+			PlayerPrefs.SetInt("TutorialState", 2);
+			CancelInvoke("CheckIfBullsEye");
+			Application.LoadLevel(nextlevel + LevelOffset);
+		}
+		else if (Application.loadedLevelName == "level0_lesson2c")
+		{
+			PlayerPrefs.SetInt("TutorialState", 3);
+			CancelInvoke("CheckIfBullsEye");
+			Application.LoadLevel(nextlevel + LevelOffset);
+		}
+		else if (Application.loadedLevelName == "level0_lesson3c")
+		{
+			PlayerPrefs.SetInt("TutorialState", 4);
+			CancelInvoke("CheckIfBullsEye");
+			Application.LoadLevel(nextlevel + LevelOffset);
+		}
+		else if (Application.loadedLevelName == "level3_0087_gigagluddle")
+		{
+			CancelInvoke("CheckIfBullsEye");
+			if (Screen.width < 800)
+			{
+				PlayerPrefs.SetString("GotoLevel", "outro_gen3");
+				Application.LoadLevel("transfer_olddevice");
+			}
+			else if (OldDevice == 1)
+			{
+				PlayerPrefs.SetString("GotoLevel", "outro_gen3");
+				Application.LoadLevel("transfer_olddevice");
+			}
+			else
+			{
+				Application.LoadLevel("outro");
+			}
+		}
+		else if (Application.loadedLevelName == "g2_ries_1007_towerofballs")
+		{
+			CancelInvoke("CheckIfBullsEye");
+			if (Screen.width < 800)
+			{
+				PlayerPrefs.SetString("GotoLevel", "outro2_gen3");
+				Application.LoadLevel("transfer_olddevice");
+			}
+			else if (OldDevice == 1)
+			{
+				PlayerPrefs.SetString("GotoLevel", "outro2_gen3");
+				Application.LoadLevel("transfer_olddevice");
+			}
+			else
+			{
+				Application.LoadLevel("outro2");
+			}
+		}
+		else if (Application.loadedLevelName == "g3_reis_omhoog")
+		{
+			CancelInvoke("CheckIfBullsEye");
+			if (Screen.width < 800)
+			{
+				Application.LoadLevel("askformorelevels_gen3");
+			}
+			else if (OldDevice == 1)
+			{
+				PlayerPrefs.SetString("GotoLevel", "askformorelevels_gen3");
+				Application.LoadLevel("transfer_olddevice");
+			}
+			else
+			{
+				Application.LoadLevel("askformorelevels");
+			}
+		}
+		else
+		{
+			CancelInvoke("CheckIfBullsEye");
+			MonoBehaviour.print("LiteVersion " + LiteVersion);
+			// The lite version ends at this scene.
+			if (LiteVersion == 1)
+			{
+				if (Application.loadedLevelName == "level3_0061_Tibbitappa")
+				{
+					if (Screen.width < 800)
+					{
+						Application.LoadLevel("askformorelevels_gen3");
+					}
+					else if (OldDevice == 1)
+					{
+						PlayerPrefs.SetString("GotoLevel", "askformorelevels_gen3");
+						Application.LoadLevel("transfer_olddevice");
+					}
+					else
+					{
+						Application.LoadLevel("askformorelevels");
+					}
+					return;
+				}
+				PlayerPrefs.SetInt("TutorialState", 5);
+				Application.LoadLevel(nextlevel + LevelOffset);
+			}
+			else
+			{
+				PlayerPrefs.SetInt("TutorialState", 5);
+				Application.LoadLevel(nextlevel + LevelOffset);
+			}
+		}
+	}
+
+	public virtual void ShowArrow()
+	{
+		ArrowCircle.renderer.enabled = true;
+		ArrowCircle.transform.position = new Vector3(transform.position.x, transform.position.y, 11f);
+		ArrowCircle.renderer.material = ArrowSkins[0];
+		ShowLine();
+	}
+
+	public virtual void HideArrow()
+	{
+		ArrowCircle.renderer.material = ArrowSkins[1];
+		HideLine();
+	}
+
+	/// <summary>
+	/// Hides the line renderer and every dot.
+	/// </summary>
+	public virtual void HideLine()
+	{
+		sightLine1.renderer.enabled = false;
+		for (int i = 0; i < Dots.Length; i++)
+		{
+			Dots[i].renderer.enabled = false;
+		}
+	}
+
+	/// <summary>
+	/// Only the dots are shown; the line renderer stays off. In space no dots are shown.
+	/// </summary>
+	public virtual void ShowLine()
+	{
+		simulatePath();
+		sightLine1.renderer.enabled = false;
+		if (!InSpace)
+		{
+			for (int i = 0; i < Dots.Length; i++)
+			{
+				Dots[i].renderer.enabled = true;
+			}
+		}
+	}
+
+	public virtual void flicker()
+	{
+		if (ArrowCircle.renderer.enabled)
+		{
+			ArrowCircle.renderer.enabled = false;
+		}
+		else
+		{
+			ArrowCircle.renderer.enabled = true;
+		}
+	}
+
+	/// <summary>
+	/// Moves the marker onto the touched creature, 0.1 left and at z 3. A floating creature is held
+	/// kinematic while selected, and HideSelection releases it.
+	/// </summary>
+	public virtual void ShowSelection()
+	{
+		bool check = true;
+		if ((bool)touchedGluddle)
+		{
+			if (touchedGluddle.name == "Gluddle(Clone)")
+			{
+				gluddleSelection_clone.transform.position = new Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, 3f);
+				gluddleSelection_clone.renderer.enabled = true;
+				GluddleScript gluddleScript = (GluddleScript)touchedGluddle.GetComponent(typeof(GluddleScript));
+				if (gluddleScript.Float == check && (bool)touchedGluddle.rigidbody)
+				{
+					touchedGluddle.rigidbody.isKinematic = true;
+				}
+			}
+			else if (touchedGluddle.name == "FrozenGluddle")
+			{
+				gluddleSelection_clone.transform.position = new Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, 3f);
+				gluddleSelection_clone.renderer.enabled = true;
+				FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)touchedGluddle.GetComponent(typeof(FrozenGluddleScript));
+				if (frozenGluddleScript.Float == check && (bool)touchedGluddle.rigidbody)
+				{
+					touchedGluddle.rigidbody.isKinematic = true;
+				}
+			}
+		}
+	}
+
+	public virtual void HideSelection()
+	{
+		bool flag = true;
+		if ((bool)touchedGluddle)
+		{
+			if (touchedGluddle.name == "Gluddle(Clone)")
+			{
+				GluddleScript gluddleScript = (GluddleScript)touchedGluddle.GetComponent(typeof(GluddleScript));
+				if (gluddleScript.Float == flag && (bool)touchedGluddle.rigidbody)
+				{
+					touchedGluddle.rigidbody.isKinematic = false;
+				}
+				gluddleSelection_clone.renderer.enabled = false;
+				touchedGluddle = null;
+			}
+			else if (touchedGluddle.name == "FrozenGluddle")
+			{
+				FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)touchedGluddle.GetComponent(typeof(FrozenGluddleScript));
+				if (frozenGluddleScript.Float == flag && (bool)touchedGluddle.rigidbody)
+				{
+					touchedGluddle.rigidbody.isKinematic = false;
+				}
+				gluddleSelection_clone.renderer.enabled = false;
+				touchedGluddle = null;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Acts only while a creature is selected. The pickup released is the one on the current launch
+	/// creature.
+	/// </summary>
+	public virtual void SetTouchGluddle()
+	{
+		if (gluddleTouch)
+		{
+			if (gluddleScript.Pickup != 0)
+			{
+				gluddleScript.ReleasePickup();
+			}
+			ParticleAnimator particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(freezeburst, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
+			ParticleAnimator particleAnimator2 = (ParticleAnimator)UnityEngine.Object.Instantiate(disappear, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
+			PlayFreezeSound(TouchGluddleSounds[UnityEngine.Random.Range(0, TouchGluddleSounds.Length)], UnityEngine.Random.Range(0.9f, 1.1f), UnityEngine.Random.Range(0.2f, 0.3f));
+			UnityEngine.Object.Destroy(touchedGluddle);
+			HideSelection();
+			gluddleTouch = false;
+		}
+	}
+
+	/// <summary>
+	/// The sound plays only if the bullseye touch is still active. The touch flag clears 0.5 s
+	/// later, restoring the bullseye.
+	/// </summary>
+	public virtual void resetBulltouch()
+	{
+		if (bulltouch)
+		{
+			PlayFreezeSound(BullTouchSounds[UnityEngine.Random.Range(0, BullTouchSounds.Length)], 1f, UnityEngine.Random.Range(0.3f, 0.4f));
+		}
+		Invoke("removeBulltouchflag", 0.5f);
+	}
+
+	public virtual void removeBulltouchflag()
+	{
+		bulltouchflag = false;
+		if ((bool)touchedBull)
+		{
+			BullsEyeScript bullsEyeScript = (BullsEyeScript)touchedBull.GetComponent(typeof(BullsEyeScript));
+			bullsEyeScript.PositiveBull();
+			bullsEyeScript.LookAtPlayer = false;
+		}
+	}
+
+	/// <summary>
+	/// Plays on a throwaway object that is destroyed 0.1 s after the clip ends. The clip must not
+	/// be null, since its length is read. Lower numbers are higher priority in Unity, so 30 ranks
+	/// below the excited voices at 20.
+	/// </summary>
+	public virtual void PlayFreezeSound(AudioClip sound, float randomPitch, float randomVolume)
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("play freeze sound");
+		}
+		GameObject gameObject = new GameObject("Temporary GameObject (Sound)");
+		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		audioSource.clip = sound;
+		audioSource.pitch = randomPitch;
+		audioSource.volume = randomVolume;
+		audioSource.priority = 30;
+		audioSource.Play();
+		UnityEngine.Object.Destroy(gameObject, sound.length + 0.1f);
+	}
+
+	/// <summary>
+	/// Tagged so FreezeGluddle can find and silence it. GluddleExcited clears when the clip ends.
+	/// </summary>
+	public virtual void PlayExcitedSound(AudioClip sound, float randomPitch, float randomVolume)
+	{
+		GluddleExcited = true;
+		GameObject gameObject = new GameObject("GluddleExcited");
+		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		audioSource.clip = sound;
+		audioSource.pitch = randomPitch;
+		audioSource.volume = randomVolume;
+		gameObject.tag = "gluddleexcitedsound";
+		audioSource.priority = 20;
+		audioSource.Play();
+		float num = sound.length + 0.1f;
+		UnityEngine.Object.Destroy(gameObject, num);
+		Invoke("ResetExcitedBool", num);
+	}
+
+	public virtual void ResetExcitedBool()
+	{
+		GluddleExcited = false;
+	}
+
+	public virtual IEnumerator FadeAudioOut()
+	{
+	         float start = 1f;
+		float end = 0.0f;
+		float i = 0.0f;
+		float step = 0.1f;
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("fadeout");
+		}
+		// i grows by 0.1 * Timenow per frame. At a 0.02 s step that is 0.002, so silence comes
+		// after 500 frames.
+		while (i <= 1.0f) {
+			i += step * Timenow;
+			AudioListener.volume = Mathf.Lerp(start, end, i);
+			yield return null;
+		}
+	
+	}
+
+	public virtual void PlayExcitedSound()
+	{
+		// Only one excited voice at a time. ExcitedNumber counts down, so at most numBull plays
+		// fit the loaded clips.
+		if (GameObject.FindGameObjectsWithTag("gluddleexcitedsound").Length == 0)
+		{
+			bool isDebugBuild = Debug.isDebugBuild;
+			if (isDebugBuild)
+			{
+				Debug.Log("ExcitedNumber " + ExcitedNumber);
+			}
+			PlayExcitedSound(ExcitedSounds2[ExcitedNumber], 0.9f, 0.28f);
+			ExcitedNumber--;
+		}
+	}
+
+	/// <summary>
+	/// Adds this attempt's launch and counter totals to the stored sums. It is called before a
+	/// restart or leaving to the menu.
+	/// </summary>
+	public virtual void StoreStats()
+	{
+		int num = PlayerPrefs.GetInt("numofgluddlestored");
+		int num2 = PlayerPrefs.GetInt("totalnumofgluddlestored");
+		int num3 = PlayerPrefs.GetInt("numofoistored");
+		int num4 = PlayerPrefs.GetInt("totalnumofoistored");
+		PlayerPrefs.SetInt("numofgluddlestored", num + NumOfGluddles);
+		PlayerPrefs.SetInt("totalnumofgluddlestored", num2 + NumOfGluddles);
+		PlayerPrefs.SetInt("numofoistored", num3 + NumOfOis);
+		PlayerPrefs.SetInt("totalnumofoistored", num4 + NumOfOis);
+	}
+
+	/// <summary>
+	/// Steps a ballistic path so each segment is about segmentScale long. With speed 15, the step
+	/// is 3/15 = 0.2, gravity -9.81 adds -1.96 to vy, and the point moves about 3 units. Velocity
+	/// is updated before position.
+	/// </summary>
+	public virtual void simulatePath()
+	{
+		positions1[0] = new Vector3(hit.transform.position.x, hit.transform.position.y, 3f);
+		float num;
+		num = default(float);
+		// The starting velocity is one fixed step of the launch force along the arrow.
+		Vector3 vector = hit.transform.right * (GluddlePower + extraPower) * Time.fixedDeltaTime;
+		RaycastHit hitInfo;
+		hitInfo = default(RaycastHit);
+		hitObject1 = null;
+		for (int i = 1; i < numVertices; i++)
+		{
+			if (vector.sqrMagnitude != 0f)
+			{
+				num = segmentScale / vector.magnitude;
+			}
+			else
+			{
+				num = 0f;
+			}
+			vector += Physics.gravity * num;
+			maxnumofvertices = numVertices;
+			positions1[i] = positions1[i - 1] + vector * num;
+		}
+		Color color = Color.white;
+		Color color2 = Color.white;
+		color.a = 0f;
+		color2.a = 0f;
+		sightLine1.SetColors(color, color2);
+		sightLine1.SetVertexCount(maxnumofvertices);
+		for (int j = 1; j < maxnumofvertices; j++)
+		{
+			sightLine1.SetPosition(j, positions1[j]);
+			if (j < Dots.Length)
+			{
+				Dots[j].transform.position = positions1[j * 7];
+			}
+		}
+	}
+
+	public virtual GameObject getHitObject()
+	{
+		return hitObject1;
+	}
+
+	/// <summary>
+	/// Every tension sound object is destroyed after 1 s. FoundTension ends on the last one found,
+	/// so that is the only one faded.
+	/// </summary>
+	public virtual void MuteTensionSound()
+	{
+		GameObject[] array = GameObject.FindGameObjectsWithTag("tensionsound");
+		foreach (GameObject gameObject in array)
+		{
+			FoundTension = gameObject;
+			FadeOut();
+			UnityEngine.Object.Destroy(gameObject, 1f);
+			bool isDebugBuild = Debug.isDebugBuild;
+			if (isDebugBuild)
+			{
+				Debug.Log("stop tensionsound MLS");
+			}
+		}
+	}
+
+	/// <summary>
+	/// Drops volume by 0.05 every 0.1 s until the object is gone. Over the 1 s before destruction a
+	/// full-volume sound reaches about 0.5.
+	/// </summary>
+	public virtual void FadeOut()
+	{
+		if ((bool)FoundTension)
+		{
+			if (!(FoundTension.audio.volume <= 0f))
+			{
+				FoundTension.audio.volume -= 0.05f;
+			}
+			Invoke("FadeOut", 0.1f);
+		}
+	}
+
+	/// <summary>
+	/// When every switch ball is on, the level earns 5000 scenery points and all of them puff.
+	/// Otherwise the object named SwitchBall plays its off sound.
+	/// </summary>
+	public virtual void CheckSwitchBalls()
+	{
+		if (SwitchBallCount == SwitchBallOnCount)
+		{
+			RaiseSceneryScore(8);
+			GameObject[] array = null;
+			array = GameObject.FindGameObjectsWithTag("switchball");
+			GameObject[] array2 = array;
+			foreach (GameObject gameObject in array2)
+			{
+				SwitchBallScript switchBallScript = (SwitchBallScript)gameObject.GetComponent(typeof(SwitchBallScript));
+				switchBallScript.Puff();
+			}
+		}
+		else
+		{
+			GameObject gameObject2 = null;
+			gameObject2 = GameObject.Find("SwitchBall");
+			SwitchBallScript switchBallScript2 = (SwitchBallScript)gameObject2.GetComponent(typeof(SwitchBallScript));
+			switchBallScript2.PlaySwitchBallOffSound();
+		}
+	}
+
+	/// <summary>
+	/// On suspend, the pause menu is raised unless the level has ended. Music is stopped unless the
+	/// end menu is up. On return, time restarts by itself only at the end of a level; otherwise the
+	/// player resumes from the menu.
+	/// </summary>
+	public virtual void OnApplicationPause(bool pause)
+	{
+		if (pause)
+		{
+			bool isDebugBuild = Debug.isDebugBuild;
+			if (isDebugBuild)
+			{
+				Debug.Log(Time.time);
+			}
+			AudioListener.pause = true;
+			if (!Endlevel)
+			{
+				PauseMenuOn = true;
+			}
+			camDrag = new Vector2(0f, 0f);
+			Time.timeScale = 1E-08f;
+			GC.Collect();
+			Resources.UnloadUnusedAssets();
+			bool isDebugBuild2 = Debug.isDebugBuild;
+			if (isDebugBuild2)
+			{
+				Debug.Log("Application Paused");
+			}
+			if (!EndMenuToggle)
+			{
+				GameObject[] array = GameObject.FindGameObjectsWithTag("music");
+				GameObject[] array2 = array;
+				foreach (GameObject gameObject in array2)
+				{
+					if ((bool)gameObject.audio)
+					{
+						gameObject.audio.Stop();
+					}
+				}
+			}
+		}
+		else
+		{
+			bool isDebugBuild3 = Debug.isDebugBuild;
+			if (isDebugBuild3)
+			{
+				Debug.Log("Application Resumed");
+			}
+			if (Endlevel)
+			{
+				Time.timeScale = 1f;
+				AudioListener.pause = false;
+			}
+		}
+	}
+
+	public virtual void LoadExcitedSounds()
+	{
+		int num;
+		num = default(int);
+		// One random clip per bullseye, numbered 1 to 41 because the top value is excluded.
+		// ExcitedSounds2 must have numBull slots.
+		for (int i = 0; i <= numBull - 1; i++)
+		{
+			num = UnityEngine.Random.Range(1, 42);
+			ExcitedSounds2[i] = (AudioClip)Resources.Load("oi-excited/excited" + num, typeof(AudioClip));
+			bool isDebugBuild = Debug.isDebugBuild;
+			if (isDebugBuild)
+			{
+				Debug.Log("Loading - oi-excited/excited" + num);
+			}
+		}
+	}
+
+	public virtual void RaiseSceneryScore(int ScoreType)
+	{
+		// Scores stop once the end menu is toggled. Unknown types add nothing.
+		if (!EndMenuToggle)
+		{
+			int num = ScoreType;
+			switch (num)
+			{
+			case 1:
+				SceneryPoints += 17;
+				bool isDebugBuild2 = Debug.isDebugBuild;
+				if (isDebugBuild2)
+				{
+					Debug.Log("Bumper Bonus: " + SceneryPoints);
+				}
+				break;
+			case 2:
+				SceneryPoints += 23;
+				bool isDebugBuild3 = Debug.isDebugBuild;
+				if (isDebugBuild3)
+				{
+					Debug.Log("Pickup Bonus: " + SceneryPoints);
+				}
+				break;
+			case 3:
+				SceneryPoints += 31;
+				break;
+			case 4:
+				SceneryPoints += 342;
+				bool isDebugBuild4 = Debug.isDebugBuild;
+				if (isDebugBuild4)
+				{
+					Debug.Log("Breakaball Bonus: " + SceneryPoints);
+				}
+				break;
+			case 5:
+				SceneryPoints += 54;
+				bool isDebugBuild5 = Debug.isDebugBuild;
+				if (isDebugBuild5)
+				{
+					Debug.Log("Gravityshift Bonus: " + SceneryPoints);
+				}
+				break;
+			case 6:
+				SceneryPoints += 69;
+				bool isDebugBuild6 = Debug.isDebugBuild;
+				if (isDebugBuild6)
+				{
+					Debug.Log("Duplicator Bonus: " + SceneryPoints);
+				}
+				break;
+			case 7:
+				SceneryPoints += 78;
+				bool isDebugBuild7 = Debug.isDebugBuild;
+				if (isDebugBuild7)
+				{
+					Debug.Log("Sticker Bonus: " + SceneryPoints);
+				}
+				break;
+			case 8:
+			{
+				SceneryPoints += 5000;
+				bool isDebugBuild8 = Debug.isDebugBuild;
+				if (isDebugBuild8)
+				{
+					Debug.Log("Switchball Bonus: " + SceneryPoints);
+				}
+				break;
+			}
+			case 9:
+				SceneryPoints += 81;
+				bool isDebugBuild9 = Debug.isDebugBuild;
+				if (isDebugBuild9)
+				{
+					Debug.Log("Rollaball Bonus: " + SceneryPoints);
+				}
+				break;
+			case 10:
+				SceneryPoints += 96;
+				bool isDebugBuild10 = Debug.isDebugBuild;
+				if (isDebugBuild10)
+				{
+					Debug.Log("PuffBall Bonus: " + SceneryPoints);
+				}
+				break;
+			}
+		}
+	}
+
+	public virtual void RaiseStyleScore(int StyleType)
+	{
+		Vector3 position;
+		position = default(Vector3);
+		GameObject gameObject = null;
+		BullBadgeScript bullBadgeScript = null;
+		int num = StyleType;
+		switch (num)
+		{
+		// A bullseye hit raises the multiplier. Hits within 3 s of each other keep it growing,
+		// because each hit cancels the pending payout.
+		case 1:
+		{
+			BullhitCounter++;
+			bool isDebugBuild = Debug.isDebugBuild;
+			if (isDebugBuild)
+			{
+				Debug.Log(">>>>>>>>gluddle hits a bullseye and bullhitcounter is " + BullhitCounter);
+			}
+			CancelInvoke("LowerBullScoreMultiplayer");
+			BullscoreMultiplyer++;
+			if (BullscoreMultiplyer > 1)
+			{
+				position = new Vector3(GluddleScript.GluddlePos.x, GluddleScript.GluddlePos.y + 2f, 5f);
+				gameObject = (GameObject)UnityEngine.Object.Instantiate(BullBadge, position, Quaternion.identity);
+				gameObject.transform.eulerAngles = gameObject.transform.eulerAngles + new Vector3(90f, -180f, 0f);
+				bullBadgeScript = (BullBadgeScript)gameObject.gameObject.GetComponent(typeof(BullBadgeScript));
+				int num2 = BullscoreMultiplyer;
+				// Multipliers 2, 3 and 4 show badges 0, 1 and 2. Above 4 the badge keeps its
+				// prefab setting.
+				switch (num2)
+				{
+				case 2:
+					bullBadgeScript.setBadge = 0;
+					break;
+				case 3:
+					bullBadgeScript.setBadge = 1;
+					break;
+				case 4:
+					bullBadgeScript.setBadge = 2;
+					break;
+				}
+			}
+			bool isDebugBuild2 = Debug.isDebugBuild;
+			if (isDebugBuild2)
+			{
+				Debug.Log(">>>>>>>>BullscoreMultiplyer is " + BullscoreMultiplyer);
+			}
+			bool isDebugBuild3 = Debug.isDebugBuild;
+			if (isDebugBuild3)
+			{
+				Debug.Log(">>>>>>>>BullsEyeCounter is " + BullsEyeCounter);
+			}
+			// With one bullseye or fewer left the bonus is paid at once, not after the window.
+			if (BullsEyeCounter > 1)
+			{
+				Invoke("LowerBullScoreMultiplayer", 3f);
+			}
+			else
+			{
+				SetBullScoreMultiplayer();
+			}
+			break;
+		}
+		case 2:
+		{
+			StylePoints += 500;
+			bool isDebugBuild4 = Debug.isDebugBuild;
+			if (isDebugBuild4)
+			{
+				Debug.Log("Colliding Bullseye Bonus: " + StylePoints);
+			}
+			bool isDebugBuild5 = Debug.isDebugBuild;
+			if (isDebugBuild5)
+			{
+				Debug.Log(">>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>" + BullReboundSpot);
+			}
+			// 500 points are always added. The badge appears only at a rebound spot different from
+			// the last one.
+			if (!(BullReboundSpot != PreviousBullReboundSpot))
+			{
+				break;
+			}
+			position = new Vector3(BullReboundSpot.x, BullReboundSpot.y + 2f, 5f);
+			gameObject = (GameObject)UnityEngine.Object.Instantiate(BullBadge, position, Quaternion.identity);
+			gameObject.transform.eulerAngles = gameObject.transform.eulerAngles + new Vector3(90f, -180f, 0f);
+			bullBadgeScript = (BullBadgeScript)gameObject.gameObject.GetComponent(typeof(BullBadgeScript));
+			bullBadgeScript.setBadge = 3;
+			PreviousBullReboundSpot = BullReboundSpot;
+			break;
+		}
+		}
+	}
+
+	/// <summary>
+	/// Widens the drag limits to include the creature, then sizes the second pinch zoom from the
+	/// vertical span. With a span of 24 and modifier 4 this gives 20, capped to PinchZoom. A result
+	/// of 10 or less becomes CamSize + 3.
+	/// </summary>
+	public virtual void CalcMaxPos()
+	{
+		if (!(GluddleScript.GluddlePos.x <= MaxPosX))
+		{
+			MaxPosX = GluddleScript.GluddlePos.x;
+		}
+		else if (!(GluddleScript.GluddlePos.x >= MinPosX))
+		{
+			MinPosX = GluddleScript.GluddlePos.x;
+		}
+		if (!(GluddleScript.GluddlePos.y <= MaxPosY))
+		{
+			MaxPosY = GluddleScript.GluddlePos.y;
+		}
+		else if (!(GluddleScript.GluddlePos.y >= MinPosY))
+		{
+			MinPosY = GluddleScript.GluddlePos.y;
+		}
+		float num = MaxPosX - MinPosX;
+		float num2 = MaxPosY - MinPosY;
+		// Spans are clamped to the border box size.
+		if (!(num <= BorderBoxSize.x))
+		{
+			num = BorderBoxSize.x;
+		}
+		if (!(num2 <= BorderBoxSize.y))
+		{
+			num2 = BorderBoxSize.y;
+		}
+		if (!(num <= num2 + num2 / 2f))
+		{
+			PinchZoom2 = (int)(num2 - ManualPinchModifier);
+		}
+		else
+		{
+			PinchZoom2 = (int)(num2 - ManualPinchModifier);
+		}
+		if (PinchZoom2 <= 10)
+		{
+			PinchZoom2 = (int)(CamSize + 3f);
+		}
+		if (PinchZoom2 > PinchZoom)
+		{
+			PinchZoom2 = PinchZoom;
+		}
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log("PinchZoom2 " + PinchZoom2 + " " + PinchZoom);
+		}
+	}
+
+	public virtual void LowerBullScoreMultiplayer()
+	{
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log(">>>>>>>>Bullseye Multiplyer TimeOut: " + BullscoreMultiplyer);
+		}
+		SetBullScoreMultiplayer();
+	}
+
+	/// <summary>
+	/// The bonus is multiplier times hits times 1000: three hits at multiplier 3 give 9000. A
+	/// multiplier of 0 counts as 1, and both counters reset afterwards.
+	/// </summary>
+	public virtual void SetBullScoreMultiplayer()
+	{
+		if (BullscoreMultiplyer <= 0)
+		{
+			BullscoreMultiplyer = 1;
+		}
+		StylePoints += BullscoreMultiplyer * (BullhitCounter * 1000);
+		bool isDebugBuild = Debug.isDebugBuild;
+		if (isDebugBuild)
+		{
+			Debug.Log(">>>>>>>>Rebound Bonus: " + BullscoreMultiplyer * (BullhitCounter * 1000));
+		}
+		bool isDebugBuild2 = Debug.isDebugBuild;
+		if (isDebugBuild2)
+		{
+			Debug.Log(">>>>>>>>Total Stylepoints Bonus: " + StylePoints);
+		}
+		BullscoreMultiplyer = 0;
+		BullhitCounter = 0;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
