@@ -19,7 +19,7 @@ public class GluddleScript : MonoBehaviour
 	public int gluddleIdentity;
 	public Vector3 RotateSpeed;
 	//shared with the camera and the level objects
-	public static int Gluddlevelo;
+	public static float Gluddlevelo;
 	public static int GluddleSoundlevel;
 	public static Vector3 GluddlePos;
 	//cached components for optimization
@@ -45,7 +45,7 @@ public class GluddleScript : MonoBehaviour
 		// Only the current creature, once launched, feeds the camera follow and the black hole.
 		if (gluddleState == 3 && mainLevelScript.gluddleClone == myRigidbody)
 		{
-			Gluddlevelo = (int)myRigidbody.velocity.magnitude;
+			Gluddlevelo = myRigidbody.velocity.magnitude;
 			CalcGluddlePos();
 		}
 	}
@@ -67,6 +67,7 @@ public class GluddleScript : MonoBehaviour
 	{
 		myTransform.parent = null;
 		GluddleGlued = false;
+		mainLevelScript.GluddleGlued = false;
 		myRigidbody.useGravity = true;
 		// The creature faces its aim, so its own x axis is the direction of the push.
 		myRigidbody.AddRelativeForce(Vector3.right * power);

@@ -2903,8 +2903,8 @@ public virtual void ResetPinchBlock()
 	}
 
 	/// <summary>
-	/// Sticks the creature to a glue ball by parenting it. The glued flag set is the creature's
-	/// own.
+	/// Sticks the creature to a glue ball by parenting it. The creature's glued flag and this
+	/// controller's, which a press reads, are both set.
 	/// </summary>
 	public virtual void GlueGluddle(GameObject glueBall_clone)
 	{
@@ -2918,6 +2918,7 @@ public virtual void ResetPinchBlock()
 			gluddleClone.rigidbody.useGravity = false;
 			gluddleClone.rigidbody.velocity = new Vector3(0f, 0f, 0f);
 			gluddleScript.GluddleGlued = true;
+			GluddleGlued = true;
 			gluddleClone.transform.parent = glueBall_clone.gameObject.transform;
 		}
 	}

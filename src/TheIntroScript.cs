@@ -139,6 +139,7 @@ public class TheIntroScript : MonoBehaviour
             StyleInternetmessage = "internetmessagefont";
         }
         StartCoroutine(GetSiteData());
+        StartCoroutine(GetSiteData2());
         // The coroutine above has only started its request by this point, so siteData still holds
         // whatever it had before and its reply lands later. This fallback shows a message cached
         // by an earlier run.

@@ -111,8 +111,8 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>The host's input for the current frame. Touches also act as the mouse: a touch that
-	/// begins presses it and one that ends releases it.</summary>
+	/// <summary>The host's input for the current frame. On a phone, touches also act as the mouse:
+	/// a touch that begins presses it and one that ends releases it.</summary>
 	public static class Input
 	{
 		internal static Vector3 mouse;
@@ -120,30 +120,31 @@ namespace UnityEngine
 		internal static bool released;
 		internal static float wheel;
 		internal static Touch[] frameTouches = new Touch[0];
+		static Vector2 pressPoint;
 		public static DeviceOrientation deviceOrientation = DeviceOrientation.Unknown;
 
-		public static Vector3 mousePosition { get { return frameTouches.Length > 0 ? (Vector3)frameTouches[0].position : mouse; } }
+		static bool OnPhone { get { return Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android; } }
+
+		public static Vector3 mousePosition { get { return OnPhone && frameTouches.Length > 0 ? (Vector3)frameTouches[0].position : mouse; } }
 		public static Touch[] touches { get { return (Touch[])frameTouches.Clone(); } }
 		public static int touchCount { get { return frameTouches.Length; } }
 
 		public static Touch GetTouch(int index) { return frameTouches[index]; }
 
-		public static bool GetKeyDown(KeyCode key) { return pressed || Array.Exists(frameTouches, t => t.phase == TouchPhase.Began); }
-		public static bool GetKeyUp(KeyCode key) { return released || Array.Exists(frameTouches, t => t.phase == TouchPhase.Ended); }
+		public static bool GetKeyDown(KeyCode key) { return pressed || OnPhone && Array.Exists(frameTouches, t => t.phase == TouchPhase.Began); }
+		public static bool GetKeyUp(KeyCode key) { return released || OnPhone && Array.Exists(frameTouches, t => t.phase == TouchPhase.Ended); }
 		public static bool GetButtonUp(string buttonName) { return GetKeyUp(KeyCode.Mouse0); }
 		public static float GetAxis(string axisName) { return axisName == "Mouse ScrollWheel" ? wheel : 0f; }
 
-		/// <summary>Where a click or touch was let go this frame, in GUI coordinates (top-left origin).</summary>
-		internal static Vector2? Release()
-		{
-			if (!GetKeyUp(KeyCode.Mouse0)) return null;
-			Vector3 p = mousePosition;
-			foreach (Touch t in frameTouches) if (t.phase == TouchPhase.Ended) p = t.position;
-			return new Vector2(p.x, Screen.height - p.y);
-		}
+		static Vector2 GuiPoint() { Vector3 p = mousePosition; return new Vector2(p.x, Screen.height - p.y); }
+
+		/// <summary>True when the press was let go this frame and both the press and the release lie
+		/// in r (GUI coordinates, top-left origin).</summary>
+		internal static bool ClickedIn(Rect r) { return GetKeyUp(KeyCode.Mouse0) && r.Contains(GuiPoint()) && r.Contains(pressPoint); }
 
 		internal static void EndFrame()
 		{
+			if (GetKeyDown(KeyCode.Mouse0)) pressPoint = GuiPoint();
 			pressed = false;
 			released = false;
 			wheel = 0f;

@@ -68,11 +68,7 @@ namespace UnityEngine
 			return r;
 		}
 
-		static bool Clicked(Rect r)
-		{
-			Vector2? release = Input.Release();
-			return release.HasValue && r.Contains(release.Value) && clip.Contains(release.Value);
-		}
+		static bool Clicked(Rect r) { return Input.ClickedIn(r) && Input.ClickedIn(clip); }
 
 		static void Push(Rect r, Vector2 contentOffset)
 		{
