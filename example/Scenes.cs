@@ -205,11 +205,11 @@ public static class Scenes
 		breaks.BreakableDust = PrefabWith<ParticleAnimator>("BreakableDust");
 		breaks.oriSize = 1.5f;
 
-		GameObject hole = Thing("BlackHole", "Untagged", new Vector3(10f, 5f, 10f), 1f);
+		GameObject hole = Thing("BlackHole", "Untagged", new Vector3(12f, -1.9f, 10f), 1f);
 		hole.AddComponent<AudioSource>();
 		BlackHoleScript holeScript = hole.AddComponent<BlackHoleScript>();
 		holeScript.noGoRange = 2f;
-		holeScript.suckRange = 5f;
+		holeScript.suckRange = 4f;
 		holeScript.suckPower = 30f;
 		holeScript.thisSounds = Sounds("blackhole", 2);
 		holeScript.GluddleSounds = Sounds("gluddle_gone", 2);

@@ -11,6 +11,8 @@ public static class Play
 	/// <summary>A fresh engine with the example's scenes, the given scene loaded and one frame run.</summary>
 	public static void Start(string scene, int width = 960, int height = 640, RuntimePlatform platform = RuntimePlatform.LinuxPlayer, params (string key, object value)[] prefs)
 	{
+		// Without a news server the game's requests go to a closed port on this machine and fail.
+		if (System.Environment.GetEnvironmentVariable("http_proxy") == null) System.Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
 		Engine.Reset();
 		Engine.SetScreen(width, height);
 		Engine.SetPlatform(platform);
@@ -46,6 +48,17 @@ public static class Play
 		GUIRecord r = Drawn(text);
 		Assert.True(r != null, "no \"" + text + "\" on screen: " + string.Join("; ", Engine.Drawn));
 		Click(r.Rect.x + r.Rect.width / 2, r.Rect.y + r.Rect.height / 2);
+	}
+
+	public static MainLevelScript Level { get { return (MainLevelScript)GameObject.Find("Launchpad").GetComponent(typeof(MainLevelScript)); } }
+
+	/// <summary>Aims the mouse 200 px from the arrow at this angle (degrees, anticlockwise from the
+	/// right) and clicks there: the creature is launched that way.</summary>
+	public static void Shoot(float degrees)
+	{
+		Vector3 arrow = Camera.main.WorldToScreenPoint(GameObject.Find("Arrow").transform.position);
+		double a = degrees * System.Math.PI / 180;
+		Click(arrow.x + 200f * (float)System.Math.Cos(a), Screen.height - (arrow.y + 200f * (float)System.Math.Sin(a)));
 	}
 
 	/// <summary>A tap: a touch that begins in one frame and ends in the next.</summary>
