@@ -153,7 +153,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>Preferences in memory; when the host names a file they are read from it and written
-	/// to it on every change. A value read as another type than it was stored gives the default.</summary>
+	/// to it on every change. A number read as the other number type is converted; a missing key or
+	/// a string read as a number, or a number read as a string, gives the default.</summary>
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
@@ -189,8 +190,8 @@ namespace UnityEngine
 			File.WriteAllLines(file, lines);
 		}
 
-		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int ? (int)v : 0; }
-		public static float GetFloat(string key) { return values.TryGetValue(key, out object v) && v is float ? (float)v : 0f; }
+		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && !(v is string) ? Convert.ToInt32(v) : 0; }
+		public static float GetFloat(string key) { return values.TryGetValue(key, out object v) && !(v is string) ? Convert.ToSingle(v) : 0f; }
 		public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string ? (string)v : ""; }
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetFloat(string key, float value) { Set(key, value); }
