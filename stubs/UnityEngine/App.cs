@@ -152,9 +152,9 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Preferences in memory; when the host names a file they are read from it and written
-	/// to it on every change. A number read as the other number type is converted; a missing key or
-	/// a string read as a number, or a number read as a string, gives the default.</summary>
+	/// <summary>Preferences in memory; when the host names a file (lines "int|string TAB key TAB
+	/// value") they are read from it and written to it on every change. An int read as a float is
+	/// converted; a missing key, or a value of the other kind, gives the default.</summary>
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
@@ -170,7 +170,6 @@ namespace UnityEngine
 				string[] p = line.Split('\t', 3);
 				if (p.Length < 3) continue;
 				if (p[0] == "int") values[p[1]] = int.Parse(p[2]);
-				else if (p[0] == "float") values[p[1]] = float.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture);
 				else values[p[1]] = p[2];
 			}
 		}
@@ -184,17 +183,15 @@ namespace UnityEngine
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, object> kv in values)
 			{
-				string type = kv.Value is int ? "int" : kv.Value is float ? "float" : "string";
-				lines.Add(type + "\t" + kv.Key + "\t" + Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture));
+				lines.Add((kv.Value is int ? "int" : "string") + "\t" + kv.Key + "\t" + kv.Value);
 			}
 			File.WriteAllLines(file, lines);
 		}
 
-		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && !(v is string) ? Convert.ToInt32(v) : 0; }
-		public static float GetFloat(string key) { return values.TryGetValue(key, out object v) && !(v is string) ? Convert.ToSingle(v) : 0f; }
+		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int ? (int)v : 0; }
+		public static float GetFloat(string key) { return values.TryGetValue(key, out object v) && v is int ? (int)v : 0f; }
 		public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string ? (string)v : ""; }
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
 	}
 
@@ -245,13 +242,10 @@ namespace UnityEngine
 	/// next frame.</summary>
 	public sealed class WWW : YieldInstruction
 	{
-		public readonly string url;
 		public string text = "";
-		public string error;
 
 		public WWW(string url)
 		{
-			this.url = url;
 			string proxy = Environment.GetEnvironmentVariable("http_proxy");
 			HttpClientHandler handler = new HttpClientHandler();
 			if (!string.IsNullOrEmpty(proxy)) handler.Proxy = new WebProxy(proxy);
@@ -262,15 +256,11 @@ namespace UnityEngine
 				{
 					HttpResponseMessage response = client.GetAsync(url).GetAwaiter().GetResult();
 					if (response.IsSuccessStatusCode) text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-					else error = ((int)response.StatusCode).ToString();
 				}
-				catch (Exception e)
+				catch (Exception)
 				{
-					error = e.Message;
 				}
 			}
 		}
-
-		public bool isDone { get { return true; } }
 	}
 }

@@ -84,7 +84,6 @@ namespace UnityEngine
 			(offset, clip) = areas.Pop();
 		}
 
-		public static void Label(Rect position, string text) { Record("Label", position, text, null); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, style); }
 		public static void Box(Rect position, string text) { Record("Box", position, text, null); }
 		public static void Box(Rect position, string text, GUIStyle style) { Record("Box", position, text, style); }

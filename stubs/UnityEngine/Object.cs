@@ -300,8 +300,6 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) { Engine.CancelTimers(this, methodName); }
 
-		public void CancelInvoke() { Engine.CancelTimers(this, null); }
-
 		/// <summary>Runs the routine up to its first yield now; the engine resumes it in later frames.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{

@@ -78,8 +78,6 @@ namespace UnityEngine
 		public Collider collider;
 
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public static class Physics
