@@ -154,7 +154,7 @@ public static class Scenes
 
 	/// <summary>The sample level that every level scene is built from: the launchpad with the level
 	/// controller, the camera with the music, two bullseyes, a breakable, a black hole, a birth ball,
-	/// two switch balls and the border box around them.</summary>
+	/// two switch balls, a gravity-shift ball and the border box around them.</summary>
 	static void Level()
 	{
 		GameObject cam = new GameObject("Main Camera");
@@ -181,6 +181,9 @@ public static class Scenes
 		border.transform.localScale = new Vector3(40f, 30f, 30f);
 		border.AddComponent<Collider>().isTrigger = true;
 		border.AddComponent<BorderBoxScript>().FalloffSounds = Sounds("falloff", 2);
+
+		// Its presence turns the level's gravity shift on.
+		Thing("GravityshiftBall", "Untagged", new Vector3(-14f, 8f, 10f), 1f);
 
 		GameObject launchpad = Thing("Launchpad", "Untagged", new Vector3(-10f, -5f, 10f), 1f);
 		launchpad.AddComponent<LevelTitles>();

@@ -179,7 +179,8 @@ public class LevelObjectTests
 		Assert.False(ball);
 		for (int i = 1; i < sizes.Count; i++) Assert.Equal(sizes[i - 1] / 2f, sizes[i], 3);
 		Assert.True(sizes.Last() / 2f < 1f && sizes.Last() >= 1f);
-		Assert.True(Count("BirthBall(Clone)") >= sizes.Count);
+		// Each split leaves a clone, which grows and can be split and vanish in turn.
+		Assert.NotEqual(0, Count("BirthBall(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -256,5 +257,37 @@ public class LevelObjectTests
 		Assert.Equal(1, Count("Gluddle(Clone)"));
 		Assert.Equal(0, MainLevelScript.OccupyThislevel);
 		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void GravityShiftTurnsGravityOverStepByStepAndRollsTheCameraBack()
+	{
+		StartLevel();
+		// The ball that starts a shift has no script in this code; its flags are set as it would.
+		MainLevelScript.GotoMinus180 = true;
+		Play.Wait(1);
+		Assert.InRange(Physics.gravity.y, -7f, -5f);
+		Assert.InRange(Camera.main.transform.eulerAngles.z, 320f, 340f);
+		Play.Wait(6);
+		Assert.InRange(Physics.gravity.y, 9.8f, 10.2f);
+		Assert.Equal(180f, Camera.main.transform.eulerAngles.z, 0.01f);
+		MainLevelScript.GotoMinus180 = false;
+		MainLevelScript.GotoZero = true;
+		Play.Wait(7);
+		Assert.InRange(Physics.gravity.y, -10.2f, -9.8f);
+		Assert.Equal(0f, Camera.main.transform.eulerAngles.z, 0.01f);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void ABulletRemovesItselfAfterThreeSeconds()
+	{
+		StartLevel();
+		// Fired as Shoot fires it; no pickup in the sample level gives the creature shots.
+		Object.Instantiate(Level.Bullet, new Vector3(0f, 0f, 10f), Quaternion.identity);
+		Play.Wait(2.9f);
+		Assert.Equal(1, Count("BullDestroy(Clone)"));
+		Play.Wait(0.2f);
+		Assert.Equal(0, Count("BullDestroy(Clone)"));
 	}
 }
