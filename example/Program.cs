@@ -113,7 +113,7 @@ public static class Program
 	}
 
 	/// <summary>A finger put down at from, moved to to over ten frames, and lifted while moving.</summary>
-	static void Drag(Vector2 from, Vector2 to)
+	public static void Drag(Vector2 from, Vector2 to)
 	{
 		Vector2 step = (to - from) * 0.1f;
 		Engine.SetTouches(new Touch(TouchPhase.Began, from, new Vector2(0f, 0f)));

@@ -44,13 +44,6 @@ public class EndScreenTests
 
 	static bool Drawn(string texture) { return Play.Drawn(texture, "Texture") != null; }
 
-	static List<string> RecordPrints()
-	{
-		List<string> printed = new List<string>();
-		Engine.Print = printed.Add;
-		return printed;
-	}
-
 	[Fact]
 	public void FinishedLevelTalliesItsTotalSavesTheHiScoreAndNextGoesOn()
 	{
@@ -140,7 +133,7 @@ public class EndScreenTests
 		Assert.Contains("score Totalbull 2", Social.Reported);
 		Assert.Contains("progress EyesWideShut 2", Social.Reported);
 
-		List<string> printed = RecordPrints();
+		List<string> printed = Play.RecordPrints();
 		GUIRecord leaderboard = Engine.Drawn.First(r => r.Style == "LeaderBoardButton");
 		Play.Tap(leaderboard.Rect.x + leaderboard.Rect.width / 2, leaderboard.Rect.y + leaderboard.Rect.height / 2);
 		Assert.Contains("  Total " + (5000 + PlayerPrefs.GetInt("HighestScore3")), printed);
@@ -159,7 +152,7 @@ public class EndScreenTests
 	public void RestartReloadsTheLevel()
 	{
 		Finish(3);
-		List<string> printed = RecordPrints();
+		List<string> printed = Play.RecordPrints();
 		Play.Press("Restart");
 		Play.Wait(1);
 		Assert.Equal(new[] { "scene " + Scenes.LevelName(3) }, printed);

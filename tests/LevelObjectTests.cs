@@ -12,8 +12,6 @@ public class LevelObjectTests
 
 	static GameObject Creature { get { return Level.gluddleClone.gameObject; } }
 
-	static int Count(string name) { return Engine.Objects.Count(go => go.name == name); }
-
 	static T Script<T>(string name) where T : Component { return (T)GameObject.Find(name).GetComponent(typeof(T)); }
 
 	/// <summary>Level 7 with the first creature on the launchpad.</summary>
@@ -23,24 +21,17 @@ public class LevelObjectTests
 		Play.Wait(1);
 	}
 
-	/// <summary>Runs frames until the condition holds, at most the given seconds.</summary>
-	static void WaitFor(System.Func<bool> condition, float seconds)
-	{
-		for (int i = 0; i < seconds * 30 && !condition(); i++) Engine.Frame();
-		Assert.True(condition(), "still waiting at " + Time.time + " s");
-	}
-
 	[Fact]
 	public void TheBlackHoleSwallowsTheCreatureAndTheNextSpawns()
 	{
 		StartLevel();
 		Play.Shoot(45);
 		GameObject first = Creature;
-		WaitFor(() => first.transform.localScale.x < 2f, 3);
+		Play.WaitFor(() => first.transform.localScale.x < 2f, 3);
 		Assert.True(Level.InPortal);
 		Assert.Equal(new Vector3(12f, -1.9f, 10f), first.transform.position);
 		Assert.Equal(new Vector3(0f, 0f, 0f), first.rigidbody.velocity);
-		WaitFor(() => !first, 1);
+		Play.WaitFor(() => !first, 1);
 		Assert.Equal(4, Level.musicScript.MusicState);
 		Play.Wait(0.3f);
 		Assert.Equal(1, Level.state);
@@ -75,7 +66,7 @@ public class LevelObjectTests
 		StartLevel();
 		Play.Shoot(-20);
 		GameObject first = Creature;
-		WaitFor(() => !first, 4);
+		Play.WaitFor(() => !first, 4);
 		AudioSource sound = GameObject.Find("Oi Falloff (Sound)").audio;
 		Assert.True(sound.isPlaying);
 		Assert.StartsWith("falloff", sound.clip.name);
@@ -102,7 +93,7 @@ public class LevelObjectTests
 		Play.Wait(3);
 		Assert.Single(GameObject.FindGameObjectsWithTag("bullseye"));
 		Assert.Equal(next, Creature);
-		Assert.Equal(2, Count("Gluddle(Clone)"));
+		Assert.Equal(2, Play.Count("Gluddle(Clone)"));
 		Assert.Equal(2, Level.musicScript.MusicState);
 	}
 
@@ -139,12 +130,12 @@ public class LevelObjectTests
 		Assert.Equal(0, Level.SceneryPoints);
 
 		Play.Shoot(15);
-		WaitFor(() => script.Broken, 2);
+		Play.WaitFor(() => script.Broken, 2);
 		Assert.Equal(new Vector3(0f, 0f, 0f), breakable.transform.localScale);
-		Assert.Equal(1, Count("BreakableBurst(Clone)"));
-		Assert.Equal(0, Count("BreakableDust(Clone)"));
+		Assert.Equal(1, Play.Count("BreakableBurst(Clone)"));
+		Assert.Equal(0, Play.Count("BreakableDust(Clone)"));
 		Play.Wait(0.2f);
-		Assert.Equal(1, Count("BreakableDust(Clone)"));
+		Assert.Equal(1, Play.Count("BreakableDust(Clone)"));
 		Play.Wait(0.4f);
 		Assert.False(breakable);
 		Play.Wait(3);
@@ -180,7 +171,7 @@ public class LevelObjectTests
 		for (int i = 1; i < sizes.Count; i++) Assert.Equal(sizes[i - 1] / 2f, sizes[i], 3);
 		Assert.True(sizes.Last() / 2f < 1f && sizes.Last() >= 1f);
 		// Each split leaves a clone, which grows and can be split and vanish in turn.
-		Assert.NotEqual(0, Count("BirthBall(Clone)"));
+		Assert.NotEqual(0, Play.Count("BirthBall(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -193,7 +184,7 @@ public class LevelObjectTests
 		Assert.Equal(2, Level.SwitchBallOnCount);
 		Assert.Equal(5000, Level.SceneryPoints);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("switchball"));
-		Assert.Equal(2, Count("Puff(Clone)"));
+		Assert.Equal(2, Play.Count("Puff(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -209,7 +200,7 @@ public class LevelObjectTests
 		Assert.False(second.SwitchOn);
 		Assert.Equal(new[] { "switchball_off" }, first.audio.oneShots);
 		Assert.Equal(0, Level.SceneryPoints);
-		Assert.Equal(0, Count("Puff(Clone)"));
+		Assert.Equal(0, Play.Count("Puff(Clone)"));
 	}
 
 	[Fact]
@@ -217,7 +208,7 @@ public class LevelObjectTests
 	{
 		StartLevel();
 		Play.Shoot(79);
-		WaitFor(() => Level.BullsEyeCounter == 0, 4);
+		Play.WaitFor(() => Level.BullsEyeCounter == 0, 4);
 		// Multiplier 2 x 2 hits x 1000, paid at the last hit; the second hit shows badge 0.
 		Assert.Equal(4000, Level.StylePoints);
 		BullBadgeScript badge = (BullBadgeScript)GameObject.Find("BullBadge(Clone)").GetComponent(typeof(BullBadgeScript));
@@ -226,7 +217,7 @@ public class LevelObjectTests
 		Assert.Equal(4000, PlayerPrefs.GetInt("stylepoints7"));
 		Assert.Equal(1, PlayerPrefs.GetInt("minlast7"));
 		Play.Wait(1);
-		Assert.Equal(0, Count("BullBadge(Clone)"));
+		Assert.Equal(0, Play.Count("BullBadge(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -254,7 +245,7 @@ public class LevelObjectTests
 		Assert.True(Creature.rigidbody.useGravity);
 		Assert.False(Level.GluddleGlued);
 		Assert.True(Creature.rigidbody.velocity.magnitude > 10f);
-		Assert.Equal(1, Count("Gluddle(Clone)"));
+		Assert.Equal(1, Play.Count("Gluddle(Clone)"));
 		Assert.Equal(0, MainLevelScript.OccupyThislevel);
 		Assert.Empty(Engine.Errors);
 	}
@@ -286,8 +277,8 @@ public class LevelObjectTests
 		// Fired as Shoot fires it; no pickup in the sample level gives the creature shots.
 		Object.Instantiate(Level.Bullet, new Vector3(0f, 0f, 10f), Quaternion.identity);
 		Play.Wait(2.9f);
-		Assert.Equal(1, Count("BullDestroy(Clone)"));
+		Assert.Equal(1, Play.Count("BullDestroy(Clone)"));
 		Play.Wait(0.2f);
-		Assert.Equal(0, Count("BullDestroy(Clone)"));
+		Assert.Equal(0, Play.Count("BullDestroy(Clone)"));
 	}
 }

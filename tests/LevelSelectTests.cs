@@ -41,29 +41,9 @@ public class LevelSelectTests
 		Play.Click(r.Rect.x + r.Rect.width / 2, r.Rect.y + r.Rect.height / 2);
 	}
 
-	/// <summary>A finger put down at y1, moved to y2 over ten frames (points from the top) and
+	/// <summary>The example's drag: a finger put down at y1, moved to y2 (points from the top) and
 	/// lifted while still moving.</summary>
-	static void Drag(float x, float y1, float y2)
-	{
-		Vector2 from = new Vector2(x, Screen.height - y1), to = new Vector2(x, Screen.height - y2);
-		Vector2 step = (to - from) * 0.1f;
-		Engine.SetTouches(new Touch(TouchPhase.Began, from, new Vector2(0f, 0f)));
-		Engine.Frame();
-		for (int i = 1; i <= 10; i++)
-		{
-			Engine.SetTouches(new Touch(TouchPhase.Moved, from + step * i, step));
-			Engine.Frame();
-		}
-		Engine.SetTouches(new Touch(TouchPhase.Ended, to, step));
-		Engine.Frame();
-	}
-
-	static List<string> RecordPrints()
-	{
-		List<string> printed = new List<string>();
-		Engine.Print = printed.Add;
-		return printed;
-	}
+	static void Drag(float x, float y1, float y2) { Program.Drag(new Vector2(x, Screen.height - y1), new Vector2(x, Screen.height - y2)); }
 
 	[Fact]
 	public void RowsShowTitleHiScoreAndBadgesAndAClickOpensTheLevel()
@@ -192,7 +172,7 @@ public class LevelSelectTests
 		Assert.Equal("startmenu", Application.loadedLevelName);
 
 		// On an old device Back, row 1 and the last row store their target in GotoLevel.
-		List<string> printed = RecordPrints();
+		List<string> printed = Play.RecordPrints();
 		Play.Start("levelselect_final", prefs: ("OldDevice", 1));
 		Play.Wait(0.5f);
 		ClickCentre(Styled("BackButton"));
@@ -226,7 +206,7 @@ public class LevelSelectTests
 		Play.Wait(0.5f);
 		Assert.Null(Styled("LeaderBoardButton"));
 
-		List<string> printed = RecordPrints();
+		List<string> printed = Play.RecordPrints();
 		Play.Start("levelselect_final", platform: RuntimePlatform.IPhonePlayer);
 		Play.Wait(0.5f);
 		GUIRecord leaderboard = Styled("LeaderBoardButton"), achievements = Styled("AchievementsButton");

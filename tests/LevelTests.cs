@@ -13,8 +13,6 @@ public class LevelTests
 
 	static GameObject Creature { get { return Level.gluddleClone.gameObject; } }
 
-	static int Count(string name) { return Engine.Objects.Count(go => go.name == name); }
-
 	/// <summary>A velocity taken one step after a launch points along the aim, bent by at most a
 	/// degree of gravity.</summary>
 	static void AssertHeading(float aim, Vector3 velocity)
@@ -34,13 +32,6 @@ public class LevelTests
 	{
 		Play.Start(Scenes.LevelName(7), prefs: prefs);
 		Play.Wait(1);
-	}
-
-	/// <summary>Runs frames until the condition holds, at most the given seconds.</summary>
-	static void WaitFor(System.Func<bool> condition, float seconds)
-	{
-		for (int i = 0; i < seconds * 30 && !condition(); i++) Engine.Frame();
-		Assert.True(condition(), "still waiting at " + Time.time + " s");
 	}
 
 	/// <summary>A click in the middle of the screen while the creature flies: it freezes.</summary>
@@ -87,9 +78,9 @@ public class LevelTests
 		Assert.Equal(2, PlayerPrefs.GetInt("KillBullTotal"));
 		Assert.InRange(PlayerPrefs.GetInt("mintimelast7"), 3, 5);
 		Assert.Equal(PlayerPrefs.GetInt("mintimelast7"), PlayerPrefs.GetInt("mintime7"));
-		Assert.Equal(0, Count("GUITouchScroll(Clone)"));
+		Assert.Equal(0, Play.Count("GUITouchScroll(Clone)"));
 		Play.Wait(4);
-		Assert.Equal(1, Count("GUITouchScroll(Clone)"));
+		Assert.Equal(1, Play.Count("GUITouchScroll(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -215,7 +206,7 @@ public class LevelTests
 		Assert.Equal(new Vector3(-10f, -5f, 10f), Creature.transform.position);
 		Assert.Equal(1, Level.state);
 		Assert.Equal(1, MainLevelScript.OccupyThislevel);
-		Assert.Equal(2, Count("Gluddle(Clone)"));
+		Assert.Equal(2, Play.Count("Gluddle(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -241,7 +232,7 @@ public class LevelTests
 		Assert.Equal(new Vector3(-10f, -5f, 10f), Creature.transform.position);
 		Assert.Equal(1, Level.state);
 		Assert.Equal(0, Level.NumOfGluddles);
-		Assert.Equal(1, Count("Gluddle(Clone)"));
+		Assert.Equal(1, Play.Count("Gluddle(Clone)"));
 	}
 
 	[Fact]
@@ -249,13 +240,13 @@ public class LevelTests
 	{
 		StartLevel();
 		Play.Shoot(45);
-		WaitFor(() => Level.InPortal, 3);
+		Play.WaitFor(() => Level.InPortal, 3);
 		GameObject first = Creature;
 		PressInFlight();
 		Assert.False(Level.gluddleRoto);
 		Play.Wait(1);
 		Assert.False(first);
-		Assert.Equal(1, Count("Gluddle(Clone)"));
+		Assert.Equal(1, Play.Count("Gluddle(Clone)"));
 		Assert.Equal(1, Level.state);
 	}
 
@@ -281,7 +272,7 @@ public class LevelTests
 		Assert.False(frozen);
 		Assert.False(marker.renderer.enabled);
 		Assert.Equal(1, Level.state);
-		Assert.Equal(1, Count("Gluddle(Clone)"));
+		Assert.Equal(1, Play.Count("Gluddle(Clone)"));
 		Assert.Empty(Engine.Errors);
 	}
 

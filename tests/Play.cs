@@ -1,5 +1,6 @@
 // Drives the game as a player would: the example's scenes on the engine stand-in, with clicks,
 // touches and waiting, and reads back what the GUI drew.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -48,6 +49,23 @@ public static class Play
 		GUIRecord r = Drawn(text);
 		Assert.True(r != null, "no \"" + text + "\" on screen: " + string.Join("; ", Engine.Drawn));
 		Click(r.Rect.x + r.Rect.width / 2, r.Rect.y + r.Rect.height / 2);
+	}
+
+	public static int Count(string name) { return Engine.Objects.Count(go => go.name == name); }
+
+	/// <summary>Runs frames until the condition holds, at most the given seconds.</summary>
+	public static void WaitFor(System.Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds * 30 && !condition(); i++) Engine.Frame();
+		Assert.True(condition(), "still waiting at " + Time.time + " s");
+	}
+
+	/// <summary>What the engine prints from now on (Game Center views, scene loads).</summary>
+	public static List<string> RecordPrints()
+	{
+		List<string> printed = new List<string>();
+		Engine.Print = printed.Add;
+		return printed;
 	}
 
 	public static MainLevelScript Level { get { return (MainLevelScript)GameObject.Find("Launchpad").GetComponent(typeof(MainLevelScript)); } }
