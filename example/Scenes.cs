@@ -68,7 +68,6 @@ public static class Scenes
 		o screen = new GameObject("QualityScreen").AddComponent<o>();
 		screen.gameObject.AddComponent<AudioSource>();
 		screen.PauseSkin = GuiSkin("PauseSkin");
-		screen.Logo = new Texture2D("logo");
 		screen.Font2 = new Font { name = "font2" };
 		screen.menumusic = Sound("menumusic");
 		screen.selectsound = Sound("select");
@@ -86,6 +85,7 @@ public static class Scenes
 		intro.Logo = new Texture2D("logo");
 		intro.LogoLoading = new Texture2D("logo_loading");
 		intro.menumusic = Sound("menumusic");
+		// Unity's serializer gives a string field "", not null.
 		intro.siteData = "";
 	}
 
@@ -114,8 +114,6 @@ public static class Scenes
 		scroll.selectsound = Sound("select");
 		scroll.oisound = Sound("oi");
 		scroll.menumusic = Sound("menumusic");
-		scroll.BadgeTimeTexture = new Texture2D("badge_time");
-		scroll.BadgeCountTexture = new Texture2D("badge_count");
 		scroll.BadgeHiScoreTexture = new Texture2D("badge_hiscore");
 		scroll.BadgeTexture1 = new Texture2D("badge_blue");
 		scroll.BadgeTexture2 = new Texture2D("badge_pink");
@@ -282,7 +280,6 @@ public static class Scenes
 		level.Dot = PrefabThing("Dot");
 		level.Dots = new GameObject[10];
 		level.ArrowSkins = Skins("arrow", 2);
-		level.FingerSkins = Skins("finger", 2);
 		level.freezeburst = PrefabWith<ParticleAnimator>("FreezeBurst");
 		level.disappear = PrefabWith<ParticleAnimator>("Disappear");
 		level.BullBadge = PrefabWith<BullBadgeScript>("BullBadge").gameObject;
