@@ -14,17 +14,10 @@ public class LevelObjectTests
 
 	static T Script<T>(string name) where T : Component { return (T)GameObject.Find(name).GetComponent(typeof(T)); }
 
-	/// <summary>Level 7 with the first creature on the launchpad.</summary>
-	static void StartLevel()
-	{
-		Play.Start(Scenes.LevelName(7));
-		Play.Wait(1);
-	}
-
 	[Fact]
 	public void TheBlackHoleSwallowsTheCreatureAndTheNextSpawns()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(45);
 		GameObject first = Creature;
 		Play.WaitFor(() => first.transform.localScale.x < 2f, 3);
@@ -46,7 +39,7 @@ public class LevelObjectTests
 	public void TheBlackHolePullsOnlyWhileTheCreatureMoves()
 	{
 		// The pull's sound tells when it acts on the creature frozen within its range of 4.
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(45);
 		Play.Wait(1.7f);
 		GameObject frozen = Creature;
@@ -63,7 +56,7 @@ public class LevelObjectTests
 	[Fact]
 	public void TheBorderBoxRespawnsTheCurrentCreatureWithAFallOffSound()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(-20);
 		GameObject first = Creature;
 		Play.WaitFor(() => !first, 4);
@@ -82,7 +75,7 @@ public class LevelObjectTests
 	[Fact]
 	public void ABullseyeLeavingTheBorderBoxIsRemovedWithoutARespawn()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(30);
 		Play.Wait(0.8f);
 		Assert.Equal(1, Level.BullsEyeCounter);
@@ -100,7 +93,7 @@ public class LevelObjectTests
 	[Fact]
 	public void NothingLeavingTheBorderBoxIsRemovedAfterTheLevelEnds()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(79);
 		Play.Wait(5);
 		Assert.Equal(3, Level.state);
@@ -114,7 +107,7 @@ public class LevelObjectTests
 	[Fact]
 	public void TheBreakableCracksOnTwoPassesAndBreaksOnceOnTheThird()
 	{
-		StartLevel();
+		Play.StartLevel();
 		GameObject breakable = GameObject.Find("Breakable");
 		BreakableScript script = (BreakableScript)breakable.GetComponent(typeof(BreakableScript));
 		Play.Shoot(15);
@@ -147,7 +140,7 @@ public class LevelObjectTests
 	[Fact]
 	public void TheBirthBallGrowsSplitsOnContactShrinksToHalfAndVanishes()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Wait(1);
 		GameObject ball = GameObject.Find("BirthBall");
 		BirthBallScript script = (BirthBallScript)ball.GetComponent(typeof(BirthBallScript));
@@ -178,7 +171,7 @@ public class LevelObjectTests
 	[Fact]
 	public void AllSwitchBallsOnScore5000AndPuff()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(0);
 		Play.Wait(2);
 		Assert.Equal(2, Level.SwitchBallOnCount);
@@ -191,7 +184,7 @@ public class LevelObjectTests
 	[Fact]
 	public void OneSwitchBallOnPlaysTheOffSoundAndScoresNothing()
 	{
-		StartLevel();
+		Play.StartLevel();
 		SwitchBallScript first = Script<SwitchBallScript>("SwitchBall"), second = Script<SwitchBallScript>("SwitchBall2");
 		Play.Shoot(-10);
 		Play.Wait(2);
@@ -206,7 +199,7 @@ public class LevelObjectTests
 	[Fact]
 	public void TwoQuickBullseyeHitsPayTheMultiplierTimesTheHits()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(79);
 		Play.WaitFor(() => Level.BullsEyeCounter == 0, 4);
 		// Multiplier 2 x 2 hits x 1000, paid at the last hit; the second hit shows badge 0.
@@ -253,7 +246,7 @@ public class LevelObjectTests
 	[Fact]
 	public void GravityShiftTurnsGravityOverStepByStepAndRollsTheCameraBack()
 	{
-		StartLevel();
+		Play.StartLevel();
 		// The ball that starts a shift has no script in this code; its flags are set as it would.
 		MainLevelScript.GotoMinus180 = true;
 		Play.Wait(1);
@@ -273,7 +266,7 @@ public class LevelObjectTests
 	[Fact]
 	public void ABulletRemovesItselfAfterThreeSeconds()
 	{
-		StartLevel();
+		Play.StartLevel();
 		// Fired as Shoot fires it; no pickup in the sample level gives the creature shots.
 		Object.Instantiate(Level.Bullet, new Vector3(0f, 0f, 10f), Quaternion.identity);
 		Play.Wait(2.9f);

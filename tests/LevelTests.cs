@@ -27,13 +27,6 @@ public class LevelTests
 		Play.Click(s.x, Screen.height - s.y);
 	}
 
-	/// <summary>Level 7 with the first creature on the launchpad.</summary>
-	static void StartLevel(params (string key, object value)[] prefs)
-	{
-		Play.Start(Scenes.LevelName(7), prefs: prefs);
-		Play.Wait(1);
-	}
-
 	/// <summary>A click in the middle of the screen while the creature flies: it freezes.</summary>
 	static void PressInFlight() { Play.Click(480, 320); }
 
@@ -48,7 +41,7 @@ public class LevelTests
 	public void ALevelIsPlayedFromTheLaunchpadToTheEndMenu()
 	{
 		// The last run's results are there to be overwritten.
-		StartLevel(("MaxLevel", 7), ("numofoilast7", 9), ("coinslast7", 9), ("scenerypoints7", 9));
+		Play.StartLevel(("MaxLevel", 7), ("numofoilast7", 9), ("coinslast7", 9), ("scenerypoints7", 9));
 		GameObject first = Creature;
 		Assert.Equal(new Vector3(-10f, -5f, 10f), first.transform.position);
 		Assert.True(first.rigidbody.isKinematic);
@@ -87,7 +80,7 @@ public class LevelTests
 	[Fact]
 	public void TheArrowFollowsTheMouseAndTheReleaseLaunchesThatWay()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Vector3 arrow = Camera.main.WorldToScreenPoint(GameObject.Find("Arrow").transform.position);
 		Engine.MoveMouse(arrow.x + 100f, arrow.y + 173.2f);
 		Engine.Frame();
@@ -112,16 +105,7 @@ public class LevelTests
 		Play.Wait(1);
 		// Below the creature a drag to the right turns the arrow anticlockwise: 10 frames of 5 px
 		// at 24°/px/s over the 0.02 s step.
-		Vector2 from = new Vector2(300f, 100f), step = new Vector2(5f, 0f);
-		Engine.SetTouches(new Touch(TouchPhase.Began, from, new Vector2(0f, 0f)));
-		Engine.Frame();
-		for (int i = 1; i <= 10; i++)
-		{
-			Engine.SetTouches(new Touch(TouchPhase.Moved, from + step * i, step));
-			Engine.Frame();
-		}
-		Engine.SetTouches(new Touch(TouchPhase.Ended, from + step * 10, new Vector2(0f, 0f)));
-		Engine.Frame();
+		Program.Drag(new Vector2(300f, 100f), new Vector2(350f, 100f));
 		Assert.Equal(69f, GameObject.Find("Arrow").transform.eulerAngles.z, 3);
 		Assert.Equal(69f, Creature.transform.eulerAngles.z, 3);
 		Assert.Equal(1, Level.state);
@@ -144,7 +128,7 @@ public class LevelTests
 		Play.Wait(1.5f);
 		Assert.True(Camera.main.transform.position.x > 3f, "camera x " + Camera.main.transform.position.x);
 
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(30);
 		Play.Wait(1.5f);
 		Assert.Equal(new Vector3(0f, 0f, -10f), Camera.main.transform.position);
@@ -175,7 +159,7 @@ public class LevelTests
 	[InlineData(1, false)]
 	public void TheCameraShakesInTheBlackHolesNoGoRangeUnlessDisabled(int disable, bool shakes)
 	{
-		StartLevel(("DisableCameraShake", disable));
+		Play.StartLevel(("DisableCameraShake", disable));
 		Play.Shoot(45);
 		float most = 0f;
 		bool inPortal = false;
@@ -193,7 +177,7 @@ public class LevelTests
 	[Fact]
 	public void APressInFlightFreezesTheCreatureAndTheNextSpawns()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(-20);
 		Play.Wait(0.5f);
 		GameObject first = Creature;
@@ -226,7 +210,7 @@ public class LevelTests
 	[Fact]
 	public void APressWithinTwoUnitsOfTheLaunchpadPutsTheCreatureBackUncounted()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(-20);
 		PressInFlight();
 		Assert.Equal(new Vector3(-10f, -5f, 10f), Creature.transform.position);
@@ -238,7 +222,7 @@ public class LevelTests
 	[Fact]
 	public void APressWhileTheBlackHoleHoldsTheCreatureDoesNotFreezeIt()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(45);
 		Play.WaitFor(() => Level.InPortal, 3);
 		GameObject first = Creature;
@@ -253,7 +237,7 @@ public class LevelTests
 	[Fact]
 	public void AFrozenCreatureIsSelectedByAClickAndRemovedByTheNext()
 	{
-		StartLevel();
+		Play.StartLevel();
 		Play.Shoot(-20);
 		Play.Wait(0.5f);
 		GameObject frozen = Creature;
@@ -307,7 +291,7 @@ public class LevelTests
 	[Fact]
 	public void RestartFromThePauseMenuStoresTheStatsAndReloadsTheLevel()
 	{
-		StartLevel(("numofgluddlestored", 5), ("totalnumofgluddlestored", 10));
+		Play.StartLevel(("numofgluddlestored", 5), ("totalnumofgluddlestored", 10));
 		Play.Shoot(30);
 		Play.Wait(3);
 		MainLevelScript before = Level;
@@ -342,7 +326,7 @@ public class LevelTests
 	[Fact]
 	public void SetScoreKeepsBetterRecordsAndMaxLevelWhenAnEarlierLevelIsReplayed()
 	{
-		StartLevel(("MaxLevel", 9), ("min7", 1), ("mintime7", 1));
+		Play.StartLevel(("MaxLevel", 9), ("min7", 1), ("mintime7", 1));
 		Play.Shoot(30);
 		Play.Wait(3);
 		Play.Shoot(55);
@@ -358,7 +342,7 @@ public class LevelTests
 	[Fact]
 	public void SetScoreAddsTheRunsFreezesBreaksAndBullseyesToTheAchievementCounters()
 	{
-		StartLevel(("Occupy", 4), ("BreakingBack", 3), ("KillBullTotal", 10));
+		Play.StartLevel(("Occupy", 4), ("BreakingBack", 3), ("KillBullTotal", 10));
 		for (int i = 0; i < 3; i++)
 		{
 			Play.Shoot(15);

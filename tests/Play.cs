@@ -51,6 +51,13 @@ public static class Play
 		Click(r.Rect.x + r.Rect.width / 2, r.Rect.y + r.Rect.height / 2);
 	}
 
+	/// <summary>Level 7 with the first creature on the launchpad.</summary>
+	public static void StartLevel(params (string key, object value)[] prefs)
+	{
+		Start(Scenes.LevelName(7), prefs: prefs);
+		Wait(1);
+	}
+
 	public static int Count(string name) { return Engine.Objects.Count(go => go.name == name); }
 
 	/// <summary>Runs frames until the condition holds, at most the given seconds.</summary>
