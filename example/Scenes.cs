@@ -13,6 +13,7 @@ public static class Scenes
 		{ 5, "level0_lesson3c" },
 		{ 20, "level3_0061_Tibbitappa" },
 		{ 87, "level3_0087_gigagluddle" },
+		{ 108, "g3_reis_omhoog" },
 	};
 
 	public const int LevelCount = 108;
@@ -101,7 +102,8 @@ public static class Scenes
 		menu.oisound = Sound("oi");
 	}
 
-	static void LevelSelect() { ScoreMenu(new GameObject("GUITouchScroll")); }
+	/// <summary>The list starts at rest (TouchMoved set), so a first tap opens a row.</summary>
+	static void LevelSelect() { ((GUITouchScroll)ScoreMenu(new GameObject("GUITouchScroll")).GetComponent(typeof(GUITouchScroll))).TouchMoved = true; }
 
 	/// <summary>The scrolling level list; in a level scene the same object is the end-of-level
 	/// screen.</summary>
@@ -171,6 +173,8 @@ public static class Scenes
 		background.AddComponent<backgroundcamscript>();
 
 		GameObject arrow = Thing("Arrow", "Untagged", new Vector3(-10f, -5f, 11f), 10f);
+		// Flat, as the arrow is: the scripts set only its x and y scale.
+		arrow.transform.localScale = new Vector3(10f, 10f, 1f);
 		arrow.AddComponent<Collider>();
 
 		GameObject border = new GameObject("BorderBox");

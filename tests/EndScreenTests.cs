@@ -190,5 +190,11 @@ public class EndScreenTests
 		Play.Press("Next Level...");
 		Play.Wait(1);
 		Assert.Equal("outro", Application.loadedLevelName);
+
+		// The last row ends the game at the more-levels scene, as the level select's last row does.
+		Finish(108, ("TutorialState", 10));
+		Play.Press("Next Level...");
+		Play.Wait(1);
+		Assert.Equal("askformorelevels", Application.loadedLevelName);
 	}
 }

@@ -100,6 +100,29 @@ public class LevelSelectTests
 	}
 
 	[Fact]
+	public void OnAPcTheMouseWheelOverTheListScrollsIt()
+	{
+		Play.Start("levelselect_final", prefs: new (string, object)[] { ("MaxLevel", 12), ("LastPlayed", 3) });
+		Play.Wait(0.5f);
+		float before = Scrolled();
+		Engine.MoveMouse(480, 300);
+		// Wheel down shows later rows.
+		Engine.Scroll(-4f);
+		Play.Wait(0.5f);
+		Assert.Equal(before + 4 * GUI.WheelStep, Scrolled());
+		Assert.NotNull(Play.Drawn("5-108"));
+	}
+
+	[Fact]
+	public void OnThePhoneATapOnTheListAtRestOpensTheRow()
+	{
+		Play.Start("levelselect_final", platform: RuntimePlatform.IPhonePlayer, prefs: new (string, object)[] { ("MaxLevel", 12), ("LastPlayed", 3) });
+		Play.Wait(0.5f);
+		Play.Tap(480, Title(3).Rect.y + 20f);
+		Assert.Equal(Scenes.LevelName(3), Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void ATapThatHaltsAFlingOnlyStopsItAndTheNextTapOpensTheRow()
 	{
 		// Opened at level 3; the finger flings the list back towards row 1.

@@ -212,11 +212,19 @@ public class LevelTests
 	{
 		Play.StartLevel();
 		Play.Shoot(-20);
+		Engine.Frame();
+		Vector3 launched = Creature.rigidbody.velocity;
 		PressInFlight();
 		Assert.Equal(new Vector3(-10f, -5f, 10f), Creature.transform.position);
 		Assert.Equal(1, Level.state);
 		Assert.Equal(0, Level.NumOfGluddles);
 		Assert.Equal(1, Play.Count("Gluddle(Clone)"));
+
+		// It is put back at rest: the next launch is as fast as the first.
+		Play.Wait(1);
+		Play.Shoot(-20);
+		Engine.Frame();
+		Assert.Equal(launched, Creature.rigidbody.velocity);
 	}
 
 	[Fact]
@@ -234,12 +242,14 @@ public class LevelTests
 		Assert.Equal(1, Level.state);
 	}
 
-	[Fact]
-	public void AFrozenCreatureIsSelectedByAClickAndRemovedByTheNext()
+	[Theory]
+	[InlineData(-20, 0.5f)]
+	[InlineData(30, 0.25f)] // frozen about 3.5 units from the launchpad, in front of the arrow
+	public void AFrozenCreatureIsSelectedByAClickAndRemovedByTheNext(float aim, float flight)
 	{
 		Play.StartLevel();
-		Play.Shoot(-20);
-		Play.Wait(0.5f);
+		Play.Shoot(aim);
+		Play.Wait(flight);
 		GameObject frozen = Creature;
 		PressInFlight();
 		Play.Wait(1);

@@ -136,7 +136,7 @@ namespace UnityEngine
 		public static bool GetButtonUp(string buttonName) { return GetKeyUp(KeyCode.Mouse0); }
 		public static float GetAxis(string axisName) { return axisName == "Mouse ScrollWheel" ? wheel : 0f; }
 
-		static Vector2 GuiPoint() { Vector3 p = mousePosition; return new Vector2(p.x, Screen.height - p.y); }
+		internal static Vector2 GuiPoint() { Vector3 p = mousePosition; return new Vector2(p.x, Screen.height - p.y); }
 
 		/// <summary>True when the press was let go this frame and both the press and the release lie
 		/// in r (GUI coordinates, top-left origin).</summary>

@@ -50,6 +50,7 @@ namespace UnityEngine
 		static Rect clip;
 		internal static List<GUIRecord> drawn = new List<GUIRecord>();
 		public static Color contentColor = Color.white;
+		public const float WheelStep = 100f;
 
 		public static GUISkin skin { get { return current ?? builtIn; } set { current = value; } }
 
@@ -122,10 +123,12 @@ namespace UnityEngine
 			return Window(id, clientRect, func, image != null ? image.name : "");
 		}
 
-		/// <summary>The view's contents move up by the scroll position, which is kept within the
-		/// content's size.</summary>
+		/// <summary>The view's contents move up by the scroll position, which the mouse wheel over the
+		/// view moves (one unit of the wheel axis is WheelStep pixels; wheel down shows later content)
+		/// and which is kept within the content's size.</summary>
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical)
 		{
+			if (new Rect(position.x + offset.x, position.y + offset.y, position.width, position.height).Contains(Input.GuiPoint())) scrollPosition.y -= Input.wheel * WheelStep;
 			scrollPosition.x = System.Math.Max(0f, System.Math.Min(scrollPosition.x, viewRect.width - position.width));
 			scrollPosition.y = System.Math.Max(0f, System.Math.Min(scrollPosition.y, viewRect.height - position.height));
 			Rect r = Record("ScrollView", position, "", null);

@@ -15,11 +15,18 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool useGravity = true;
-		public bool isKinematic;
+		bool kinematic;
 		public float drag;
 		public float mass = 1f;
 		internal Vector3 force;
 		internal Vector3 angularVelocity;
+
+		/// <summary>A body made kinematic is moved only by its transform and loses its velocity.</summary>
+		public bool isKinematic
+		{
+			get { return kinematic; }
+			set { kinematic = value; if (value) velocity = angularVelocity = Vector3.zero; }
+		}
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
