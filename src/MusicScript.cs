@@ -5,7 +5,7 @@ using UnityScript.Lang;
 /// <summary>
 /// The level music, on the main camera. It keeps a beat clock and plays the composition's blocks
 /// on the beats. MusicState: 1 before the first launch, 2 playing, 4 fall-off, 5 leaving for the
-/// menu, 9 level end (3 is set and kept by other scripts).
+/// menu, 9 level end. BlackHoleScript and BorderBoxScript also read a state 3, which nothing sets.
 /// </summary>
 [System.Serializable]
 public class MusicScript : MonoBehaviour

@@ -138,8 +138,8 @@ public class TheIntroScript : MonoBehaviour
         {
             StyleInternetmessage = "internetmessagefont";
         }
-        StartCoroutine(GetSiteData());
         StartCoroutine(GetSiteData2());
+        StartCoroutine(GetSiteData());
         // The coroutine above has only started its request by this point, so siteData still holds
         // whatever it had before and its reply lands later. This fallback shows a message cached
         // by an earlier run.

@@ -2,7 +2,6 @@
 // waiting. Level 7 has a fixed camera; level 60 follows the creature. Clean shots: 30° hits the
 // lower bullseye, 55° the upper one, 79° both in one flight, 45° flies into the black hole, 15°
 // passes the breakable, -20° hits nothing.
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -371,12 +370,5 @@ public class LevelTests
 		Assert.Equal(342, PlayerPrefs.GetInt("scenerypoints7"));
 		Assert.Equal(5, PlayerPrefs.GetInt("minlast7"));
 		Assert.Empty(Engine.Errors);
-	}
-
-	/// <summary>Positions equal within a thousandth of a unit.</summary>
-	class Near : IEqualityComparer<Vector3>
-	{
-		public bool Equals(Vector3 a, Vector3 b) { return (a - b).magnitude < 1E-03f; }
-		public int GetHashCode(Vector3 v) { return 0; }
 	}
 }

@@ -44,7 +44,7 @@ public class MenusAndIntroTests
 		Play.Start("o");
 		Play.Wait(0.3f);
 		Assert.Empty(Engine.Drawn);
-		Play.Click(480, 482); // where Continue will be
+		Play.Click(480, 562); // where Continue will be
 		Assert.Equal("o", Application.loadedLevelName);
 		Play.Wait(0.2f);
 		Assert.NotNull(Play.Drawn("Continue", "Button"));

@@ -10,8 +10,6 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform
 	{
-		OSXPlayer,
-		WindowsPlayer,
 		LinuxPlayer,
 		IPhonePlayer,
 		Android
@@ -20,19 +18,12 @@ namespace UnityEngine
 	public enum DeviceOrientation
 	{
 		Unknown,
-		Portrait,
-		PortraitUpsideDown,
 		LandscapeLeft,
-		LandscapeRight,
-		FaceUp,
-		FaceDown
+		LandscapeRight
 	}
 
 	public enum ScreenOrientation
 	{
-		Unknown,
-		Portrait,
-		PortraitUpsideDown,
 		LandscapeLeft,
 		LandscapeRight
 	}

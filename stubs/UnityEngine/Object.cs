@@ -108,8 +108,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-
 		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		public static GameObject Find(string name)
@@ -193,10 +191,8 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
 		public AudioSource audio { get { return gameObject.audio; } }
-		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public bool CompareTag(string tag) { return gameObject.tag == tag; }
 
 		internal virtual Component Copy() { return (Component)MemberwiseClone(); }

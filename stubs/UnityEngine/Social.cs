@@ -35,13 +35,11 @@ namespace UnityEngine
 
 			public void Authenticate(Action<bool> callback)
 			{
-				authenticated = SignInAnswer;
+				authenticated = true;
 				callback(authenticated);
 			}
 		}
 
-		/// <summary>What a sign-in answers.</summary>
-		public static bool SignInAnswer = true;
 		/// <summary>Every score and progress report, as "score ID VALUE" or "progress ID PERCENT".</summary>
 		public static readonly List<string> Reported = new List<string>();
 		static readonly LocalUser user = new LocalUser();
@@ -72,7 +70,6 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			SignInAnswer = true;
 			Reported.Clear();
 			user.authenticated = false;
 		}
