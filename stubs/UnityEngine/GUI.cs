@@ -127,10 +127,10 @@ namespace UnityEngine
 		/// and which is kept within the content's size.</summary>
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical)
 		{
-			if (new Rect(position.x + offset.x, position.y + offset.y, position.width, position.height).Contains(Input.GuiPoint())) scrollPosition.y -= Input.wheel * WheelStep;
+			Rect r = Record("ScrollView", position, "", null);
+			if (r.Contains(Input.GuiPoint())) scrollPosition.y -= Input.wheel * WheelStep;
 			scrollPosition.x = System.Math.Max(0f, System.Math.Min(scrollPosition.x, viewRect.width - position.width));
 			scrollPosition.y = System.Math.Max(0f, System.Math.Min(scrollPosition.y, viewRect.height - position.height));
-			Rect r = Record("ScrollView", position, "", null);
 			Push(r, new Vector2(r.x - scrollPosition.x, r.y - scrollPosition.y));
 			return scrollPosition;
 		}
