@@ -155,7 +155,7 @@ public static class Scenes
 	/// <summary>The sample level that every level scene is built from: the launchpad with the level
 	/// controller, the camera with the music, two bullseyes, a breakable, a black hole, a birth ball,
 	/// two switch balls, a gravity-shift ball and the border box around them.</summary>
-	static void Level()
+	public static void Level()
 	{
 		GameObject cam = new GameObject("Main Camera");
 		cam.tag = "MainCamera";

@@ -4015,7 +4015,7 @@ public virtual void ResetPinchBlock()
 		for (int j = 1; j < maxnumofvertices; j++)
 		{
 			sightLine1.SetPosition(j, positions1[j]);
-			if (j < Dots.Length)
+			if (j < Dots.Length && j * 7 < maxnumofvertices)
 			{
 				Dots[j].transform.position = positions1[j * 7];
 			}

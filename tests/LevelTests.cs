@@ -98,6 +98,21 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void TheAimPreviewFollowsAPathOfTheControllersOwnTenPoints()
+	{
+		// The sample level gives the path 64 points; here it keeps the script's default of ten,
+		// which leaves room for the first dot alone (every seventh point holds one).
+		Play.Start("o");
+		Engine.RegisterScene(Scenes.LevelName(7), () => { Scenes.Level(); Level.numVertices = 10; });
+		Engine.LoadScene(Scenes.LevelName(7));
+		Play.Wait(1);
+		Play.Shoot(30);
+		Assert.Equal(2, Level.state);
+		Assert.True(Level.Dots[1].transform.position.x > -10f, "dot at " + Level.Dots[1].transform.position);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void AFingerDragTurnsTheArrowWithoutLaunchingAndATapLaunches()
 	{
 		Play.Start(Scenes.LevelName(7), platform: RuntimePlatform.IPhonePlayer);
