@@ -38,14 +38,13 @@ public class BreakableScript : MonoBehaviour
 	    myTransform = transform;
 	    myRenderer = renderer;
 	    myRigidbody = rigidbody;
-	    // Computed while oriSize still holds its inspector value; it is overwritten from scale
-	    // below.
+	    oriSize = transform.localScale.x;
+	    // Bigger breakables sound lower: the pitch ranges drop by a twentieth of the size.
 	    sizefactor = oriSize / 20;
 	    rx = Random.Range(-20,20);
 	    ry = Random.Range(-20,20);
 	    rz = Random.Range(-20,20);
         myTransform.Rotate(rx,ry,rz);
-	    oriSize = transform.localScale.x;
 	    // breakState indexes Breakskins, so the array must cover every state used, 0 to 2.
 	    myRenderer.material = Breakskins[breakState];
 		// State 2 makes the collider a trigger, so the next contact enters OnTriggerEnter and

@@ -684,10 +684,14 @@ public class GUITouchScroll : MonoBehaviour
 							float time = touch.deltaTime;
 							float velocity = distance / time;
 							
-							// Flings are capped at 10000 px/s.
+							// Flings are capped at 10000 px/s either way.
 							if(velocity > 10000)
 							{
 								velocity = 10000;
+							}
+							if(velocity < -10000)
+							{
+								velocity = -10000;
 							}
 							
 							if(scrollVelocity < 0)
@@ -758,7 +762,7 @@ public class GUITouchScroll : MonoBehaviour
 					float displacedAmount = Mathf.Lerp(scrollVelocity, 0.0f, timeSinceTouchPhaseEnded);
 					scrollPosition.y = scrollPosition.y + displacedAmount * Time.deltaTime;
 					
-					if(timeSinceTouchPhaseEnded >= inertiaDuration)
+					if(timeSinceTouchPhaseEnded >= 1)
 					{
 						
 						scrollVelocity = 0;
@@ -1632,6 +1636,7 @@ public class GUITouchScroll : MonoBehaviour
 					Debug.Log("GameCenter works fine!");
 				}
 
+				CalculateTotalScore();
 				int TotalNumOfOiStored = PlayerPrefs.GetInt("totalnumofoistored");
 				int TotalNumOfGluddleStored = PlayerPrefs.GetInt("totalnumofgluddlestored");
 				

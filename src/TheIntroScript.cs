@@ -263,13 +263,16 @@ public class TheIntroScript : MonoBehaviour
         else
         {
             urly = ((((("http://gamedata.example/gamedata/internetmessage.php?d=97786763gn" + numofgluddlestored) + "xb44bn") + numofoistored) + "tyr5"));
-            // The counters are cleared once they are placed in the request, so each count is sent
-            // only once.
-            PlayerPrefs.SetInt("numofgluddlestored", 0);
-            PlayerPrefs.SetInt("numofoistored", 0);
         }
         WWW www = new WWW(((string)urly));
         yield return www;
+        // The counters are cleared once the request has reached the server, so each count is sent
+        // only once and a failed request keeps them for the next one.
+        if ((numofgluddlestored != 0) && (www.error == null))
+        {
+            PlayerPrefs.SetInt("numofgluddlestored", 0);
+            PlayerPrefs.SetInt("numofoistored", 0);
+        }
         siteData = www.text;
         // An empty reply, such as after a failed request, leaves the cache untouched, and a cached
         // message is still chosen below.
@@ -299,6 +302,11 @@ public class TheIntroScript : MonoBehaviour
         {
             Debug.Log(("end getting sitedata, sitedata: " + siteData));
         }
+        // The same cap as in Start keeps the fresh message inside its box.
+        if ((siteData.Length > 300))
+        {
+            siteData = "Oi!";
+        }
     }
 
     public virtual IEnumerator GetSiteData2()
@@ -323,7 +331,7 @@ public class TheIntroScript : MonoBehaviour
         }
         Stats = (Stats + MyName);
         object urly = null;
-        urly = "http://gamedata.example/gamedata/betalog.php?stats=" + Stats + "";
+        urly = "http://gamedata.example/gamedata/betalog.php?stats=" + WWW.EscapeURL(Stats) + "";
         WWW www = new WWW(((string)urly));
         yield return www;
     }

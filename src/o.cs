@@ -246,7 +246,7 @@ using System.Collections;
 
 	/// <summary>
 	/// Fetches the news text. Stored play counts are attached only when numofgluddlestored is
-	/// nonzero, and both counts are then reset to 0 so each batch is sent once.
+	/// nonzero, and both counts are reset to 0 once the request succeeds, so each batch is sent once.
 	/// </summary>
 	public virtual IEnumerator GetSiteData()
 	{
@@ -254,13 +254,15 @@ using System.Collections;
 		if (this.numofgluddlestored == 0) if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php"; else urly = "http://www.game-news.example/gamedata/internetmessage.php"; else
 		{
 			if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored + string.Empty; else urly = "http://www.game-news.example/gamedata/internetmessage.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored + string.Empty;
-			// The reset happens before the request finishes, so the counts are dropped even if the
-			// fetch fails.
-			PlayerPrefs.SetInt("numofgluddlestored", 0);
-			PlayerPrefs.SetInt("numofbullstored", 0);
 		}
 		WWW www = new WWW(urly);
 		yield return www;
+		// The reset waits for the request, so a failed fetch keeps the counts for the next one.
+		if (this.numofgluddlestored != 0 && www.error == null)
+		{
+			PlayerPrefs.SetInt("numofgluddlestored", 0);
+			PlayerPrefs.SetInt("numofbullstored", 0);
+		}
 		this.siteData = www.text;
 		// Only nonempty replies overwrite the saved siteData, so a failed fetch keeps the last
 		// message.

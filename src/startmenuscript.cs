@@ -261,8 +261,8 @@ using System.Collections;
 	}
 
 	/// <summary>
-	/// This works the same way as the quality screen. Counts are sent once and then zeroed, and an
-	/// empty reply never replaces the cached siteData.
+	/// This works the same way as the quality screen. Counts are sent once and zeroed when the
+	/// request succeeds, and an empty reply never replaces the cached siteData.
 	/// </summary>
 	public virtual IEnumerator GetSiteData()
 	{
@@ -270,11 +270,14 @@ using System.Collections;
 		if (this.numofgluddlestored == 0) if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php"; else urly = "http://www.game-news.example/gamedata/internetmessage.php"; else
 		{
 			if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored + string.Empty; else urly = "http://www.game-news.example/gamedata/internetmessage.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored + string.Empty;
-			PlayerPrefs.SetInt("numofgluddlestored", 0);
-			PlayerPrefs.SetInt("numofbullstored", 0);
 		}
 		WWW www = new WWW(urly);
 		yield return www;
+		if (this.numofgluddlestored != 0 && www.error == null)
+		{
+			PlayerPrefs.SetInt("numofgluddlestored", 0);
+			PlayerPrefs.SetInt("numofbullstored", 0);
+		}
 		this.siteData = www.text;
 		if (this.siteData != null && this.siteData != string.Empty) PlayerPrefs.SetString("siteData", this.siteData);
 	}

@@ -130,6 +130,7 @@ public class MenusAndIntroTests
 		using (NewsServer server = new NewsServer("News"))
 		{
 			Play.Start("theintro", prefs: new (string, object)[] { ("numofgluddlestored", 7), ("numofoistored", 3) });
+			Engine.Frame(); // the reply is read, and the counts zeroed, in the next frame
 			Assert.Equal(0, PlayerPrefs.GetInt("numofgluddlestored"));
 			Assert.Equal(0, PlayerPrefs.GetInt("numofoistored"));
 			Engine.LoadScene("theintro");
@@ -153,7 +154,7 @@ public class MenusAndIntroTests
 			string upload = Assert.Single(server.Requests, r => r.StartsWith("GET /gamedata/betalog.php?stats="));
 			Assert.EndsWith("-MaxAllowedLevel-2"
 				+ "[QQ]Level-1-Gluddle-Last-4-Time-Last-35-Best-Gluddle-3-Time-best:-30-"
-				+ "[QQ]Level-2-Gluddle-Last-6-Time-Last-50-Best-Gluddle-5-Time-best:-45-" + SystemInfo.deviceName, upload);
+				+ "[QQ]Level-2-Gluddle-Last-6-Time-Last-50-Best-Gluddle-5-Time-best:-45-" + SystemInfo.deviceName, System.Uri.UnescapeDataString(upload));
 		}
 	}
 

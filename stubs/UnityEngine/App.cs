@@ -229,11 +229,14 @@ namespace UnityEngine
 	}
 
 	/// <summary>A real HTTP GET, made when the object is created; the http_proxy variable, when set,
-	/// points it at a proxy. A failure leaves text empty. A coroutine that yields it resumes in the
+	/// points it at a proxy. A failure leaves text empty and says why in error. A coroutine that yields it resumes in the
 	/// next frame.</summary>
 	public sealed class WWW : YieldInstruction
 	{
 		public string text = "";
+		public string error;
+
+		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
 
 		public WWW(string url)
 		{
@@ -247,9 +250,11 @@ namespace UnityEngine
 				{
 					HttpResponseMessage response = client.GetAsync(url).GetAwaiter().GetResult();
 					if (response.IsSuccessStatusCode) text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+					else error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					error = e.Message;
 				}
 			}
 		}
