@@ -386,8 +386,7 @@ public class MainLevelScript : MonoBehaviour
 		Invoke("LoadExcitedSounds", 0.5f);
 		OldDevice = PlayerPrefs.GetInt("OldDevice");
 		UnityScript.Lang.Array a = (UnityScript.Lang.Array)Resources.FindObjectsOfTypeAll(typeof(GameObject));
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("num of gameobjects " + a.length);
 		}
@@ -404,9 +403,8 @@ public class MainLevelScript : MonoBehaviour
 			// kept.
 			if (gameObject.name == "BullDestroy(Clone)")
 			{
-				UnityEngine.Object.Destroy(gameObject);
-				bool isDebugBuild2 = Debug.isDebugBuild;
-				if (isDebugBuild2)
+				Destroy(gameObject);
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Bulldestroy in this level! Removed for You!");
 				}
@@ -420,8 +418,7 @@ public class MainLevelScript : MonoBehaviour
 		// numBull clip slots and counts down in PlayExcitedSound. With no bullseyes it starts at
 		// -1.
 		numBull = GameObject.FindGameObjectsWithTag("bullseye").Length;
-		bool isDebugBuild3 = Debug.isDebugBuild;
-		if (isDebugBuild3)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("numBull " + numBull);
 		}
@@ -452,8 +449,7 @@ public class MainLevelScript : MonoBehaviour
 		if (!(BorderBoxSize.x <= BorderBoxSize.y + BorderBoxSize.y / 2f))
 		{
 			PinchZoom = (int)(BorderBoxSize.x / 3f - ManualPinchModifier);
-			bool isDebugBuild4 = Debug.isDebugBuild;
-			if (isDebugBuild4)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("BorderBoxX>Y");
 			}
@@ -461,14 +457,12 @@ public class MainLevelScript : MonoBehaviour
 		else
 		{
 			PinchZoom = (int)(BorderBoxSize.y / 2f - ManualPinchModifier);
-			bool isDebugBuild5 = Debug.isDebugBuild;
-			if (isDebugBuild5)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("BorderBoxY>X");
 			}
 		}
-		bool isDebugBuild6 = Debug.isDebugBuild;
-		if (isDebugBuild6)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("PinchZoom " + PinchZoom);
 		}
@@ -498,14 +492,12 @@ public class MainLevelScript : MonoBehaviour
 		// The level number is the scene index minus 5, so scene 12 is level 7. nextlevel is taken
 		// before the fallback below, so it always equals this scene index minus 4.
 		thislevel = Application.loadedLevel - LevelOffset;
-		bool isDebugBuild7 = Debug.isDebugBuild;
-		if (isDebugBuild7)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("The loaded level is " + Application.loadedLevel);
 		}
 		NameOfThisLevel = PlayerPrefs.GetString("LoadedLevelName");
-		bool isDebugBuild8 = Debug.isDebugBuild;
-		if (isDebugBuild8)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log(NameOfThisLevel);
 		}
@@ -518,8 +510,7 @@ public class MainLevelScript : MonoBehaviour
 		else
 		{
 			thislevel = 56;
-			bool isDebugBuild9 = Debug.isDebugBuild;
-			if (isDebugBuild9)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("standardlevel 56");
 			}
@@ -527,8 +518,7 @@ public class MainLevelScript : MonoBehaviour
 		// Levels 1 to 55 always use a fixed camera, whatever the follow flags say.
 		if (thislevel <= 55)
 		{
-			bool isDebugBuild10 = Debug.isDebugBuild;
-			if (isDebugBuild10)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("below or equal to 55, staticCam!");
 			}
@@ -579,8 +569,7 @@ public class MainLevelScript : MonoBehaviour
 		// these values, so the camera settles back on them.
 		CamX = (int)Camera.main.transform.position.x;
 		CamY = (int)Camera.main.transform.position.y;
-		bool isDebugBuild11 = Debug.isDebugBuild;
-		if (isDebugBuild11)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("This level is " + thislevel);
 		}
@@ -602,8 +591,7 @@ public class MainLevelScript : MonoBehaviour
 		// height of width/12, about 95 px. 1024x768 gives 0.75 and width/8, 128 px.
 		if (!(num7 >= 0.6f))
 		{
-			bool isDebugBuild12 = Debug.isDebugBuild;
-			if (isDebugBuild12)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("Probably 16:9 device - " + num7);
 			}
@@ -650,7 +638,7 @@ public class MainLevelScript : MonoBehaviour
 		cursortouch = false;
 		// A single selection marker is parked off screen at x -500. Show/HideSelection move it and
 		// toggle its renderer instead of creating new ones.
-		gluddleSelection_clone = (GameObject)UnityEngine.Object.Instantiate(gluddleSelection, new Vector3(-500f, 0f, 3f), Quaternion.identity);
+		gluddleSelection_clone = (GameObject)Instantiate(gluddleSelection, new Vector3(-500f, 0f, 3f), Quaternion.identity);
 		InBullRange = 0;
 		gluddleRemoving = false;
 		ArrowCircle = GameObject.Find("Arrow");
@@ -669,8 +657,7 @@ public class MainLevelScript : MonoBehaviour
 		if (GameObject.Find("AntiGravity"))
 		{
 			InSpace = true;
-			bool isDebugBuild13 = Debug.isDebugBuild;
-			if (isDebugBuild13)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("we're in space!");
 			}
@@ -738,13 +725,13 @@ public class MainLevelScript : MonoBehaviour
 		// entries, which is 57 for the level 56 fallback.
 		levelchallenge_time = RuntimeServices.UnboxInt32(levelchallengetime2[thislevel]);
 		positions1 = new Vector3[numVertices];
-		sightLine1 = (LineRenderer)UnityEngine.Object.Instantiate(Line, new Vector3(-100f, -100f, 3f), Quaternion.identity);
+		sightLine1 = (LineRenderer)Instantiate(Line, new Vector3(-100f, -100f, 3f), Quaternion.identity);
 		sightLine1.renderer.enabled = false;
 		// Ten dots are created and written into Dots, so the Dots array must already have at least
 		// ten slots.
 		for (int i = 0; i < 10; i++)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Dot, new Vector3(-100f, -100f, 3f), Quaternion.identity);
+			GameObject gameObject = (GameObject)Instantiate(Dot, new Vector3(-100f, -100f, 3f), Quaternion.identity);
 			gameObject.gameObject.transform.Rotate(-90f, 0f, 0f);
 			Color color = gameObject.renderer.material.color;
 			if (PausebuttonStyle == "Pausebuttondark")
@@ -817,8 +804,7 @@ public class MainLevelScript : MonoBehaviour
 	{
 		Time.timeScale = 1E-08f;
 		AudioListener.pause = true;
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("PauseButtonHeight " + PauseButtonHeight);
 		}
@@ -946,8 +932,7 @@ public class MainLevelScript : MonoBehaviour
 			else
 			{
 				GUI.Window(0, new Rect(0f, 0f, ScreenWidth, ScreenHeight), DoWindow0, EmptyTexture);
-				bool isDebugBuild = Debug.isDebugBuild;
-				if (isDebugBuild)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("show shade from menu");
 				}
@@ -1000,8 +985,7 @@ public class MainLevelScript : MonoBehaviour
 		{
 			return;
 		}
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("ReturnToInnocence");
 		}
@@ -1039,8 +1023,7 @@ public class MainLevelScript : MonoBehaviour
 
 	public virtual void CamWaitTrue()
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("CamWait");
 		}
@@ -1120,7 +1103,7 @@ public class MainLevelScript : MonoBehaviour
 	{
 		// Scans every rigidbody in the scene on each call, so sleeping bodies react to the
 		// changing gravity.
-		Rigidbody[] array = UnityEngine.Object.FindObjectsOfType(typeof(Rigidbody)) as Rigidbody[];
+		Rigidbody[] array = FindObjectsOfType(typeof(Rigidbody)) as Rigidbody[];
 		foreach (Rigidbody rigidbody in array)
 		{
 			rigidbody.WakeUp();
@@ -1587,7 +1570,7 @@ public class MainLevelScript : MonoBehaviour
 				num37 = num37 * -1f + 90f;
 				hit.transform.eulerAngles = new Vector3(0f, 0f, num37);
 				shootangle = hit.transform.eulerAngles;
-				if ((bool)gluddleClone)
+				if (gluddleClone)
 				{
 					gluddleClone.transform.eulerAngles = shootangle;
 				}
@@ -1595,7 +1578,7 @@ public class MainLevelScript : MonoBehaviour
 				// extraPower is the aim's elevation from the horizontal, 0 to 90, on the half
 				// facing away from gravity. Under normal gravity 60° and 120° both give 60. Under
 				// flipped gravity 200° gives 20 and 300° gives 60.
-				if ((bool)gluddleClone)
+				if (gluddleClone)
 				{
 					if (!(Physics.gravity.y <= 0f))
 					{
@@ -1625,8 +1608,7 @@ public class MainLevelScript : MonoBehaviour
 				}
 				else
 				{
-					bool isDebugBuild = Debug.isDebugBuild;
-					if (isDebugBuild)
+					if (Debug.isDebugBuild)
 					{
 						Debug.Log("no gluddleClone yet!");
 					}
@@ -1679,9 +1661,9 @@ public class MainLevelScript : MonoBehaviour
 						hit.transform.localScale = vector6;
 					}
 					objecthit = CheckTouch(vector);
-					if ((bool)objecthit)
+					if (objecthit)
 					{
-						if ((bool)gluddleClone.gameObject)
+						if (gluddleClone.gameObject)
 						{
 							// && binds first: this is (method 5 and the arrow was hit) or the
 							// current creature was hit.
@@ -1771,8 +1753,7 @@ public class MainLevelScript : MonoBehaviour
 						// forward.
 						if (Endlevel)
 						{
-							bool isDebugBuild2 = Debug.isDebugBuild;
-							if (isDebugBuild2)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("Skip by MouseClick " + showhicheck);
 							}
@@ -1863,8 +1844,7 @@ public class MainLevelScript : MonoBehaviour
 								}
 								break;
 							}
-							bool isDebugBuild3 = Debug.isDebugBuild;
-							if (isDebugBuild3)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("cancel levelchallenges etc and toggle endmenu");
 							}
@@ -1951,8 +1931,7 @@ public class MainLevelScript : MonoBehaviour
 						// needs confirming, and the counter is reset only by an on-screen launch.
 						if (vector12.x < 0f || vector12.x > (float)Screen.width || vector12.y < 0f || !(vector12.y <= (float)Screen.height))
 						{
-							bool isDebugBuild4 = Debug.isDebugBuild;
-							if (isDebugBuild4)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("Gluddle not on Screen, Dudl-Dude!");
 							}
@@ -1968,8 +1947,7 @@ public class MainLevelScript : MonoBehaviour
 						}
 						else
 						{
-							bool isDebugBuild5 = Debug.isDebugBuild;
-							if (isDebugBuild5)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("Gluddle on Screen Dudl-Dude so launch!");
 							}
@@ -1999,8 +1977,7 @@ public class MainLevelScript : MonoBehaviour
 				}
 				if (num42 > 0)
 				{
-					bool isDebugBuild6 = Debug.isDebugBuild;
-					if (isDebugBuild6)
+					if (Debug.isDebugBuild)
 					{
 						Debug.Log(num42 + " finger(s) touching the screen");
 					}
@@ -2024,8 +2001,7 @@ public class MainLevelScript : MonoBehaviour
 					if (!TouchEnded)
 					{
 						TouchEnded = true;
-						bool isDebugBuild7 = Debug.isDebugBuild;
-						if (isDebugBuild7)
+						if (Debug.isDebugBuild)
 						{
 							Debug.Log("Ended");
 						}
@@ -2036,8 +2012,7 @@ public class MainLevelScript : MonoBehaviour
 				if (num42 > 1 && touch2.phase == TouchPhase.Began && TouchEnded)
 				{
 					TouchEnded = false;
-					bool isDebugBuild8 = Debug.isDebugBuild;
-					if (isDebugBuild8)
+					if (Debug.isDebugBuild)
 					{
 						Debug.Log("Start New");
 					}
@@ -2063,8 +2038,7 @@ public class MainLevelScript : MonoBehaviour
 						// that freezes.
 						if (currentTouch.phase == TouchPhase.Began)
 						{
-							bool isDebugBuild9 = Debug.isDebugBuild;
-							if (isDebugBuild9)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("finger began");
 							}
@@ -2084,12 +2058,11 @@ public class MainLevelScript : MonoBehaviour
 									hit.transform.localScale = vector17;
 								}
 								transform = CheckTouch(vector13);
-								bool isDebugBuild10 = Debug.isDebugBuild;
-								if (isDebugBuild10)
+								if (Debug.isDebugBuild)
 								{
 									Debug.Log(transform);
 								}
-								if ((bool)transform)
+								if (transform)
 								{
 									if (transform.gameObject == touchedGluddle || transform.name == "GluddleSelection(Clone)")
 									{
@@ -2203,8 +2176,7 @@ public class MainLevelScript : MonoBehaviour
 						}
 						else if (currentTouch.phase == TouchPhase.Moved)
 						{
-							bool isDebugBuild11 = Debug.isDebugBuild;
-							if (isDebugBuild11)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("finger moved");
 							}
@@ -2287,13 +2259,11 @@ public class MainLevelScript : MonoBehaviour
 						}
 						else if (currentTouch.phase == TouchPhase.Ended)
 						{
-							bool isDebugBuild12 = Debug.isDebugBuild;
-							if (isDebugBuild12)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("------------- Finger left " + num42);
 							}
-							bool isDebugBuild13 = Debug.isDebugBuild;
-							if (isDebugBuild13)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("finger ended");
 							}
@@ -2325,8 +2295,7 @@ public class MainLevelScript : MonoBehaviour
 								}
 								else
 								{
-									bool isDebugBuild14 = Debug.isDebugBuild;
-									if (isDebugBuild14)
+									if (Debug.isDebugBuild)
 									{
 										Debug.Log("gluddletouch " + gluddleTouch + " gluddleremoving " + gluddleRemoving);
 									}
@@ -2334,8 +2303,7 @@ public class MainLevelScript : MonoBehaviour
 									// background size, and does not launch.
 									if (pinch && !gluddleTouch && !gluddleRemoving)
 									{
-										bool isDebugBuild15 = Debug.isDebugBuild;
-										if (isDebugBuild15)
+										if (Debug.isDebugBuild)
 										{
 											Debug.Log("pinch && !gluddleTouch && !gluddleRemoving");
 										}
@@ -2351,22 +2319,19 @@ public class MainLevelScript : MonoBehaviour
 										// creature is selected.
 										if (gluddleTouch || gluddleRemoving)
 										{
-											bool isDebugBuild16 = Debug.isDebugBuild;
-											if (isDebugBuild16)
+											if (Debug.isDebugBuild)
 											{
 												Debug.Log("Touching frozen gluddle so cam op zn plek");
 											}
 										}
 										else
 										{
-											bool isDebugBuild17 = Debug.isDebugBuild;
-											if (isDebugBuild17)
+											if (Debug.isDebugBuild)
 											{
 												Debug.Log("fingerCount = " + num42);
 											}
 											threefingerdrag = false;
-											bool isDebugBuild18 = Debug.isDebugBuild;
-											if (isDebugBuild18)
+											if (Debug.isDebugBuild)
 											{
 												Debug.Log("Stop threefingerdrag");
 											}
@@ -2374,8 +2339,7 @@ public class MainLevelScript : MonoBehaviour
 									}
 									else
 									{
-										bool isDebugBuild19 = Debug.isDebugBuild;
-										if (isDebugBuild19)
+										if (Debug.isDebugBuild)
 										{
 											Debug.Log("else ");
 										}
@@ -2389,8 +2353,7 @@ public class MainLevelScript : MonoBehaviour
 											Vector3 vector21 = CamMain2.WorldToScreenPoint(GluddleScript.GluddlePos);
 											if (vector21.x < 0f || vector21.x > (float)Screen.width || vector21.y < 0f || !(vector21.y <= (float)Screen.height))
 											{
-												bool isDebugBuild20 = Debug.isDebugBuild;
-												if (isDebugBuild20)
+												if (Debug.isDebugBuild)
 												{
 													Debug.Log("Gluddle not on Screen, Dudl-Dude!");
 												}
@@ -2399,16 +2362,14 @@ public class MainLevelScript : MonoBehaviour
 												if (NotOnScreenClick == 1)
 												{
 													LaunchGluddle();
-													bool isDebugBuild21 = Debug.isDebugBuild;
-													if (isDebugBuild21)
+													if (Debug.isDebugBuild)
 													{
 														Debug.Log("Launch Gluddle by security check");
 													}
 												}
 												else
 												{
-													bool isDebugBuild22 = Debug.isDebugBuild;
-													if (isDebugBuild22)
+													if (Debug.isDebugBuild)
 													{
 														Debug.Log("Gluddle not on screen");
 													}
@@ -2417,8 +2378,7 @@ public class MainLevelScript : MonoBehaviour
 											}
 											else
 											{
-												bool isDebugBuild23 = Debug.isDebugBuild;
-												if (isDebugBuild23)
+												if (Debug.isDebugBuild)
 												{
 													Debug.Log("Gluddle on Screen so launch!");
 												}
@@ -2430,8 +2390,7 @@ public class MainLevelScript : MonoBehaviour
 								}
 							}
 							gluddleRemoving = false;
-							bool isDebugBuild24 = Debug.isDebugBuild;
-							if (isDebugBuild24)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("gluddleremoving to false");
 							}
@@ -2440,20 +2399,17 @@ public class MainLevelScript : MonoBehaviour
 					// Two fingers zoom only while aiming and only on moving cameras.
 					if (RuntimeServices.EqualityOperator(nTouch, 2) && !threefingerActive)
 					{
-						bool isDebugBuild25 = Debug.isDebugBuild;
-						if (isDebugBuild25)
+						if (Debug.isDebugBuild)
 						{
 							Debug.Log("pinch 2");
 						}
-						bool isDebugBuild26 = Debug.isDebugBuild;
-						if (isDebugBuild26)
+						if (Debug.isDebugBuild)
 						{
 							Debug.Log("Threefingeractive " + threefingerActive);
 						}
 						if (state == 1 && !StaticCamera)
 						{
-							bool isDebugBuild27 = Debug.isDebugBuild;
-							if (isDebugBuild27)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("ntouch=2 and state=1 and moving Cam");
 							}
@@ -2479,8 +2435,7 @@ public class MainLevelScript : MonoBehaviour
 					}
 					else if (RuntimeServices.EqualityOperator(nTouch, 3) && state == 1 && !StaticCamera)
 					{
-						bool isDebugBuild28 = Debug.isDebugBuild;
-						if (isDebugBuild28)
+						if (Debug.isDebugBuild)
 						{
 							Debug.Log("ntouch=3 and state=1");
 						}
@@ -2497,8 +2452,7 @@ public class MainLevelScript : MonoBehaviour
 						}
 						else if (touch1.phase == TouchPhase.Stationary && touch2.phase == TouchPhase.Stationary && touch3.phase == TouchPhase.Stationary)
 						{
-							bool isDebugBuild31 = Debug.isDebugBuild;
-							if (isDebugBuild31)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("all quiet!");
 							}
@@ -2506,8 +2460,7 @@ public class MainLevelScript : MonoBehaviour
 						}
 						else if (touch1.phase == TouchPhase.Ended && touch2.phase == TouchPhase.Ended && touch3.phase == TouchPhase.Ended)
 						{
-							bool isDebugBuild32 = Debug.isDebugBuild;
-							if (isDebugBuild32)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("all ended!");
 							}
@@ -2515,8 +2468,7 @@ public class MainLevelScript : MonoBehaviour
 						}
 						else if (touch1.phase == TouchPhase.Ended || touch2.phase == TouchPhase.Ended || touch3.phase == TouchPhase.Ended)
 						{
-							bool isDebugBuild33 = Debug.isDebugBuild;
-							if (isDebugBuild33)
+							if (Debug.isDebugBuild)
 							{
 								Debug.Log("one or more ended!");
 							}
@@ -2528,8 +2480,7 @@ public class MainLevelScript : MonoBehaviour
 			{
 				// Tap to skip at the end. This branch is reached only while freezeclickcatch is
 				// set.
-				bool isDebugBuild29 = Debug.isDebugBuild;
-				if (isDebugBuild29)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Skip by Touch " + showhicheck);
 				}
@@ -2620,8 +2571,7 @@ public class MainLevelScript : MonoBehaviour
 					}
 					break;
 				}
-				bool isDebugBuild30 = Debug.isDebugBuild;
-				if (isDebugBuild30)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("cancel levelchallenges etc and toggle endmenu");
 				}
@@ -2723,23 +2673,23 @@ public virtual void ResetPinchBlock()
 		{
 			mouseobjecthit = transform5;
 		}
-		else if ((bool)transform)
+		else if (transform)
 		{
 			mouseobjecthit = transform;
 		}
-		else if ((bool)transform2)
+		else if (transform2)
 		{
 			mouseobjecthit = transform2;
 		}
-		else if ((bool)transform3)
+		else if (transform3)
 		{
 			mouseobjecthit = transform3;
 		}
-		else if ((bool)transform4)
+		else if (transform4)
 		{
 			mouseobjecthit = transform4;
 		}
-		else if ((bool)transform5)
+		else if (transform5)
 		{
 			mouseobjecthit = transform5;
 		}
@@ -2908,10 +2858,9 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void GlueGluddle(GameObject glueBall_clone)
 	{
-		if ((bool)gluddleClone)
+		if (gluddleClone)
 		{
-			bool isDebugBuild = Debug.isDebugBuild;
-			if (isDebugBuild)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("glue gluddle!");
 			}
@@ -2955,7 +2904,7 @@ public virtual void ResetPinchBlock()
 		lastColor = newColor;
 		// Created off screen, then moved to this object's position at z 10. That is the z
 		// FreezeGluddle uses for its distance checks.
-		gluddleClone = (Rigidbody)UnityEngine.Object.Instantiate(gluddle, new Vector3(-100f, -100f, 10f), Quaternion.identity);
+		gluddleClone = (Rigidbody)Instantiate(gluddle, new Vector3(-100f, -100f, 10f), Quaternion.identity);
 		gluddleClone.renderer.sharedMaterial = gluddletypes[newColor];
 		gluddleClone.transform.eulerAngles = shootangle;
 		gluddleClone.useGravity = false;
@@ -3017,8 +2966,7 @@ public virtual void ResetPinchBlock()
 		GluddleScript.Gluddlevelo = num;
 		GluddleScript.GluddleSoundlevel = 0;
 		Invoke("MakeActive", 0.2f);
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("Invoke MakeActive");
 		}
@@ -3039,8 +2987,7 @@ public virtual void ResetPinchBlock()
 		freezeclickcatch = false;
 		spawncatch = false;
 		InPortal = false;
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("Execute MakeActive");
 		}
@@ -3052,13 +2999,12 @@ public virtual void ResetPinchBlock()
 		gluddleScript.RotateSpeed = new Vector3(700f, 700f, 700f);
 		// Spins for 0.3 s before the freeze takes effect and the next creature spawns.
 		Invoke("StopGluddleFreezeAnimation", 0.3f);
-		ParticleAnimator particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(freezeburst, new Vector3(gluddleClone.transform.position.x, gluddleClone.transform.position.y, 10f), Quaternion.identity);
+		ParticleAnimator particleAnimator = (ParticleAnimator)Instantiate(freezeburst, new Vector3(gluddleClone.transform.position.x, gluddleClone.transform.position.y, 10f), Quaternion.identity);
 	}
 
 	public virtual void StopGluddleFreezeAnimation()
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("gluddle stop freeze anim");
 		}
@@ -3123,16 +3069,14 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void CheckEndLevel()
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("Check end level");
 		}
 		BullsEyeCounter--;
 		if (BullsEyeCounter == 0)
 		{
-			bool isDebugBuild2 = Debug.isDebugBuild;
-			if (isDebugBuild2)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("it is endlevel!");
 			}
@@ -3161,8 +3105,7 @@ public virtual void ResetPinchBlock()
 	public virtual void MoveGluddle()
 	{
 		NumOfRevivedGluddle = 0;
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("MoveGluddle");
 		}
@@ -3180,15 +3123,13 @@ public virtual void ResetPinchBlock()
 		GameObject[] array2 = GameObject.FindGameObjectsWithTag("alwaysremove");
 		foreach (GameObject gameObject2 in array2)
 		{
-			UnityEngine.Object.Destroy(gameObject2);
-			bool isDebugBuild2 = Debug.isDebugBuild;
-			if (isDebugBuild2)
+			Destroy(gameObject2);
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("destroy alwaysremove object (tutorial, ...");
 			}
 		}
-		bool isDebugBuild3 = Debug.isDebugBuild;
-		if (isDebugBuild3)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("Remove non visible signs");
 		}
@@ -3197,16 +3138,14 @@ public virtual void ResetPinchBlock()
 		{
 			if (!gameObject3.renderer.isVisible)
 			{
-				UnityEngine.Object.Destroy(gameObject3);
-				bool isDebugBuild4 = Debug.isDebugBuild;
-				if (isDebugBuild4)
+				Destroy(gameObject3);
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("destroy a sign off screen");
 				}
 			}
 		}
-		bool isDebugBuild5 = Debug.isDebugBuild;
-		if (isDebugBuild5)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("Remove non visible rocks");
 		}
@@ -3215,9 +3154,8 @@ public virtual void ResetPinchBlock()
 		{
 			if (!gameObject4.renderer.isVisible)
 			{
-				UnityEngine.Object.Destroy(gameObject4);
-				bool isDebugBuild6 = Debug.isDebugBuild;
-				if (isDebugBuild6)
+				Destroy(gameObject4);
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("destroy a rock off screen");
 				}
@@ -3245,27 +3183,27 @@ public virtual void ResetPinchBlock()
 				  	gluddle.rigidbody.AddForce(new Vector3(UnityEngine.Random.Range(-2, 2), UnityEngine.Random.Range(-1, 1), 0f) * UnityEngine.Random.Range(4, 9), ForceMode.Impulse);				
 				  	GluddleScript gluddleScript = null;
 				  	gluddleScript = (GluddleScript)gluddle.GetComponent("GluddleScript");
-				  	if ((bool)gluddleScript)
+				  	if (gluddleScript)
 				  	{
 				   		gluddleScript.RedEye = false;
 				  	}
 				  	else
 				  	{
 				   FrozenGluddleScript frozengluddleScript = (FrozenGluddleScript)gluddle.GetComponent("FrozenGluddleScript");
-				   if ((bool)frozengluddleScript)
+				   if (frozengluddleScript)
 				   {
 				    frozengluddleScript.ResetGluddleSkin();
 				   }
 				   else
 				   {
 				    FrozenGluddletronScript frozengluddletronScript = (FrozenGluddletronScript)gluddle.GetComponent("FrozenGluddletronScript");
-				    if ((bool)frozengluddletronScript)
+				    if (frozengluddletronScript)
 				    {
 				     frozengluddletronScript.ResetGluddleSkin();
 				    }
 				   }
 				  	}
-				  	if ((bool)gluddleScript)
+				  	if (gluddleScript)
 				  	{
 				   		gluddleScript.RedEye = false;
 				  	}
@@ -3281,8 +3219,7 @@ public virtual void ResetPinchBlock()
 	public virtual void PlayTheSoundAfterMoving()
 	{
 		PlayFreezeSound(LaunchSounds[UnityEngine.Random.Range(0, LaunchSounds.Length)], 1f, UnityEngine.Random.Range(0.4f, 0.45f));
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("play freeze sound!");
 		}
@@ -3299,8 +3236,7 @@ public virtual void ResetPinchBlock()
 		{
 			int num = thislevel + 1;
 			PlayerPrefs.SetInt("MaxLevel", num);
-			bool isDebugBuild = Debug.isDebugBuild;
-			if (isDebugBuild)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("set Maxallowedlevel to " + num);
 			}
@@ -3433,25 +3369,25 @@ public virtual void ResetPinchBlock()
 	public virtual void ShowBestNewGluddle()
 	{
 		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(BestNewGluddle, position, Quaternion.identity);
+		GameObject gameObject = (GameObject)Instantiate(BestNewGluddle, position, Quaternion.identity);
 	}
 
 	public virtual void ShowBestNewTime()
 	{
 		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(BestNewTime, position, Quaternion.identity);
+		GameObject gameObject = (GameObject)Instantiate(BestNewTime, position, Quaternion.identity);
 	}
 
 	public virtual void ShowGluddleChallenge()
 	{
 		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(GluddleChallenge, position, Quaternion.identity);
+		GameObject gameObject = (GameObject)Instantiate(GluddleChallenge, position, Quaternion.identity);
 	}
 
 	public virtual void ShowTimeChallenge()
 	{
 		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(TimeChallenge, position, Quaternion.identity);
+		GameObject gameObject = (GameObject)Instantiate(TimeChallenge, position, Quaternion.identity);
 	}
 
 	/// <summary>
@@ -3460,16 +3396,14 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void ToggleEndMenu()
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("Load GUITouch from resources");
 		}
 		levelSelectmenu = (GameObject)Resources.Load("GUITouchScroll", typeof(GameObject));
 		EndMenuToggle = true;
 		Invoke("ToggleEndMenuNow", 0.1f + (float)EndMenuDelay);
-		bool isDebugBuild2 = Debug.isDebugBuild;
-		if (isDebugBuild2)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("ToggleEndmenu");
 		}
@@ -3484,8 +3418,7 @@ public virtual void ResetPinchBlock()
 		if (musicScript.EndlevelAlreadyStarted)
 		{
 			Resources.UnloadUnusedAssets();
-			bool isDebugBuild = Debug.isDebugBuild;
-			if (isDebugBuild)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("unload unused assets");
 			}
@@ -3493,8 +3426,7 @@ public virtual void ResetPinchBlock()
 		}
 		else
 		{
-			bool isDebugBuild2 = Debug.isDebugBuild;
-			if (isDebugBuild2)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("Wait for endmenu");
 			}
@@ -3504,12 +3436,11 @@ public virtual void ResetPinchBlock()
 
 	public virtual void InstantiateEndmenu()
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("Instantiate GUITouch");
 		}
-		levelSelectmenu_Clone = (GameObject)UnityEngine.Object.Instantiate(levelSelectmenu, new Vector3(0f, 0f, 10f), Quaternion.identity);
+		levelSelectmenu_Clone = (GameObject)Instantiate(levelSelectmenu, new Vector3(0f, 0f, 10f), Quaternion.identity);
 	}
 
 	/// <summary>
@@ -3520,7 +3451,7 @@ public virtual void ResetPinchBlock()
 	{
 		if (Ammo > 1)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Bullet, gluddleClone.transform.position, Quaternion.identity);
+			GameObject gameObject = (GameObject)Instantiate(Bullet, gluddleClone.transform.position, Quaternion.identity);
 			gameObject.transform.LookAt(new Vector3(PointPosition.x, PointPosition.y, 10f));
 			gameObject.rigidbody.AddRelativeForce(transform.forward * 2000f);
 			Ammo--;
@@ -3573,8 +3504,7 @@ public virtual void ResetPinchBlock()
 	public virtual void ShowShade()
 	{
 		PauseMenuOn = true;
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("show Shade");
 		}
@@ -3586,13 +3516,12 @@ public virtual void ResetPinchBlock()
 
 	public virtual void ThisLevelTrigger()
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("pausemenuontrue");
 		}
 		AudioListener.pause = true;
-		UnityEngine.Object.Destroy(levelSelectmenu_Clone);
+		Destroy(levelSelectmenu_Clone);
 		PauseMenuOn = true;
 		Resources.UnloadUnusedAssets();
 		Application.LoadLevel(Application.loadedLevel);
@@ -3605,12 +3534,11 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void NextLevelTrigger()
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("pausemenuontrue");
 		}
-		UnityEngine.Object.Destroy(levelSelectmenu_Clone);
+		Destroy(levelSelectmenu_Clone);
 		PauseMenuOn = true;
 		Resources.UnloadUnusedAssets();
 		if (TutorialState == 1)
@@ -3687,7 +3615,7 @@ public virtual void ResetPinchBlock()
 		else
 		{
 			CancelInvoke("CheckIfBullsEye");
-			MonoBehaviour.print("LiteVersion " + LiteVersion);
+			print("LiteVersion " + LiteVersion);
 			// The lite version ends at this scene.
 			if (LiteVersion == 1)
 			{
@@ -3780,14 +3708,14 @@ public virtual void ResetPinchBlock()
 	public virtual void ShowSelection()
 	{
 		bool check = true;
-		if ((bool)touchedGluddle)
+		if (touchedGluddle)
 		{
 			if (touchedGluddle.name == "Gluddle(Clone)")
 			{
 				gluddleSelection_clone.transform.position = new Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, 3f);
 				gluddleSelection_clone.renderer.enabled = true;
 				GluddleScript gluddleScript = (GluddleScript)touchedGluddle.GetComponent(typeof(GluddleScript));
-				if (gluddleScript.Float == check && (bool)touchedGluddle.rigidbody)
+				if (gluddleScript.Float == check && touchedGluddle.rigidbody)
 				{
 					touchedGluddle.rigidbody.isKinematic = true;
 				}
@@ -3797,7 +3725,7 @@ public virtual void ResetPinchBlock()
 				gluddleSelection_clone.transform.position = new Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, 3f);
 				gluddleSelection_clone.renderer.enabled = true;
 				FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)touchedGluddle.GetComponent(typeof(FrozenGluddleScript));
-				if (frozenGluddleScript.Float == check && (bool)touchedGluddle.rigidbody)
+				if (frozenGluddleScript.Float == check && touchedGluddle.rigidbody)
 				{
 					touchedGluddle.rigidbody.isKinematic = true;
 				}
@@ -3808,12 +3736,12 @@ public virtual void ResetPinchBlock()
 	public virtual void HideSelection()
 	{
 		bool flag = true;
-		if ((bool)touchedGluddle)
+		if (touchedGluddle)
 		{
 			if (touchedGluddle.name == "Gluddle(Clone)")
 			{
 				GluddleScript gluddleScript = (GluddleScript)touchedGluddle.GetComponent(typeof(GluddleScript));
-				if (gluddleScript.Float == flag && (bool)touchedGluddle.rigidbody)
+				if (gluddleScript.Float == flag && touchedGluddle.rigidbody)
 				{
 					touchedGluddle.rigidbody.isKinematic = false;
 				}
@@ -3823,7 +3751,7 @@ public virtual void ResetPinchBlock()
 			else if (touchedGluddle.name == "FrozenGluddle")
 			{
 				FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)touchedGluddle.GetComponent(typeof(FrozenGluddleScript));
-				if (frozenGluddleScript.Float == flag && (bool)touchedGluddle.rigidbody)
+				if (frozenGluddleScript.Float == flag && touchedGluddle.rigidbody)
 				{
 					touchedGluddle.rigidbody.isKinematic = false;
 				}
@@ -3845,10 +3773,10 @@ public virtual void ResetPinchBlock()
 			{
 				gluddleScript.ReleasePickup();
 			}
-			ParticleAnimator particleAnimator = (ParticleAnimator)UnityEngine.Object.Instantiate(freezeburst, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
-			ParticleAnimator particleAnimator2 = (ParticleAnimator)UnityEngine.Object.Instantiate(disappear, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
+			ParticleAnimator particleAnimator = (ParticleAnimator)Instantiate(freezeburst, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
+			ParticleAnimator particleAnimator2 = (ParticleAnimator)Instantiate(disappear, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
 			PlayFreezeSound(TouchGluddleSounds[UnityEngine.Random.Range(0, TouchGluddleSounds.Length)], UnityEngine.Random.Range(0.9f, 1.1f), UnityEngine.Random.Range(0.2f, 0.3f));
-			UnityEngine.Object.Destroy(touchedGluddle);
+			Destroy(touchedGluddle);
 			HideSelection();
 			gluddleTouch = false;
 		}
@@ -3870,7 +3798,7 @@ public virtual void ResetPinchBlock()
 	public virtual void removeBulltouchflag()
 	{
 		bulltouchflag = false;
-		if ((bool)touchedBull)
+		if (touchedBull)
 		{
 			BullsEyeScript bullsEyeScript = (BullsEyeScript)touchedBull.GetComponent(typeof(BullsEyeScript));
 			bullsEyeScript.PositiveBull();
@@ -3885,8 +3813,7 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void PlayFreezeSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("play freeze sound");
 		}
@@ -3897,7 +3824,7 @@ public virtual void ResetPinchBlock()
 		audioSource.volume = randomVolume;
 		audioSource.priority = 30;
 		audioSource.Play();
-		UnityEngine.Object.Destroy(gameObject, sound.length + 0.1f);
+		Destroy(gameObject, sound.length + 0.1f);
 	}
 
 	/// <summary>
@@ -3915,7 +3842,7 @@ public virtual void ResetPinchBlock()
 		audioSource.priority = 20;
 		audioSource.Play();
 		float num = sound.length + 0.1f;
-		UnityEngine.Object.Destroy(gameObject, num);
+		Destroy(gameObject, num);
 		Invoke("ResetExcitedBool", num);
 	}
 
@@ -3930,8 +3857,7 @@ public virtual void ResetPinchBlock()
 		float end = 0.0f;
 		float i = 0.0f;
 		float step = 0.1f;
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("fadeout");
 		}
@@ -3951,8 +3877,7 @@ public virtual void ResetPinchBlock()
 		// fit the loaded clips.
 		if (GameObject.FindGameObjectsWithTag("gluddleexcitedsound").Length == 0)
 		{
-			bool isDebugBuild = Debug.isDebugBuild;
-			if (isDebugBuild)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("ExcitedNumber " + ExcitedNumber);
 			}
@@ -4038,9 +3963,8 @@ public virtual void ResetPinchBlock()
 		{
 			FoundTension = gameObject;
 			FadeOut();
-			UnityEngine.Object.Destroy(gameObject, 1f);
-			bool isDebugBuild = Debug.isDebugBuild;
-			if (isDebugBuild)
+			Destroy(gameObject, 1f);
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("stop tensionsound MLS");
 			}
@@ -4053,7 +3977,7 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void FadeOut()
 	{
-		if ((bool)FoundTension)
+		if (FoundTension)
 		{
 			if (!(FoundTension.audio.volume <= 0f))
 			{
@@ -4099,8 +4023,7 @@ public virtual void ResetPinchBlock()
 	{
 		if (pause)
 		{
-			bool isDebugBuild = Debug.isDebugBuild;
-			if (isDebugBuild)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log(Time.time);
 			}
@@ -4113,8 +4036,7 @@ public virtual void ResetPinchBlock()
 			Time.timeScale = 1E-08f;
 			GC.Collect();
 			Resources.UnloadUnusedAssets();
-			bool isDebugBuild2 = Debug.isDebugBuild;
-			if (isDebugBuild2)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("Application Paused");
 			}
@@ -4124,7 +4046,7 @@ public virtual void ResetPinchBlock()
 				GameObject[] array2 = array;
 				foreach (GameObject gameObject in array2)
 				{
-					if ((bool)gameObject.audio)
+					if (gameObject.audio)
 					{
 						gameObject.audio.Stop();
 					}
@@ -4133,8 +4055,7 @@ public virtual void ResetPinchBlock()
 		}
 		else
 		{
-			bool isDebugBuild3 = Debug.isDebugBuild;
-			if (isDebugBuild3)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("Application Resumed");
 			}
@@ -4156,8 +4077,7 @@ public virtual void ResetPinchBlock()
 		{
 			num = UnityEngine.Random.Range(1, 42);
 			ExcitedSounds2[i] = (AudioClip)Resources.Load("oi-excited/excited" + num, typeof(AudioClip));
-			bool isDebugBuild = Debug.isDebugBuild;
-			if (isDebugBuild)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("Loading - oi-excited/excited" + num);
 			}
@@ -4174,16 +4094,14 @@ public virtual void ResetPinchBlock()
 			{
 			case 1:
 				SceneryPoints += 17;
-				bool isDebugBuild2 = Debug.isDebugBuild;
-				if (isDebugBuild2)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Bumper Bonus: " + SceneryPoints);
 				}
 				break;
 			case 2:
 				SceneryPoints += 23;
-				bool isDebugBuild3 = Debug.isDebugBuild;
-				if (isDebugBuild3)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Pickup Bonus: " + SceneryPoints);
 				}
@@ -4193,32 +4111,28 @@ public virtual void ResetPinchBlock()
 				break;
 			case 4:
 				SceneryPoints += 342;
-				bool isDebugBuild4 = Debug.isDebugBuild;
-				if (isDebugBuild4)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Breakaball Bonus: " + SceneryPoints);
 				}
 				break;
 			case 5:
 				SceneryPoints += 54;
-				bool isDebugBuild5 = Debug.isDebugBuild;
-				if (isDebugBuild5)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Gravityshift Bonus: " + SceneryPoints);
 				}
 				break;
 			case 6:
 				SceneryPoints += 69;
-				bool isDebugBuild6 = Debug.isDebugBuild;
-				if (isDebugBuild6)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Duplicator Bonus: " + SceneryPoints);
 				}
 				break;
 			case 7:
 				SceneryPoints += 78;
-				bool isDebugBuild7 = Debug.isDebugBuild;
-				if (isDebugBuild7)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Sticker Bonus: " + SceneryPoints);
 				}
@@ -4226,8 +4140,7 @@ public virtual void ResetPinchBlock()
 			case 8:
 			{
 				SceneryPoints += 5000;
-				bool isDebugBuild8 = Debug.isDebugBuild;
-				if (isDebugBuild8)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Switchball Bonus: " + SceneryPoints);
 				}
@@ -4235,16 +4148,14 @@ public virtual void ResetPinchBlock()
 			}
 			case 9:
 				SceneryPoints += 81;
-				bool isDebugBuild9 = Debug.isDebugBuild;
-				if (isDebugBuild9)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Rollaball Bonus: " + SceneryPoints);
 				}
 				break;
 			case 10:
 				SceneryPoints += 96;
-				bool isDebugBuild10 = Debug.isDebugBuild;
-				if (isDebugBuild10)
+				if (Debug.isDebugBuild)
 				{
 					Debug.Log("PuffBall Bonus: " + SceneryPoints);
 				}
@@ -4267,8 +4178,7 @@ public virtual void ResetPinchBlock()
 		case 1:
 		{
 			BullhitCounter++;
-			bool isDebugBuild = Debug.isDebugBuild;
-			if (isDebugBuild)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log(">>>>>>>>gluddle hits a bullseye and bullhitcounter is " + BullhitCounter);
 			}
@@ -4277,7 +4187,7 @@ public virtual void ResetPinchBlock()
 			if (BullscoreMultiplyer > 1)
 			{
 				position = new Vector3(GluddleScript.GluddlePos.x, GluddleScript.GluddlePos.y + 2f, 5f);
-				gameObject = (GameObject)UnityEngine.Object.Instantiate(BullBadge, position, Quaternion.identity);
+				gameObject = (GameObject)Instantiate(BullBadge, position, Quaternion.identity);
 				gameObject.transform.eulerAngles = gameObject.transform.eulerAngles + new Vector3(90f, -180f, 0f);
 				bullBadgeScript = (BullBadgeScript)gameObject.gameObject.GetComponent(typeof(BullBadgeScript));
 				int num2 = BullscoreMultiplyer;
@@ -4296,13 +4206,11 @@ public virtual void ResetPinchBlock()
 					break;
 				}
 			}
-			bool isDebugBuild2 = Debug.isDebugBuild;
-			if (isDebugBuild2)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log(">>>>>>>>BullscoreMultiplyer is " + BullscoreMultiplyer);
 			}
-			bool isDebugBuild3 = Debug.isDebugBuild;
-			if (isDebugBuild3)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log(">>>>>>>>BullsEyeCounter is " + BullsEyeCounter);
 			}
@@ -4320,13 +4228,11 @@ public virtual void ResetPinchBlock()
 		case 2:
 		{
 			StylePoints += 500;
-			bool isDebugBuild4 = Debug.isDebugBuild;
-			if (isDebugBuild4)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log("Colliding Bullseye Bonus: " + StylePoints);
 			}
-			bool isDebugBuild5 = Debug.isDebugBuild;
-			if (isDebugBuild5)
+			if (Debug.isDebugBuild)
 			{
 				Debug.Log(">>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>" + BullReboundSpot);
 			}
@@ -4337,7 +4243,7 @@ public virtual void ResetPinchBlock()
 				break;
 			}
 			position = new Vector3(BullReboundSpot.x, BullReboundSpot.y + 2f, 5f);
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(BullBadge, position, Quaternion.identity);
+			gameObject = (GameObject)Instantiate(BullBadge, position, Quaternion.identity);
 			gameObject.transform.eulerAngles = gameObject.transform.eulerAngles + new Vector3(90f, -180f, 0f);
 			bullBadgeScript = (BullBadgeScript)gameObject.gameObject.GetComponent(typeof(BullBadgeScript));
 			bullBadgeScript.setBadge = 3;
@@ -4397,8 +4303,7 @@ public virtual void ResetPinchBlock()
 		{
 			PinchZoom2 = PinchZoom;
 		}
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log("PinchZoom2 " + PinchZoom2 + " " + PinchZoom);
 		}
@@ -4406,8 +4311,7 @@ public virtual void ResetPinchBlock()
 
 	public virtual void LowerBullScoreMultiplayer()
 	{
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log(">>>>>>>>Bullseye Multiplyer TimeOut: " + BullscoreMultiplyer);
 		}
@@ -4425,13 +4329,11 @@ public virtual void ResetPinchBlock()
 			BullscoreMultiplyer = 1;
 		}
 		StylePoints += BullscoreMultiplyer * (BullhitCounter * 1000);
-		bool isDebugBuild = Debug.isDebugBuild;
-		if (isDebugBuild)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log(">>>>>>>>Rebound Bonus: " + BullscoreMultiplyer * (BullhitCounter * 1000));
 		}
-		bool isDebugBuild2 = Debug.isDebugBuild;
-		if (isDebugBuild2)
+		if (Debug.isDebugBuild)
 		{
 			Debug.Log(">>>>>>>>Total Stylepoints Bonus: " + StylePoints);
 		}
