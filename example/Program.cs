@@ -1,4 +1,4 @@
-// The start: a console host that does the engine's part on the engine stand-in. It loads the first
+// A console host that does the engine's part on the engine stand-in. It loads the first
 // scene, runs frames and reads commands from standard input (see README).
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Job 9, the level objects of the sample level (example/Scenes.cs), reached by shots from the
+// The level objects of the sample level (example/Scenes.cs), reached by shots from the
 // launchpad in level 7: 45° flies into the black hole (12, -1.9), 15° passes the breakable,
 // 85° the birth ball, -10° hits the switch ball named "SwitchBall", 0° both switch balls, 79° both
 // bullseyes in one flight, 30° the lower bullseye, 55° the upper one, -20° nothing.

@@ -1,4 +1,4 @@
-// Job 7, playing a level: the sample level (example/Scenes.cs) played with the mouse, a finger and
+// Playing a level: the sample level (example/Scenes.cs) played with the mouse, a finger and
 // waiting. Level 7 has a fixed camera; level 60 follows the creature. Clean shots: 30° hits the
 // lower bullseye, 55° the upper one, 79° both in one flight, 45° flies into the black hole, 15°
 // passes the breakable, -20° hits nothing.
