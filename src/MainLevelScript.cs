@@ -1190,9 +1190,6 @@ public class MainLevelScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Compared against downCatch below, which makes those checks equal to testing downCatch
-		// for true.
-		bool flag = true;
 		if (DisableCameraShake == 0 && !EndMenuToggle)
 		{
 			// A negative shake value is clamped to 0 and ends the shake.
@@ -1207,7 +1204,7 @@ public class MainLevelScript : MonoBehaviour
 				// frames.
 				shakeInt -= 1f * decrease * shakeInt * Time.deltaTime;
 			}
-			Transform transform = CamMain2.transform;
+			Transform camTransform = CamMain2.transform;
 			if (!(shakeInt <= 0f))
 			{
 				// On a following axis the random offset is added to the current position. On a
@@ -1215,31 +1212,27 @@ public class MainLevelScript : MonoBehaviour
 				// magnitude 2 and shake 0.5 the offset is within ±1 unit.
 				if (CamFollowX)
 				{
-					float num = transform.position.x + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
-					Vector3 position = transform.position;
-					position.x = num;
-					transform.position = position;
+					Vector3 position = camTransform.position;
+					position.x = camTransform.position.x + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					camTransform.position = position;
 				}
 				else
 				{
-					float num3 = CamX + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
-					Vector3 position = transform.position;
-					position.x = num3;
-					transform.position = position;
+					Vector3 position = camTransform.position;
+					position.x = CamX + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					camTransform.position = position;
 				}
 				if (CamFollowY)
 				{
-					float num5 = transform.position.y + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
-					Vector3 position = transform.position;
-					position.y = num5;
-					transform.position = position;
+					Vector3 position = camTransform.position;
+					position.y = camTransform.position.y + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					camTransform.position = position;
 				}
 				else
 				{
-					float num7 = CamY + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
-					Vector3 position = transform.position;
-					position.y = num7;
-					transform.position = position;
+					Vector3 position = camTransform.position;
+					position.y = CamY + UnityEngine.Random.Range(-magnitude * shakeInt, magnitude * shakeInt);
+					camTransform.position = position;
 				}
 			}
 		}
@@ -1319,25 +1312,21 @@ public class MainLevelScript : MonoBehaviour
 						}
 						// The smooth time is CamZoomBackTime steps of the fixed timestep: 10 at
 						// 0.02 s gives 0.2 s.
-						float num9 = Mathf.SmoothDamp(CamMainPosX, GluddleScript.GluddlePos.x, ref CamVelocity.x, CamZoomBackTime * Timenow);
 						Vector3 position = CamMain2.transform.position;
-						position.x = num9;
+						position.x = Mathf.SmoothDamp(CamMainPosX, GluddleScript.GluddlePos.x, ref CamVelocity.x, CamZoomBackTime * Timenow);
 						CamMain2.transform.position = position;
-						float num11 = Mathf.SmoothDamp(CamMainPosY, GluddleScript.GluddlePos.y, ref CamVelocity.y, CamZoomBackTime * Timenow);
 						Vector3 position2 = CamMain2.transform.position;
-						position2.y = num11;
+						position2.y = Mathf.SmoothDamp(CamMainPosY, GluddleScript.GluddlePos.y, ref CamVelocity.y, CamZoomBackTime * Timenow);
 						CamMain2.transform.position = position2;
 						backgroundScript.LargerBG();
 					}
 					else
 					{
-						float num13 = Mathf.SmoothDamp(CamMainPosX, BorderBox.transform.position.x, ref CamVelocity.x, CamZoomBackTime * Timenow);
 						Vector3 position = CamMain2.transform.position;
-						position.x = num13;
+						position.x = Mathf.SmoothDamp(CamMainPosX, BorderBox.transform.position.x, ref CamVelocity.x, CamZoomBackTime * Timenow);
 						CamMain2.transform.position = position;
-						float num15 = Mathf.SmoothDamp(CamMainPosY, BorderBox.transform.position.y, ref CamVelocity.y, CamZoomBackTime * Timenow);
 						Vector3 position2 = CamMain2.transform.position;
-						position2.y = num15;
+						position2.y = Mathf.SmoothDamp(CamMainPosY, BorderBox.transform.position.y, ref CamVelocity.y, CamZoomBackTime * Timenow);
 						CamMain2.transform.position = position2;
 						CamMain2.orthographicSize = Mathf.SmoothDamp(CamMainPosOSize, PinchZoom, ref CamSizeVel, 0.4f);
 						backgroundScript.SmallerBG();
@@ -1350,18 +1339,18 @@ public class MainLevelScript : MonoBehaviour
 					// clamped.
 					if (threefingerdrag && threefingerActive)
 					{
-						float num17 = CamMain2.transform.position.x + camDrag.x;
-						float num18 = CamMain2.transform.position.y + camDrag.y;
-						if (!(num17 >= MaxPosX) && !(num17 <= MinPosX))
+						float newX = CamMain2.transform.position.x + camDrag.x;
+						float newY = CamMain2.transform.position.y + camDrag.y;
+						if (!(newX >= MaxPosX) && !(newX <= MinPosX))
 						{
 							Vector3 position3 = CamMain2.transform.position;
-							position3.x = num17;
+							position3.x = newX;
 							CamMain2.transform.position = position3;
 						}
-						if (!(num18 >= MaxPosY) && !(num18 <= MinPosY))
+						if (!(newY >= MaxPosY) && !(newY <= MinPosY))
 						{
 							Vector3 position4 = CamMain2.transform.position;
-							position4.y = num18;
+							position4.y = newY;
 							CamMain2.transform.position = position4;
 						}
 					}
@@ -1407,32 +1396,32 @@ public class MainLevelScript : MonoBehaviour
 					}
 					if (CamFollowY)
 					{
-						float num23 = Mathf.SmoothDamp(CamMainPosY, GluddleScript.GluddlePos.y, ref CamVelocity.y, CamXYFollowSpeed);
+						float newY = Mathf.SmoothDamp(CamMainPosY, GluddleScript.GluddlePos.y, ref CamVelocity.y, CamXYFollowSpeed);
 						// At the top border only moves that lower the camera are taken, and at the
 						// bottom only moves that raise it. The view can leave a border but not
 						// push further past it.
 						if (TopBorderReached)
 						{
-							if (!(num23 >= CamMainPosY))
+							if (!(newY >= CamMainPosY))
 							{
 								Vector3 position5 = CamMain2.transform.position;
-								position5.y = num23;
+								position5.y = newY;
 								CamMain2.transform.position = position5;
 							}
 						}
 						else if (BottomBorderReached)
 						{
-							if (!(num23 <= CamMainPosY))
+							if (!(newY <= CamMainPosY))
 							{
 								Vector3 position6 = CamMain2.transform.position;
-								position6.y = num23;
+								position6.y = newY;
 								CamMain2.transform.position = position6;
 							}
 						}
 						else
 						{
 							Vector3 position7 = CamMain2.transform.position;
-							position7.y = num23;
+							position7.y = newY;
 							CamMain2.transform.position = position7;
 						}
 						// A glued creature always asks for the wide zoom. A free one asks for it
@@ -1455,31 +1444,31 @@ public class MainLevelScript : MonoBehaviour
 					}
 					if (CamFollowX)
 					{
-						float num30 = Mathf.SmoothDamp(CamMainPosX, GluddleScript.GluddlePos.x, ref CamVelocity.x, CamXYFollowSpeed);
+						float newX = Mathf.SmoothDamp(CamMainPosX, GluddleScript.GluddlePos.x, ref CamVelocity.x, CamXYFollowSpeed);
 						// Same border rule on x: at the left border only moves to the right are
 						// taken, at the right border only moves to the left.
 						if (LeftBorderReached)
 						{
-							if (!(num30 <= CamMainPosX))
+							if (!(newX <= CamMainPosX))
 							{
 								Vector3 position8 = CamMain2.transform.position;
-								position8.x = num30;
+								position8.x = newX;
 								CamMain2.transform.position = position8;
 							}
 						}
 						else if (RightBorderReached)
 						{
-							if (!(num30 >= CamMainPosX))
+							if (!(newX >= CamMainPosX))
 							{
 								Vector3 position9 = CamMain2.transform.position;
-								position9.x = num30;
+								position9.x = newX;
 								CamMain2.transform.position = position9;
 							}
 						}
 						else
 						{
 							Vector3 position10 = CamMain2.transform.position;
-							position10.x = num30;
+							position10.x = newX;
 							CamMain2.transform.position = position10;
 						}
 						// With both axes following, the zoom decision was already made in the
@@ -1552,23 +1541,23 @@ public class MainLevelScript : MonoBehaviour
 		if (onPC)
 		{
 			// The mouse point is taken with z 0 when turned into a world point.
-			Vector2 vector = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-			Vector3 vector2 = CamMain2.ScreenToWorldPoint(vector);
-			Vector3 vector3 = CamMain2.WorldToScreenPoint(hit.transform.position);
-			Vector2 vector4 = new Vector2(vector3.x, vector3.y);
+			Vector2 mousePosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+			Vector3 mouseWorldPoint = CamMain2.ScreenToWorldPoint(mousePosition);
+			Vector3 arrowScreenPoint = CamMain2.WorldToScreenPoint(hit.transform.position);
+			Vector2 arrowPoint = new Vector2(arrowScreenPoint.x, arrowScreenPoint.y);
 			// Aiming follows the cursor. Atan2(x, y) measures clockwise from up, and 90 minus it
 			// gives Unity's anticlockwise angle from right. A cursor straight right gives 90 - 90
 			// = 0, and straight above gives 90.
 			if (state == 1)
 			{
-				Vector2 vector5 = vector - vector4;
-				float num37 = Mathf.Atan2(vector5.x, vector5.y) * 57.29578f;
-				if (!(num37 >= 0f))
+				Vector2 aimDirection = mousePosition - arrowPoint;
+				float angle = Mathf.Atan2(aimDirection.x, aimDirection.y) * Mathf.Rad2Deg;
+				if (!(angle >= 0f))
 				{
-					num37 += 360f;
+					angle += 360f;
 				}
-				num37 = num37 * -1f + 90f;
-				hit.transform.eulerAngles = new Vector3(0f, 0f, num37);
+				angle = angle * -1f + 90f;
+				hit.transform.eulerAngles = new Vector3(0f, 0f, angle);
 				shootangle = hit.transform.eulerAngles;
 				if (gluddleClone)
 				{
@@ -1655,12 +1644,12 @@ public class MainLevelScript : MonoBehaviour
 					{
 						// Arrow scale works as a press indicator: 10 idle, 11 pressed, 13 pressed
 						// on the arrow or the creature.
-						Vector3 vector6 = hit.transform.localScale;
-						vector6.x = 11f;
-						vector6.y = 11f;
-						hit.transform.localScale = vector6;
+						Vector3 arrowScale = hit.transform.localScale;
+						arrowScale.x = 11f;
+						arrowScale.y = 11f;
+						hit.transform.localScale = arrowScale;
 					}
-					objecthit = CheckTouch(vector);
+					objecthit = CheckTouch(mousePosition);
 					if (objecthit)
 					{
 						if (gluddleClone.gameObject)
@@ -1669,10 +1658,10 @@ public class MainLevelScript : MonoBehaviour
 							// current creature was hit.
 							if (controlMethod == 5 && objecthit.name == "Arrow" || objecthit.gameObject == gluddleClone.gameObject)
 							{
-								Vector3 vector8 = hit.transform.localScale;
-								vector8.x = 13f;
-								vector8.y = 13f;
-								hit.transform.localScale = vector8;
+								Vector3 arrowScale = hit.transform.localScale;
+								arrowScale.x = 13f;
+								arrowScale.y = 13f;
+								hit.transform.localScale = arrowScale;
 								cursortouch = true;
 							}
 						}
@@ -1720,14 +1709,14 @@ public class MainLevelScript : MonoBehaviour
 							if (!bulltouchflag)
 							{
 								MusicScript musicScript = (MusicScript)CamMain2.GetComponent(typeof(MusicScript));
-								float num38 = MusicScript.BeatTime - MusicScript.Timetime - 0.1f;
+								float untilBeat = MusicScript.BeatTime - MusicScript.Timetime - 0.1f;
 								bulltouchflag = true;
 								bulltouch = true;
 								BullsEyeScript bullsEyeScript = (BullsEyeScript)objecthit.GetComponent(typeof(BullsEyeScript));
 								bullsEyeScript.LookAtPlayer = true;
 								bullsEyeScript.NegativeBull();
 								touchedBull = objecthit;
-								Invoke("resetBulltouch", num38);
+								Invoke("resetBulltouch", untilBeat);
 							}
 						}
 						else
@@ -1757,8 +1746,7 @@ public class MainLevelScript : MonoBehaviour
 							{
 								Debug.Log("Skip by MouseClick " + showhicheck);
 							}
-							int num39 = showhicheck;
-							switch (num39)
+							switch (showhicheck)
 							{
 							case 0:
 								break;
@@ -1871,7 +1859,7 @@ public class MainLevelScript : MonoBehaviour
 							}
 							else if (pickup == 3)
 							{
-								Shoot(vector2);
+								Shoot(mouseWorldPoint);
 								if (ZoomOutWhenShooting)
 								{
 									ZoomOutNow = true;
@@ -1879,7 +1867,7 @@ public class MainLevelScript : MonoBehaviour
 							}
 							else if (pickup == 4)
 							{
-								GoHinge(vector2);
+								GoHinge(mouseWorldPoint);
 							}
 						}
 						else
@@ -1899,15 +1887,15 @@ public class MainLevelScript : MonoBehaviour
 			if (Input.GetKeyUp(KeyCode.Mouse0) && !clickCatch && !stickerCatch)
 			{
 				CancelInvoke("GluddleImpatient");
-				Vector3 vector10 = hit.transform.localScale;
-				vector10.x = 10f;
-				vector10.y = 10f;
-				hit.transform.localScale = vector10;
+				Vector3 arrowScale = hit.transform.localScale;
+				arrowScale.x = 10f;
+				arrowScale.y = 10f;
+				hit.transform.localScale = arrowScale;
 				cursortouch = false;
 				// One release is consumed by downCatch, or by launchcatchcatch, which a spawn sets
 				// until MakeActive. The press that froze or spawned a creature therefore cannot
 				// also launch the next one.
-				if (downCatch == flag)
+				if (downCatch)
 				{
 					downCatch = false;
 				}
@@ -1926,10 +1914,10 @@ public class MainLevelScript : MonoBehaviour
 					else if (!clickCatch && !stickerCatch && state == 1 && !gluddleTouch && !gluddleRemoving)
 					{
 						gluddleScript.CalcGluddlePos();
-						Vector3 vector12 = CamMain2.WorldToScreenPoint(GluddleScript.GluddlePos);
+						Vector3 gluddleScreenPoint = CamMain2.WorldToScreenPoint(GluddleScript.GluddlePos);
 						// Launches at once when the creature is on screen. An off-screen release
 						// needs confirming, and the counter is reset only by an on-screen launch.
-						if (vector12.x < 0f || vector12.x > (float)Screen.width || vector12.y < 0f || !(vector12.y <= (float)Screen.height))
+						if (gluddleScreenPoint.x < 0f || gluddleScreenPoint.x > Screen.width || gluddleScreenPoint.y < 0f || !(gluddleScreenPoint.y <= Screen.height))
 						{
 							if (Debug.isDebugBuild)
 							{
@@ -1966,20 +1954,19 @@ public class MainLevelScript : MonoBehaviour
 			if (!freezeclickcatch)
 			{
 				// Fingers not yet ended or cancelled are counted.
-				int num42 = 0;
-				Touch[] touches = Input.touches;
-				foreach (Touch touch in touches)
+				int fingerCount = 0;
+				foreach (Touch touch in Input.touches)
 				{
 					if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 					{
-						num42++;
+						fingerCount++;
 					}
 				}
-				if (num42 > 0)
+				if (fingerCount > 0)
 				{
 					if (Debug.isDebugBuild)
 					{
-						Debug.Log(num42 + " finger(s) touching the screen");
+						Debug.Log(fingerCount + " finger(s) touching the screen");
 					}
 					PreventZeroFingersMistake = 0;
 				}
@@ -2009,7 +1996,7 @@ public class MainLevelScript : MonoBehaviour
 				}
 				// touch2 holds the last sample taken by the two- or three-finger branches, not
 				// necessarily this frame's.
-				if (num42 > 1 && touch2.phase == TouchPhase.Began && TouchEnded)
+				if (fingerCount > 1 && touch2.phase == TouchPhase.Began && TouchEnded)
 				{
 					TouchEnded = false;
 					if (Debug.isDebugBuild)
@@ -2017,19 +2004,18 @@ public class MainLevelScript : MonoBehaviour
 						Debug.Log("Start New");
 					}
 				}
-				Touch[] touches2 = Input.touches;
 				// The body reads finger 0 and the multi-finger samples by index. With several
 				// fingers down it repeats the same work once per finger.
-				foreach (Touch currentTouch in touches2)
+				foreach (Touch currentTouch in Input.touches)
 				{
-					Vector2 vector13 = Input.GetTouch(0).position;
-					Vector3 vector14 = CamMain2.WorldToScreenPoint(hit.transform.position);
-					Vector2 vector15 = new Vector2(vector14.x, vector14.y);
+					Vector2 touchPosition = Input.GetTouch(0).position;
+					Vector3 arrowScreenPoint = CamMain2.WorldToScreenPoint(hit.transform.position);
+					Vector2 arrowPoint = new Vector2(arrowScreenPoint.x, arrowScreenPoint.y);
 					Vector2 deltaPosition = Input.GetTouch(0).deltaPosition;
 					Vector2 position = Input.touches[0].position;
-					Vector3 vector16 = new Vector3(position.x, position.y, 1f);
-					vector16 = CamMain2.ScreenToWorldPoint(vector16);
-					Transform transform = null;
+					Vector3 touchWorldPoint = new Vector3(position.x, position.y, 1f);
+					touchWorldPoint = CamMain2.ScreenToWorldPoint(touchWorldPoint);
+					Transform touchedObject = null;
 					// Stored boxed, so it is compared through RuntimeServices.
 					nTouch = Input.touchCount;
 					if (RuntimeServices.EqualityOperator(nTouch, 1))
@@ -2052,62 +2038,62 @@ public class MainLevelScript : MonoBehaviour
 							{
 								if (!(clickCatch || launchCatch))
 								{
-									Vector3 vector17 = hit.transform.localScale;
-									vector17.x = 11f;
-									vector17.y = 11f;
-									hit.transform.localScale = vector17;
+									Vector3 arrowScale = hit.transform.localScale;
+									arrowScale.x = 11f;
+									arrowScale.y = 11f;
+									hit.transform.localScale = arrowScale;
 								}
-								transform = CheckTouch(vector13);
+								touchedObject = CheckTouch(touchPosition);
 								if (Debug.isDebugBuild)
 								{
-									Debug.Log(transform);
+									Debug.Log(touchedObject);
 								}
-								if (transform)
+								if (touchedObject)
 								{
-									if (transform.gameObject == touchedGluddle || transform.name == "GluddleSelection(Clone)")
+									if (touchedObject.gameObject == touchedGluddle || touchedObject.name == "GluddleSelection(Clone)")
 									{
 										SetTouchGluddle();
 										gluddleRemoving = true;
 										gluddleTouch = false;
 										bulltouch = false;
 									}
-									else if ((transform.gameObject != gluddleClone.gameObject && transform.name == "Gluddle(Clone)") || transform.name == "FrozenGluddle")
+									else if ((touchedObject.gameObject != gluddleClone.gameObject && touchedObject.name == "Gluddle(Clone)") || touchedObject.name == "FrozenGluddle")
 									{
-										if (transform.name == "Gluddle(Clone)")
+										if (touchedObject.name == "Gluddle(Clone)")
 										{
-											GluddleScript gluddleScript = (GluddleScript)transform.gameObject.GetComponent(typeof(GluddleScript));
+											GluddleScript gluddleScript = (GluddleScript)touchedObject.gameObject.GetComponent(typeof(GluddleScript));
 											if (!gluddleScript.RedEye && !gluddleScript.GluddleStuck)
 											{
 												gluddleTouch = true;
 												bulltouch = false;
-												touchedGluddle = transform.gameObject;
+												touchedGluddle = touchedObject.gameObject;
 												ShowSelection();
 											}
 										}
-										else if (transform.name == "FrozenGluddle")
+										else if (touchedObject.name == "FrozenGluddle")
 										{
-											FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)transform.gameObject.GetComponent(typeof(FrozenGluddleScript));
+											FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)touchedObject.gameObject.GetComponent(typeof(FrozenGluddleScript));
 											if (!frozenGluddleScript.RedEye && !frozenGluddleScript.GluddleStuck)
 											{
 												gluddleTouch = true;
 												bulltouch = false;
-												touchedGluddle = transform.gameObject;
+												touchedGluddle = touchedObject.gameObject;
 												ShowSelection();
 											}
 										}
 									}
-									else if (transform.name == "BullsEye" && !transform.rigidbody.useGravity && transform.gameObject != gluddleClone.gameObject)
+									else if (touchedObject.name == "BullsEye" && !touchedObject.rigidbody.useGravity && touchedObject.gameObject != gluddleClone.gameObject)
 									{
 										if (!bulltouchflag)
 										{
 											MusicScript musicScript = (MusicScript)CamMain2.GetComponent(typeof(MusicScript));
-											float num43 = MusicScript.BeatTime - MusicScript.Timetime;
+											float untilBeat = MusicScript.BeatTime - MusicScript.Timetime;
 											bulltouchflag = true;
 											bulltouch = true;
-											BullsEyeScript bullsEyeScript = (BullsEyeScript)transform.GetComponent(typeof(BullsEyeScript));
+											BullsEyeScript bullsEyeScript = (BullsEyeScript)touchedObject.GetComponent(typeof(BullsEyeScript));
 											bullsEyeScript.NegativeBull();
-											touchedBull = transform;
-											Invoke("resetBulltouch", num43);
+											touchedBull = touchedObject;
+											Invoke("resetBulltouch", untilBeat);
 										}
 									}
 									else
@@ -2147,7 +2133,7 @@ public class MainLevelScript : MonoBehaviour
 										}
 										else if (pickup == 3)
 										{
-											Shoot(vector16);
+											Shoot(touchWorldPoint);
 											if (ZoomOutWhenShooting)
 											{
 												ZoomOutNow = true;
@@ -2155,7 +2141,7 @@ public class MainLevelScript : MonoBehaviour
 										}
 										else if (pickup == 4)
 										{
-											GoHinge(vector16);
+											GoHinge(touchWorldPoint);
 										}
 										else
 										{
@@ -2189,7 +2175,7 @@ public class MainLevelScript : MonoBehaviour
 								arrowdrag = true;
 								if (!(Physics.gravity.y >= 0f))
 								{
-									if (!(vector16.y >= gluddleClone.transform.position.y))
+									if (!(touchWorldPoint.y >= gluddleClone.transform.position.y))
 									{
 										hit.transform.Rotate(Vector3.forward * deltaPosition.x * Timenow * rotatespeed);
 									}
@@ -2197,7 +2183,7 @@ public class MainLevelScript : MonoBehaviour
 									{
 										hit.transform.Rotate(Vector3.forward * deltaPosition.x * Timenow * (0f - rotatespeed));
 									}
-									if (!(vector16.x >= gluddleClone.transform.position.x))
+									if (!(touchWorldPoint.x >= gluddleClone.transform.position.x))
 									{
 										hit.transform.Rotate(Vector3.forward * deltaPosition.y * Timenow * (0f - rotatespeed));
 									}
@@ -2208,7 +2194,7 @@ public class MainLevelScript : MonoBehaviour
 								}
 								else
 								{
-									if (!(vector16.y >= gluddleClone.transform.position.y))
+									if (!(touchWorldPoint.y >= gluddleClone.transform.position.y))
 									{
 										hit.transform.Rotate(Vector3.forward * deltaPosition.x * Timenow * (0f - rotatespeed));
 									}
@@ -2216,7 +2202,7 @@ public class MainLevelScript : MonoBehaviour
 									{
 										hit.transform.Rotate(Vector3.forward * deltaPosition.x * Timenow * rotatespeed);
 									}
-									if (!(vector16.x >= gluddleClone.transform.position.x))
+									if (!(touchWorldPoint.x >= gluddleClone.transform.position.x))
 									{
 										hit.transform.Rotate(Vector3.forward * deltaPosition.y * Timenow * rotatespeed);
 									}
@@ -2261,7 +2247,7 @@ public class MainLevelScript : MonoBehaviour
 						{
 							if (Debug.isDebugBuild)
 							{
-								Debug.Log("------------- Finger left " + num42);
+								Debug.Log("------------- Finger left " + fingerCount);
 							}
 							if (Debug.isDebugBuild)
 							{
@@ -2272,13 +2258,13 @@ public class MainLevelScript : MonoBehaviour
 							rotatelock = false;
 							if (controlMethod == 5)
 							{
-								Vector3 vector19 = hit.transform.localScale;
-								vector19.x = 10f;
-								vector19.y = 10f;
-								hit.transform.localScale = vector19;
+								Vector3 arrowScale = hit.transform.localScale;
+								arrowScale.x = 10f;
+								arrowScale.y = 10f;
+								hit.transform.localScale = arrowScale;
 								cursortouch = false;
 							}
-							if (downCatch == flag)
+							if (downCatch)
 							{
 								downCatch = false;
 							}
@@ -2328,7 +2314,7 @@ public class MainLevelScript : MonoBehaviour
 										{
 											if (Debug.isDebugBuild)
 											{
-												Debug.Log("fingerCount = " + num42);
+												Debug.Log("fingerCount = " + fingerCount);
 											}
 											threefingerdrag = false;
 											if (Debug.isDebugBuild)
@@ -2350,8 +2336,8 @@ public class MainLevelScript : MonoBehaviour
 												threefingerdrag = false;
 											}
 											gluddleScript.CalcGluddlePos();
-											Vector3 vector21 = CamMain2.WorldToScreenPoint(GluddleScript.GluddlePos);
-											if (vector21.x < 0f || vector21.x > (float)Screen.width || vector21.y < 0f || !(vector21.y <= (float)Screen.height))
+											Vector3 gluddleScreenPoint = CamMain2.WorldToScreenPoint(GluddleScript.GluddlePos);
+											if (gluddleScreenPoint.x < 0f || gluddleScreenPoint.x > Screen.width || gluddleScreenPoint.y < 0f || !(gluddleScreenPoint.y <= Screen.height))
 											{
 												if (Debug.isDebugBuild)
 												{
@@ -2484,8 +2470,7 @@ public class MainLevelScript : MonoBehaviour
 				{
 					Debug.Log("Skip by Touch " + showhicheck);
 				}
-				int num44 = showhicheck;
-				switch (num44)
+				switch (showhicheck)
 				{
 				case 0:
 					break;

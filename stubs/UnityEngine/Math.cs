@@ -160,6 +160,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
+		public const float Rad2Deg = 57.29578f;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Round(float f) { return (float)Math.Round(f); }

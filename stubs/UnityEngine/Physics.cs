@@ -123,7 +123,7 @@ namespace UnityEngine
 					r.velocity = r.velocity + a * dt;
 					if (r.drag > 0f) r.velocity = r.velocity * Math.Max(0f, 1f - r.drag * dt);
 					r.transform.position = r.transform.position + r.velocity * dt;
-					r.transform.Rotate(r.angularVelocity * (dt * 57.29578f));
+					r.transform.Rotate(r.angularVelocity * (dt * Mathf.Rad2Deg));
 				}
 				r.force = Vector3.zero;
 			}
