@@ -172,7 +172,7 @@ public class GUITouchScroll : MonoBehaviour
 		OldDevice = PlayerPrefs.GetInt("OldDevice");
 		LiteVersion = PlayerPrefs.GetInt("LiteVersion");
 
-		RatioNow = (float) Screen.height * 1.0f / Screen.width;
+		RatioNow = (float) Screen.height / Screen.width;
 
 		GameCenter = PlayerPrefs.GetInt("DisableGameCenter");
 
@@ -276,10 +276,10 @@ public class GUITouchScroll : MonoBehaviour
 
 		HideMenu = false;
 
-		DeviceRatio =  ((float) Screen.width + 0) / ((float) Screen.height + 0);
+		DeviceRatio =  (float) Screen.width / Screen.height;
 		PicRatio = 1.5f;
-		float ScaleX = ((float) Screen.width + 0)  * 0.66666666f;
-		float ScaleY = ((float) Screen.width + 0)  * 0.75f;
+		float ScaleX = Screen.width * 0.66666666f;
+		float ScaleY = Screen.width * 0.75f;
 		// ScaleX - ScaleY is width x (2/3 - 3/4), so offset is width / -24; e.g. -40 on a 960-wide
 		// screen.
 		offset = (ScaleX - ScaleY) /2;
@@ -642,7 +642,7 @@ public class GUITouchScroll : MonoBehaviour
 					else if(touch.phase == TouchPhase.Moved)
 					{
 						selected = -1;
-						previousDelta = touch.deltaPosition.y + 0;
+						previousDelta = touch.deltaPosition.y;
 						// Touch y grows upward and scroll y downward, so adding the raw delta
 						// makes the list follow the finger.
 						scrollPosition.y = scrollPosition.y + touch.deltaPosition.y;
@@ -851,24 +851,22 @@ public class GUITouchScroll : MonoBehaviour
 
 
 			
-			int fake;
+			int firstLevel;
 
-			fake = default(int);
 
 			// Counter label "first-last"; e.g. ActiveButton 0 gives "1-108" and ActiveButton 3
 			// gives "5-108" in the full game.
 			if(ActiveButton == 0)
 			{
-				fake = ActiveButton + 1;
+				firstLevel = ActiveButton + 1;
 			} else {
-				fake = ActiveButton + 2;
+				firstLevel = ActiveButton + 2;
 			}
 			
 			
 			
-			int number2 = MaximumOfLevels-1;
 			
-			string thelabel = string.Empty + fake + "-" + number2;
+			string thelabel = firstLevel + "-" + (MaximumOfLevels-1);
 
 			
 			if(Application.loadedLevelName == "levelselect_final" || Application.loadedLevelName == "levelselect_final_gen3")
@@ -1078,15 +1076,14 @@ public class GUITouchScroll : MonoBehaviour
 					}
 					
 
-					int equalcheck;
-					equalcheck = default(int);
+					int challengeTime;
 
 					// Levels past the tables get target 0 and thresholds 1, 2 and 3.
 					if(r < challengetimeCount)
 					{
-						equalcheck = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(levelchallengetime2[r]);
+						challengeTime = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(levelchallengetime2[r]);
 					} else {
-						equalcheck = 0;
+						challengeTime = 0;
 					}				
 
 					if(r < challengenumberCount)
@@ -1100,7 +1097,7 @@ public class GUITouchScroll : MonoBehaviour
 						levelchallengenumber3 = 3;
 					}
 
-					if(FastestCompletedLevelTimer2  <= equalcheck )
+					if(FastestCompletedLevelTimer2  <= challengeTime )
 					{
 						TimeBadge = true;
 					} else {
@@ -1279,12 +1276,12 @@ public class GUITouchScroll : MonoBehaviour
 					
 					if(ShowDetails == false)
 					{
-						GUI.Label (new Rect(50 * hcalc, 50 * vcalc2, buttonh, buttonh/2), string.Empty + thelabel + string.Empty, StyleTitle);
+						GUI.Label (new Rect(50 * hcalc, 50 * vcalc2, buttonh, buttonh/2), thelabel, StyleTitle);
 					}
 					else
 					{
 
-					GUI.Label (new Rect(50 * hcalc, 50 * vcalc2, buttonh, buttonh/2), string.Empty + thelabel + string.Empty, StyleTitle);
+					GUI.Label (new Rect(50 * hcalc, 50 * vcalc2, buttonh, buttonh/2), thelabel, StyleTitle);
 					
 					
 					int DisplayLastHighScore;
@@ -1392,7 +1389,7 @@ public class GUITouchScroll : MonoBehaviour
 						}
 						
 
-						GUI.Label (new Rect(37 * hcalc, 140 * vcalc2, 335 * hcalc, buttonh/2), string.Empty + ScoreAnimationName + string.Empty, StyleNum + string.Empty);
+						GUI.Label (new Rect(37 * hcalc, 140 * vcalc2, 335 * hcalc, buttonh/2), ScoreAnimationName, StyleNum);
 						
 						
 					}
@@ -1403,11 +1400,11 @@ public class GUITouchScroll : MonoBehaviour
 						
 						if(EndLevel2 == false)
 						{
-							GUI.Label (new Rect(37 * hcalc, 140 * vcalc2, 335 * hcalc, buttonh/2), "Hi Score", StyleNum + string.Empty);
+							GUI.Label (new Rect(37 * hcalc, 140 * vcalc2, 335 * hcalc, buttonh/2), "Hi Score", StyleNum);
 							
 						} else {
 							
-							GUI.Label (new Rect(37 * hcalc, 140 * vcalc2, 335 * hcalc, buttonh/2), "Total Score", StyleNum + string.Empty);
+							GUI.Label (new Rect(37 * hcalc, 140 * vcalc2, 335 * hcalc, buttonh/2), "Total Score", StyleNum);
 						}
 						
 						DisplayScore = DisplayLastHighScore;
@@ -1419,33 +1416,31 @@ public class GUITouchScroll : MonoBehaviour
 
 					
 					
-					GUI.Label (new Rect(380 * hcalc, 140 * vcalc2, 335 * hcalc, buttonh/2), "Gluddle Challenge", StyleNum + string.Empty);
+					GUI.Label (new Rect(380 * hcalc, 140 * vcalc2, 335 * hcalc, buttonh/2), "Gluddle Challenge", StyleNum);
 
-					float DisplayScore2 = Mathf.Round(DisplayScore);
 					
 
-					GUI.Label (new Rect(37 * hcalc, 253 * vcalc2, 335 * hcalc, 50 * vcalc2), string.Empty + DisplayScore2 + string.Empty, StyleScore + string.Empty);
+					GUI.Label (new Rect(37 * hcalc, 253 * vcalc2, 335 * hcalc, 50 * vcalc2), Mathf.Round(DisplayScore).ToString(), StyleScore);
 
-					int Gluddlepoints2;
-					Gluddlepoints2 = default(int);
+					int ratedTimer;
 
 					if(EndLevel2)
 					{
-						Gluddlepoints2 = LastCompletedLevelTimer;
+						ratedTimer = LastCompletedLevelTimer;
 					} else {
-						Gluddlepoints2 = FastestCompletedLevelTimer;
+						ratedTimer = FastestCompletedLevelTimer;
 					}
 					
 					// Badges are cumulative: beating threshold 3 implies 2 and 1. The end screen
 					// rates the last run, level select the best one.
-					if(Gluddlepoints2 <= levelchallengenumber3)
+					if(ratedTimer <= levelchallengenumber3)
 					{
 						Badge3 = true;
 						Badge2 = true;
 						Badge1 = true;
 					} 
 					
-					else if(Gluddlepoints2 <= levelchallengenumber2)
+					else if(ratedTimer <= levelchallengenumber2)
 					{
 						Badge3 = false;
 						Badge2 = true;
@@ -1453,7 +1448,7 @@ public class GUITouchScroll : MonoBehaviour
 						
 					}
 					
-					else if(Gluddlepoints2 <= levelchallengenumber1)
+					else if(ratedTimer <= levelchallengenumber1)
 					{
 						Badge3 = false;
 						Badge2 = false;
@@ -1483,7 +1478,7 @@ public class GUITouchScroll : MonoBehaviour
 						GUI.contentColor = colorGray;
 					}
 					
-					GUI.Label (new Rect(426 * hcalc, 255 * vcalc2, 66 * hcalc, 80 * vcalc2 ), string.Empty + levelchallengenumber1 + string.Empty, StyleNum);
+					GUI.Label (new Rect(426 * hcalc, 255 * vcalc2, 66 * hcalc, 80 * vcalc2 ), levelchallengenumber1.ToString(), StyleNum);
 					
 					
 					
@@ -1497,7 +1492,7 @@ public class GUITouchScroll : MonoBehaviour
 						GUI.contentColor = colorGray;
 					}
 					
-					GUI.Label (new Rect(520 * hcalc, 255 * vcalc2, 66 * hcalc, 80 * vcalc2 ), string.Empty + levelchallengenumber2 + string.Empty, StyleNum);
+					GUI.Label (new Rect(520 * hcalc, 255 * vcalc2, 66 * hcalc, 80 * vcalc2 ), levelchallengenumber2.ToString(), StyleNum);
 
 
 
@@ -1511,7 +1506,7 @@ public class GUITouchScroll : MonoBehaviour
 						GUI.contentColor = colorGray;
 					}
 					
-					GUI.Label (new Rect(614 * hcalc, 255 * vcalc2, 66 * hcalc, 80 * vcalc2 ), string.Empty + levelchallengenumber3 + string.Empty, StyleNum);
+					GUI.Label (new Rect(614 * hcalc, 255 * vcalc2, 66 * hcalc, 80 * vcalc2 ), levelchallengenumber3.ToString(), StyleNum);
 
 
 					GUI.contentColor = colorNormal;
@@ -1540,7 +1535,7 @@ public class GUITouchScroll : MonoBehaviour
 				if(!Waiting2)
 				{
 					
-					if (GUI.Button (new Rect (126 * hcalc, Screen.height - 160 * vcalc , 330 * hcalc, 100 * vcalc), "Restart", string.Empty + StyleButton + string.Empty))
+					if (GUI.Button (new Rect (126 * hcalc, Screen.height - 160 * vcalc , 330 * hcalc, 100 * vcalc), "Restart", StyleButton))
 					{
 						
 						if(OldDevice == 1)
@@ -1560,7 +1555,7 @@ public class GUITouchScroll : MonoBehaviour
 						
 					}
 					
-					if (GUI.Button (new Rect (835 * hcalc - 330 * hcalc, Screen.height - 160 * vcalc , 330 * hcalc, 100 * vcalc), "Next Level...", string.Empty + StyleButton + string.Empty))
+					if (GUI.Button (new Rect (835 * hcalc - 330 * hcalc, Screen.height - 160 * vcalc , 330 * hcalc, 100 * vcalc), "Next Level...", StyleButton))
 					{
 						if(Debug.isDebugBuild)
 						{
