@@ -60,7 +60,7 @@ public class BorderBoxScript : MonoBehaviour
                if (MainLevelScript_Clone.state != 3)  Destroy(other.gameObject);
                if (Debug.isDebugBuild) Debug.Log("borderbox destroy gluddle "+other.gameObject); 
                globLaunchpad = GameObject.Find("Launchpad");
-               var mainLevelScript = (MainLevelScript) globLaunchpad.GetComponent(typeof(MainLevelScript)) as MainLevelScript;
+               var mainLevelScript = (MainLevelScript) globLaunchpad.GetComponent(typeof(MainLevelScript));
                mainLevelScript.StartCoroutine_Auto(mainLevelScript.SpawnGluddle());
           } } else {
                // Checks the component exists, since a "gluddle"-tagged object may lack

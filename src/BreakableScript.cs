@@ -102,7 +102,7 @@ public class BreakableScript : MonoBehaviour
     }
     if (burstthis){
     Vector3 spawnloc = new Vector3(myTransform.position.x, myTransform.position.y, 10);
-	var partab = (ParticleAnimator) Instantiate(BreakableBurst, spawnloc, Quaternion.identity);
+	Instantiate(BreakableBurst, spawnloc, Quaternion.identity);
 	SpLoc = spawnloc;
 	// Dust follows the burst 0.14 s later at the same stored spot.
 	Invoke("PartDust" , 0.14f);
@@ -122,7 +122,7 @@ public class BreakableScript : MonoBehaviour
     }
 
 	public virtual void PartDust () {
-	var spdist = (ParticleAnimator) Instantiate(BreakableDust, SpLoc, Quaternion.identity);
+	Instantiate(BreakableDust, SpLoc, Quaternion.identity);
 	}
 
 

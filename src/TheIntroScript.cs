@@ -57,7 +57,7 @@ public class TheIntroScript : MonoBehaviour
         // The music object survives scene loads, so it is looked up by name to avoid starting a
         // second copy when this scene is opened again.
         GameObject musicObject = GameObject.Find("MenuMusic");
-        if ((!musicObject))
+        if (!musicObject)
         {
             PlayClip(menumusic);
         }
@@ -77,7 +77,7 @@ public class TheIntroScript : MonoBehaviour
     public virtual void PlayClip(AudioClip sound)
     {
         GameObject musicObject = new GameObject("MenuMusic");
-        AudioSource audioSource = ((AudioSource)(musicObject.AddComponent(typeof(AudioSource))));
+        AudioSource audioSource = (AudioSource)musicObject.AddComponent(typeof(AudioSource));
         audioSource.clip = sound;
         audioSource.priority = 1;
         audioSource.volume = .33f;
@@ -92,7 +92,7 @@ public class TheIntroScript : MonoBehaviour
     {
         ScreenHeight = Screen.height;
         ScreenWidth = Screen.width;
-        float aspectRatio = (((float)Screen.width) + ((float)0)) / (((float)Screen.height) + ((float)0));
+        float aspectRatio = (float)Screen.width / Screen.height;
         float baseRatio = 1.5f;
         if (Debug.isDebugBuild)
         {
@@ -100,7 +100,7 @@ public class TheIntroScript : MonoBehaviour
         }
         // Sizes are always treated as landscape, so width is the longer side even if the screen
         // reports portrait at startup.
-        if ((ScreenHeight > ScreenWidth))
+        if (ScreenHeight > ScreenWidth)
         {
             ScreenHeight = Screen.width;
             ScreenWidth = Screen.height;
@@ -114,23 +114,23 @@ public class TheIntroScript : MonoBehaviour
             Debug.Log((("ScreenHeight - ScreenWidth " + ScreenHeight) + " ") + ScreenWidth);
         }
         // hcalc scales a 960-wide design to the screen, e.g. width 1920 gives 1920 / 960 = 2.
-        hcalc = (((float)1.0416667e-03) * ScreenWidth);
+        hcalc = 0.0010416667f * ScreenWidth;
         // vcalc scales a 640-high design, e.g. height 1280 gives 2.
-        vcalc = (((float)1.5625000e-03) * ScreenHeight);
+        vcalc = 0.0015625f * ScreenHeight;
         // sizer compares the aspect ratio with 3:2, e.g. 16:9 gives 1.778 / 1.5 = 1.185.
-        sizer = (aspectRatio / baseRatio);
-        vcalc2 = (sizer * vcalc);
+        sizer = aspectRatio / baseRatio;
+        vcalc2 = sizer * vcalc;
         // RatioNow is height over width from the raw Screen values, e.g. 1080 / 1920 = 0.5625.
-        RatioNow = (((float)Screen.height) * 1f / ((float)Screen.width));
+        RatioNow = Screen.height * 1f / Screen.width;
         if (Debug.isDebugBuild)
         {
-            Debug.Log(("Rationow " + RatioNow));
+            Debug.Log("Rationow " + RatioNow);
         }
-        if ((ScreenWidth < 800))
+        if (ScreenWidth < 800)
         {
             StyleInternetmessage = "internetmessagefontsmalltop";
         }
-        else if ((((Screen.width > 1500)) && (OldDevice != 1)))
+        else if (Screen.width > 1500 && OldDevice != 1)
         {
             StyleInternetmessage = "internetmessagefont2";
         }
@@ -143,20 +143,20 @@ public class TheIntroScript : MonoBehaviour
         // The coroutine above has only started its request by this point, so siteData still holds
         // whatever it had before and its reply lands later. This fallback shows a message cached
         // by an earlier run.
-        if ((siteData == string.Empty))
+        if (siteData == string.Empty)
         {
             // Range with int arguments excludes the upper bound, so this picks one of the cached
             // keys siteData0 to siteData3.
             int randomIndex = UnityEngine.Random.Range(0, 4);
-            siteData = PlayerPrefs.GetString((("siteData" + randomIndex) + string.Empty));
+            siteData = PlayerPrefs.GetString("siteData" + randomIndex);
             if (Debug.isDebugBuild)
             {
-                Debug.Log(("end getting sitedata, sitedata: " + siteData));
+                Debug.Log("end getting sitedata, sitedata: " + siteData);
             }
         }
         // Messages over 300 characters are replaced by a short fixed text, which keeps the label
         // inside its 400 * vcalc high box.
-        if ((siteData.Length > 300))
+        if (siteData.Length > 300)
         {
             if (Debug.isDebugBuild)
             {
@@ -164,14 +164,14 @@ public class TheIntroScript : MonoBehaviour
             }
             siteData = "Oi!";
         }
-        Invoke("AutoForward", ((float)3));
+        Invoke("AutoForward", 3);
     }
 
     public virtual void OnGUI()
     {
         // State 3 shows the loading logo with the news message, state 1 shows the main logo, and
         // state 0 draws nothing.
-        if ((State == 3))
+        if (State == 3)
         {
             GUI.skin = MenuSkin;
             // A ratio below 0.6 means a screen wider than 5:3, such as 16:9. There the logo is
@@ -180,28 +180,28 @@ public class TheIntroScript : MonoBehaviour
             {
                 if (Debug.isDebugBuild)
                 {
-                    Debug.Log(("Probably 16:9 device - " + RatioNow));
+                    Debug.Log("Probably 16:9 device - " + RatioNow);
                 }
-                GUI.DrawTexture(new Rect((((ScreenWidth / 2) - (((217 * hcalc)) * .8f)) - 0), (((233 * vcalc)) * .8f), ((434 * hcalc)) * .8f, ((168f * hcalc)) * .8f), LogoLoading, ScaleMode.StretchToFill, true, 1f);
+                GUI.DrawTexture(new Rect(ScreenWidth / 2 - 217 * hcalc * .8f, 233 * vcalc * .8f, 434 * hcalc * .8f, 168f * hcalc * .8f), LogoLoading, ScaleMode.StretchToFill, true, 1f);
             }
             else
             {
-                GUI.DrawTexture(new Rect(((ScreenWidth / 2) - ((217 * hcalc))) - 0, 233 * vcalc, 434 * hcalc, 168f * hcalc), LogoLoading, ScaleMode.StretchToFill, true, 1f);
+                GUI.DrawTexture(new Rect(ScreenWidth / 2 - 217 * hcalc, 233 * vcalc, 434 * hcalc, 168f * hcalc), LogoLoading, ScaleMode.StretchToFill, true, 1f);
             }
-            GUI.BeginGroup(new Rect(((ScreenWidth / 2) - ((400 * hcalc))) - 0, 50 * vcalc, 800 * hcalc, ((float)ScreenHeight)));
-            GUI.Label(new Rect(0, 40 * vcalc, 800 * hcalc, 400 * vcalc), (((string.Empty + siteData) + string.Empty)), ((GUIStyle)StyleInternetmessage));
+            GUI.BeginGroup(new Rect(ScreenWidth / 2 - 400 * hcalc, 50 * vcalc, 800 * hcalc, ScreenHeight));
+            GUI.Label(new Rect(0, 40 * vcalc, 800 * hcalc, 400 * vcalc), string.Empty + siteData, StyleInternetmessage);
             GUI.EndGroup();
         }
-        else if ((State == 1))
+        else if (State == 1)
         {
             GUI.skin = MenuSkin;
             if ((!(RatioNow >= .6f)) && (!(RatioNow <= 0)))
             {
-                GUI.DrawTexture(new Rect((((ScreenWidth / 2) - (((320 * hcalc)) * .8f)) - 0), (((38 * vcalc)) * .8f), ((636 * hcalc)) * .8f, ((313f * hcalc)) * .8f), Logo, ScaleMode.StretchToFill, true, 1f);
+                GUI.DrawTexture(new Rect(ScreenWidth / 2 - 320 * hcalc * .8f, 38 * vcalc * .8f, 636 * hcalc * .8f, 313f * hcalc * .8f), Logo, ScaleMode.StretchToFill, true, 1f);
             }
             else
             {
-                GUI.DrawTexture(new Rect(((ScreenWidth / 2) - ((320 * hcalc))) - 0, 38 * vcalc, 636 * hcalc, 313f * hcalc), Logo, ScaleMode.StretchToFill, true, 1f);
+                GUI.DrawTexture(new Rect(ScreenWidth / 2 - 320 * hcalc, 38 * vcalc, 636 * hcalc, 313f * hcalc), Logo, ScaleMode.StretchToFill, true, 1f);
             }
         }
     }
@@ -213,7 +213,7 @@ public class TheIntroScript : MonoBehaviour
         if (Input.GetButtonUp("Fire1"))
         {
             diceImage.guiTexture.texture = BG[1];
-            if ((OldDevice == 1))
+            if (OldDevice == 1)
             {
                 Application.LoadLevel("startmenu_gen3");
             }
@@ -229,7 +229,7 @@ public class TheIntroScript : MonoBehaviour
     {
         State = 3;
         diceImage.guiTexture.texture = BG[1];
-        if ((OldDevice == 1))
+        if (OldDevice == 1)
         {
             Application.LoadLevel("startmenu_gen3");
         }
@@ -243,11 +243,11 @@ public class TheIntroScript : MonoBehaviour
     {
         // Only the two landscape orientations are followed. Portrait and face-up or face-down
         // readings leave the screen as it is.
-        if (((Input.deviceOrientation == DeviceOrientation.LandscapeLeft)) && ((Screen.orientation != ScreenOrientation.LandscapeLeft)))
+        if (Input.deviceOrientation == DeviceOrientation.LandscapeLeft && Screen.orientation != ScreenOrientation.LandscapeLeft)
         {
             Screen.orientation = ScreenOrientation.LandscapeLeft;
         }
-        if (((Input.deviceOrientation == DeviceOrientation.LandscapeRight)) && ((Screen.orientation != ScreenOrientation.LandscapeRight)))
+        if (Input.deviceOrientation == DeviceOrientation.LandscapeRight && Screen.orientation != ScreenOrientation.LandscapeRight)
         {
             Screen.orientation = ScreenOrientation.LandscapeRight;
         }
@@ -255,16 +255,16 @@ public class TheIntroScript : MonoBehaviour
 
     public virtual IEnumerator GetSiteData()
     {
-        object urly = null;
-        if ((numofgluddlestored == 0))
+        string urly = null;
+        if (numofgluddlestored == 0)
         {
             urly = "http://gamedata.example/gamedata/internetmessage.php";
         }
         else
         {
-            urly = ((((("http://gamedata.example/gamedata/internetmessage.php?d=97786763gn" + numofgluddlestored) + "xb44bn") + numofoistored) + "tyr5"));
+            urly = "http://gamedata.example/gamedata/internetmessage.php?d=97786763gn" + numofgluddlestored + "xb44bn" + numofoistored + "tyr5";
         }
-        WWW www = new WWW(((string)urly));
+        WWW www = new WWW(urly);
         yield return www;
         // The counters are cleared once the request has reached the server, so each count is sent
         // only once and a failed request keeps them for the next one.
@@ -276,20 +276,20 @@ public class TheIntroScript : MonoBehaviour
         siteData = www.text;
         // An empty reply, such as after a failed request, leaves the cache untouched, and a cached
         // message is still chosen below.
-        if ((siteData != string.Empty))
+        if (siteData != string.Empty)
         {
             // The server sends messages separated by '|'. At most the first five are stored as
             // siteData0 to siteData4. An empty part keeps the older message at that index.
-            string[] siteDataArray = siteData.Split(((char[])new char[] { '|' }));
+            string[] siteDataArray = siteData.Split(new char[] { '|' });
             int i = 0;
             for (i = 0; (i < 5) && (i < siteDataArray.Length); i++)
             {
-                if (((siteDataArray[i] != null)) && ((siteDataArray[i] != string.Empty)))
+                if (siteDataArray[i] != null && siteDataArray[i] != string.Empty)
                 {
-                    PlayerPrefs.SetString((("siteData" + i) + string.Empty), siteDataArray[i]);
+                    PlayerPrefs.SetString("siteData" + i, siteDataArray[i]);
                     if (Debug.isDebugBuild)
                     {
-                        Debug.Log((((("siteData= " + siteDataArray[i]) + " ") + i)));
+                        Debug.Log("siteData= " + siteDataArray[i] + " " + i);
                     }
                 }
             }
@@ -297,13 +297,13 @@ public class TheIntroScript : MonoBehaviour
         // The cache is read again after the download, so the shown message changes to one picked
         // from the fresh data.
         int randy = UnityEngine.Random.Range(0, 4);
-        siteData = PlayerPrefs.GetString((("siteData" + randy) + string.Empty));
+        siteData = PlayerPrefs.GetString("siteData" + randy);
         if (Debug.isDebugBuild)
         {
-            Debug.Log(("end getting sitedata, sitedata: " + siteData));
+            Debug.Log("end getting sitedata, sitedata: " + siteData);
         }
         // The same cap as in Start keeps the fresh message inside its box.
-        if ((siteData.Length > 300))
+        if (siteData.Length > 300)
         {
             siteData = "Oi!";
         }
@@ -311,28 +311,25 @@ public class TheIntroScript : MonoBehaviour
 
     public virtual IEnumerator GetSiteData2()
     {
-        int maxAllowedLevel = default(int);
-        string Stats = null;
         string MyName = SystemInfo.deviceName;
-        maxAllowedLevel = PlayerPrefs.GetInt("MaxLevel");
-        Stats = ((("stats=-MaxAllowedLevel-" + maxAllowedLevel) + string.Empty));
+        int maxAllowedLevel = PlayerPrefs.GetInt("MaxLevel");
+        string Stats = "stats=-MaxAllowedLevel-" + maxAllowedLevel;
         int iRow = 1;
         // With MaxLevel 0 or unset, the loop is skipped and only the header and the device name
         // are sent.
-        while ((iRow <= maxAllowedLevel))
+        while (iRow <= maxAllowedLevel)
         {
-            int NumGluddlesLast = PlayerPrefs.GetInt(("minlast" + iRow));
-            int UserTime = PlayerPrefs.GetInt(("mintimelast" + iRow));
-            int PersonalRecord = ((int)PlayerPrefs.GetFloat(("min" + iRow)));
-            int HiTime = PlayerPrefs.GetInt(("mintime" + iRow));
-            Stats = (Stats + (("[QQ]Level-" + iRow) + "-Gluddle-Last-"));
-            Stats = (Stats + (((((((NumGluddlesLast + "-Time-Last-") + UserTime) + "-Best-Gluddle-") + PersonalRecord) + "-Time-best:-") + HiTime) + "-"));
+            int NumGluddlesLast = PlayerPrefs.GetInt("minlast" + iRow);
+            int UserTime = PlayerPrefs.GetInt("mintimelast" + iRow);
+            int PersonalRecord = (int)PlayerPrefs.GetFloat("min" + iRow);
+            int HiTime = PlayerPrefs.GetInt("mintime" + iRow);
+            Stats = Stats + "[QQ]Level-" + iRow + "-Gluddle-Last-";
+            Stats = Stats + NumGluddlesLast + "-Time-Last-" + UserTime + "-Best-Gluddle-" + PersonalRecord + "-Time-best:-" + HiTime + "-";
             iRow++;
         }
-        Stats = (Stats + MyName);
-        object urly = null;
-        urly = "http://gamedata.example/gamedata/betalog.php?stats=" + WWW.EscapeURL(Stats) + "";
-        WWW www = new WWW(((string)urly));
+        Stats = Stats + MyName;
+        string urly = "http://gamedata.example/gamedata/betalog.php?stats=" + WWW.EscapeURL(Stats);
+        WWW www = new WWW(urly);
         yield return www;
     }
 

@@ -63,7 +63,7 @@ using System.Collections;
 	/// </summary>
 	public o()
 	{
-		this.PauseMenuRect = new Rect((float)0, (float)0, this.ScreenWidth, this.ScreenHeight);
+		this.PauseMenuRect = new Rect(0, 0, this.ScreenWidth, this.ScreenHeight);
 		this.Waiting = true;
 	}
 
@@ -99,10 +99,8 @@ using System.Collections;
 		// ratio against 1.5, so 1280x720 gives vcalc 1.125 and vcalc2 1.185.
 		this.hcalc = 0.0010416667f * Screen.width;
 		this.vcalc = 0.0015625f * Screen.height;
-		float num1 = ((float)Screen.width + (float)0) / ((float)Screen.height + (float)0);
-		float num2 = 1.5f;
-		float num3 = num1 / num2;
-		this.vcalc2 = num3 * this.vcalc;
+		float deviceRatio = (float)Screen.width / Screen.height;
+		this.vcalc2 = deviceRatio / 1.5f * this.vcalc;
 	}
 
 	public virtual void Start()
@@ -163,14 +161,14 @@ using System.Collections;
 				if (this.PlayBool)
 				{
 					GUI.skin = this.PauseSkin;
-					GUI.BeginGroup(new Rect(Screen.width / 2 - 400 * this.hcalc, Screen.height / 2.1f, 800 * this.hcalc, (float)Screen.height));
+					GUI.BeginGroup(new Rect(Screen.width / 2 - 400 * this.hcalc, Screen.height / 2.1f, 800 * this.hcalc, Screen.height));
 					GUI.EndGroup();
 				}
 				else
 					if (this.InstructionsBool)
 					{
 						GUI.skin = this.PauseSkin;
-						GUI.BeginGroup(new Rect(Screen.width / 2 - 400 * this.hcalc, Screen.height / 2.1f, 800 * this.hcalc, (float)Screen.height));
+						GUI.BeginGroup(new Rect(Screen.width / 2 - 400 * this.hcalc, Screen.height / 2.1f, 800 * this.hcalc, Screen.height));
 						GUI.EndGroup();
 					}
 					else
@@ -253,7 +251,7 @@ using System.Collections;
 		string urly = null;
 		if (this.numofgluddlestored == 0) if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php"; else urly = "http://www.game-news.example/gamedata/internetmessage.php"; else
 		{
-			if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored + string.Empty; else urly = "http://www.game-news.example/gamedata/internetmessage.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored + string.Empty;
+			if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored; else urly = "http://www.game-news.example/gamedata/internetmessage.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored;
 		}
 		WWW www = new WWW(urly);
 		yield return www;

@@ -58,7 +58,7 @@ using System.Collections;
 	{
 		// ScreenWidth and ScreenHeight are 0 at construction. OnGUI centers the logo with
 		// ScreenWidth, so the logo is only centered once Main has stored the screen size.
-		this.PauseMenuRect = new Rect((float)0, (float)0, this.ScreenWidth, this.ScreenHeight);
+		this.PauseMenuRect = new Rect(0, 0, this.ScreenWidth, this.ScreenHeight);
 		this.Waiting = true;
 	}
 
@@ -93,10 +93,8 @@ using System.Collections;
 		// by vcalc2.
 		this.hcalc = 0.0010416667f * Screen.width;
 		this.vcalc = 0.0015625f * Screen.height;
-		float num1 = ((float)Screen.width + (float)0) / ((float)Screen.height + (float)0);
-		float num2 = 1.5f;
-		float num3 = num1 / num2;
-		this.vcalc2 = num3 * this.vcalc;
+		float deviceRatio = (float)Screen.width / Screen.height;
+		this.vcalc2 = deviceRatio / 1.5f * this.vcalc;
 	}
 
 	public virtual void Start()
@@ -150,10 +148,10 @@ using System.Collections;
 			// This is height divided by width. Any ratio below 0.6 takes the 16:9 branch, for
 			// example 1280x720 gives 0.5625, while 3:2 gives 0.667. The ratio can only be 0 or
 			// less when the screen has no size, and that case falls through to the full-size logo.
-			float num1 = Screen.height * 1f / Screen.width;
-			if (!(num1 >= 0.6f || num1 <= 0))
+			float screenRatio = Screen.height * 1f / Screen.width;
+			if (!(screenRatio >= 0.6f || screenRatio <= 0))
 			{
-				print("Probably 16:9 device - " + num1);
+				print("Probably 16:9 device - " + screenRatio);
 				// Wide screens get the logo at 80% size so it leaves room above the buttons.
 				GUI.DrawTexture(new Rect(this.ScreenWidth / 2 - 193 * this.hcalc * 0.8f, 38 * this.vcalc2 * 0.8f, 387 * this.hcalc * 0.8f, 189f * this.hcalc * 0.8f), this.Logo, ScaleMode.StretchToFill, true, 1f);
 			} else GUI.DrawTexture(new Rect(this.ScreenWidth / 2 - 193 * this.hcalc, 38 * this.vcalc2, 387 * this.hcalc, 189f * this.hcalc), this.Logo, ScaleMode.StretchToFill, true, 1f);
@@ -163,14 +161,14 @@ using System.Collections;
 				if (this.PlayBool)
 				{
 					GUI.skin = this.PauseSkin;
-					GUI.BeginGroup(new Rect(Screen.width / 2 - 400 * this.hcalc, Screen.height / 2.1f, 800 * this.hcalc, (float)Screen.height));
+					GUI.BeginGroup(new Rect(Screen.width / 2 - 400 * this.hcalc, Screen.height / 2.1f, 800 * this.hcalc, Screen.height));
 					GUI.EndGroup();
 				}
 				else
 					if (this.InstructionsBool)
 					{
 						GUI.skin = this.PauseSkin;
-						GUI.BeginGroup(new Rect(Screen.width / 2 - 400 * this.hcalc, Screen.height / 2.1f, 800 * this.hcalc, (float)Screen.height));
+						GUI.BeginGroup(new Rect(Screen.width / 2 - 400 * this.hcalc, Screen.height / 2.1f, 800 * this.hcalc, Screen.height));
 						GUI.EndGroup();
 					}
 					else
@@ -195,7 +193,7 @@ using System.Collections;
 						this.audio.PlayOneShot(this.selectsound);
 						// Time scale and audio pause are reset before leaving, so a paused state
 						// from in-game cannot carry into the next scene.
-						Time.timeScale = (float)1;
+						Time.timeScale = 1;
 						this.InstructionsBool = true;
 						AudioListener.pause = false;
 						Application.LoadLevel("moremenu_social_gen3");
@@ -204,7 +202,7 @@ using System.Collections;
 					{
 						this.audio.PlayOneShot(this.selectsound);
 						this.MoreBool = true;
-						Time.timeScale = (float)1;
+						Time.timeScale = 1;
 						Application.LoadLevel("moremenu_credits_gen3");
 					}
 				}
@@ -228,7 +226,7 @@ using System.Collections;
 					{
 						this.InstructionsBool = true;
 						this.audio.PlayOneShot(this.selectsound);
-						Time.timeScale = (float)1;
+						Time.timeScale = 1;
 						AudioListener.pause = false;
 						if (this.OldDevice == 1) Application.LoadLevel("moremenu_social_gen3"); else Application.LoadLevel("moremenu_social");
 					}
@@ -236,7 +234,7 @@ using System.Collections;
 					{
 						this.MoreBool = true;
 						this.audio.PlayOneShot(this.selectsound);
-						Time.timeScale = (float)1;
+						Time.timeScale = 1;
 						if (this.OldDevice == 1) Application.LoadLevel("moremenu_credits_gen3"); else Application.LoadLevel("moremenu_credits");
 					}
 				}
@@ -269,7 +267,7 @@ using System.Collections;
 		string urly = null;
 		if (this.numofgluddlestored == 0) if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php"; else urly = "http://www.game-news.example/gamedata/internetmessage.php"; else
 		{
-			if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored + string.Empty; else urly = "http://www.game-news.example/gamedata/internetmessage.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored + string.Empty;
+			if (this.LiteVersion == 1) urly = "http://www.game-news.example/gamedata/internetmessage2.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored; else urly = "http://www.game-news.example/gamedata/internetmessage.php?d=97786763gn" + this.numofgluddlestored + "xb44bn" + this.numofbullstored;
 		}
 		WWW www = new WWW(urly);
 		yield return www;
