@@ -385,10 +385,10 @@ public class MainLevelScript : MonoBehaviour
 		// already counted.
 		Invoke("LoadExcitedSounds", 0.5f);
 		OldDevice = PlayerPrefs.GetInt("OldDevice");
-		UnityScript.Lang.Array a = (UnityScript.Lang.Array)Resources.FindObjectsOfTypeAll(typeof(GameObject));
+		UnityScript.Lang.Array allObjects = (UnityScript.Lang.Array)Resources.FindObjectsOfTypeAll(typeof(GameObject));
 		if (Debug.isDebugBuild)
 		{
-			Debug.Log("num of gameobjects " + a.length);
+			Debug.Log("num of gameobjects " + allObjects.length);
 		}
 		useGUILayout = false;
 		myTransform = transform;
@@ -553,16 +553,14 @@ public class MainLevelScript : MonoBehaviour
 		{
 			maxAllowedLevel = 1;
 		}
-		int num = 0;
-		Screen.sleepTimeout = num;
+		Screen.sleepTimeout = 0;
 
 		// Exact model string match only. The orthographic size and camera height are then fixed
 		// for this device.
 		if (SystemInfo.deviceModel == "iPad") {
 			CamMain2.orthographicSize = 11.3f;
-			int num2 = 1;
 			Vector3 position = CamMain2.transform.position;
-			position.y = num2;
+			position.y = 1;
 			CamMain2.transform.position = position;
 		}
 		// Truncated to whole units. On axes that do not follow, shake in Update wobbles around
@@ -586,14 +584,14 @@ public class MainLevelScript : MonoBehaviour
 		// Scale factors against a 960x640 layout. A 1920x1280 screen gives 2 and 2.
 		hcalc = 0.0010416667f * ScreenWidth;
 		vcalc = 0.0015625f * ScreenHeight;
-		float num7 = ScreenHeight / ScreenWidth;
+		float screenRatio = ScreenHeight / ScreenWidth;
 		// Height over width below 0.6 counts as a wide screen. 1136x640 gives 0.563 and a button
 		// height of width/12, about 95 px. 1024x768 gives 0.75 and width/8, 128 px.
-		if (!(num7 >= 0.6f))
+		if (!(screenRatio >= 0.6f))
 		{
 			if (Debug.isDebugBuild)
 			{
-				Debug.Log("Probably 16:9 device - " + num7);
+				Debug.Log("Probably 16:9 device - " + screenRatio);
 			}
 			PauseButtonHeight = 0.08333334f * ScreenWidth;
 			PauseVspacer = 0.08328125f * ScreenHeight;
@@ -810,7 +808,7 @@ public class MainLevelScript : MonoBehaviour
 		}
 		if (Screen.width < 800)
 		{
-			GUI.Box(new Rect(PauseLeft, PauseTop, PauseButtonWidth, PauseButtonHeight + 20f), "Level " + thislevel + "\n" + NameOfThisLevel + string.Empty, "CustomBox");
+			GUI.Box(new Rect(PauseLeft, PauseTop, PauseButtonWidth, PauseButtonHeight + 20f), "Level " + thislevel + "\n" + NameOfThisLevel, "CustomBox");
 			GUI.skin = PauseSkin;
 			if (!RestartWaiting)
 			{
@@ -852,7 +850,7 @@ public class MainLevelScript : MonoBehaviour
 		}
 		else
 		{
-			GUI.Box(new Rect(PauseLeft, PauseTop, PauseButtonWidth, PauseButtonHeight + 20f), "Level " + thislevel + "\n" + NameOfThisLevel + string.Empty);
+			GUI.Box(new Rect(PauseLeft, PauseTop, PauseButtonWidth, PauseButtonHeight + 20f), "Level " + thislevel + "\n" + NameOfThisLevel);
 			GUI.skin = PauseSkin;
 			if (HiResPref == 1)
 			{
@@ -1120,7 +1118,7 @@ public class MainLevelScript : MonoBehaviour
 		{
 			if (ChangeGravity)
 			{
-				Camera.main.transform.rotation = Quaternion.Euler(0f, 0f, (float)GravityTransfer);
+				Camera.main.transform.rotation = Quaternion.Euler(0f, 0f, GravityTransfer);
 			}
 			if (GotoMinus180)
 			{
@@ -1140,9 +1138,8 @@ public class MainLevelScript : MonoBehaviour
 					// per frame, about 180 frames from -9 to +9, matching the 180 one-degree
 					// camera steps. The step stops once the truncated GravityY, refreshed on every
 					// second fixed step, exceeds the base magnitude.
-					float num = Physics.gravity.y - Gravity.y / 180f * 2f;
 					Vector3 gravity = Physics.gravity;
-					gravity.y = num;
+					gravity.y = Physics.gravity.y - Gravity.y / 180f * 2f;
 					Physics.gravity = gravity;
 				}
 			}
@@ -1162,9 +1159,8 @@ public class MainLevelScript : MonoBehaviour
 				{
 					// This is the reverse step back toward the base gravity. It stops once the
 					// truncated GravityY drops below Gravity.y.
-					float num5 = Physics.gravity.y + Gravity.y / 180f * 2f;
 					Vector3 gravity = Physics.gravity;
-					gravity.y = num5;
+					gravity.y = Physics.gravity.y + Gravity.y / 180f * 2f;
 					Physics.gravity = gravity;
 				}
 			}
@@ -2707,16 +2703,16 @@ public virtual void ResetPinchBlock()
 		extraPower = 0f;
 		// Aims between 1 and 179 degrees add their elevation: 45 and 135 both give 45, while 200
 		// gives 0.
-		int num = (int)gluddleClone.transform.eulerAngles.z;
-		if (num > 0 && num < 180)
+		int angle = (int)gluddleClone.transform.eulerAngles.z;
+		if (angle > 0 && angle < 180)
 		{
-			if (num > 90)
+			if (angle > 90)
 			{
-				extraPower = (float)num * -1f + 180f;
+				extraPower = angle * -1f + 180f;
 			}
 			else
 			{
-				extraPower = num;
+				extraPower = angle;
 			}
 		}
 		// AddRelativeForce reads this object's right vector in the creature's local axes, which
@@ -2754,45 +2750,44 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void FreezeGluddle()
 	{
-		bool check = true;
 		if (!(gluddleClone != null) || InPortal || gluddleScript.RedEye || gluddleRoto || spawncatch || GluddleJustUnglued)
 		{
 			return;
 		}
-		int num = 0;
-			// Distances are only checked for a creature under gravity or floating. Otherwise num
+		int place = 0;
+			// Distances are only checked for a creature under gravity or floating. Otherwise place
 			// stays 0 and it freezes.
-			if (gluddleClone.useGravity == check || gluddleScript.Float == check)
+			if (gluddleClone.useGravity || gluddleScript.Float)
 			{
-				num = 0;
-				Vector3 vector = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
+				place = 0;
+				Vector3 launcherPoint = new Vector3(myTransform.position.x, myTransform.position.y, 10f);
 				// Within 2 units of the launcher the creature is sent back instead of frozen.
 				// Within 2 of a portal nothing happens. Portal_Blue is looked up unguarded
 				// whenever Portal_Orange exists.
-				if (!(Vector3.Distance(gluddleClone.position, vector) > 2f))
+				if (!(Vector3.Distance(gluddleClone.position, launcherPoint) > 2f))
 				{
-					num = 1;
+					place = 1;
 				}
 				else if (ThereArePortals)
 				{
-					GameObject gameObject = GameObject.Find("Portal_Orange");
-					Vector3 vector2 = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, 10f);
-					if (!(Vector3.Distance(gluddleClone.position, vector2) > 2f))
+					GameObject orangePortal = GameObject.Find("Portal_Orange");
+					Vector3 orangePortalPoint = new Vector3(orangePortal.transform.position.x, orangePortal.transform.position.y, 10f);
+					if (!(Vector3.Distance(gluddleClone.position, orangePortalPoint) > 2f))
 					{
-						num = 2;
+						place = 2;
 					}
 					else
 					{
-						GameObject gameObject2 = GameObject.Find("Portal_Blue");
-						Vector3 vector3 = new Vector3(gameObject2.transform.position.x, gameObject2.transform.position.y, 10f);
-						if (!(Vector3.Distance(gluddleClone.position, vector3) > 2f))
+						GameObject bluePortal = GameObject.Find("Portal_Blue");
+						Vector3 bluePortalPoint = new Vector3(bluePortal.transform.position.x, bluePortal.transform.position.y, 10f);
+						if (!(Vector3.Distance(gluddleClone.position, bluePortalPoint) > 2f))
 						{
-							num = 2;
+							place = 2;
 						}
 					}
 				}
 			}
-			switch (num)
+			switch (place)
 			{
 			case 0:
 			{
@@ -2809,16 +2804,14 @@ public virtual void ResetPinchBlock()
 				{
 					gluddleScript.ReleasePickup();
 				}
-				GameObject[] array = null;
-				array = GameObject.FindGameObjectsWithTag("gluddleexcitedsound");
+				GameObject[] array = GameObject.FindGameObjectsWithTag("gluddleexcitedsound");
 				GluddleExcited = false;
 				if (!RuntimeServices.EqualityOperator(array.Length, typeof(void)))
 				{
 					int i = 0;
 					for (; i < array.Length; i++)
 					{
-						AudioSource audioSource = null;
-						audioSource = (AudioSource)array[i].GetComponent(typeof(AudioSource));
+						AudioSource audioSource = (AudioSource)array[i].GetComponent(typeof(AudioSource));
 						// Excited voices are silenced, not stopped, and are destroyed when their
 						// clip ends.
 						audioSource.volume = 0f;
@@ -2863,7 +2856,6 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual IEnumerator SpawnGluddle()
 	{
-		int num = 0;
 		if (state == 3 || launchCatch || gluddleRoto || spawncatch)
 		{
 			yield break;
@@ -2874,7 +2866,7 @@ public virtual void ResetPinchBlock()
 		launchCatch = true;
 		launchcatchcatch = true;
 		GluddleGlued = false;
-		GluddleScript.Gluddlevelo = num;
+		GluddleScript.Gluddlevelo = 0;
 		GluddleScript.GluddleSoundlevel = 0;
 		ReturnToInnocence();
 		MuteTensionSound();
@@ -2917,7 +2909,6 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void RespawnGluddle()
 	{
-		int num = 0;
 		if (state == 3 || launchCatch || gluddleRoto || spawncatch)
 		{
 			return;
@@ -2948,7 +2939,7 @@ public virtual void ResetPinchBlock()
 		gluddleScript.gluddleState = 1;
 		ShowArrow();
 		NumOfGluddles--;
-		GluddleScript.Gluddlevelo = num;
+		GluddleScript.Gluddlevelo = 0;
 		GluddleScript.GluddleSoundlevel = 0;
 		Invoke("MakeActive", 0.2f);
 		if (Debug.isDebugBuild)
@@ -2984,7 +2975,7 @@ public virtual void ResetPinchBlock()
 		gluddleScript.RotateSpeed = new Vector3(700f, 700f, 700f);
 		// Spins for 0.3 s before the freeze takes effect and the next creature spawns.
 		Invoke("StopGluddleFreezeAnimation", 0.3f);
-		ParticleAnimator particleAnimator = (ParticleAnimator)Instantiate(freezeburst, new Vector3(gluddleClone.transform.position.x, gluddleClone.transform.position.y, 10f), Quaternion.identity);
+		Instantiate(freezeburst, new Vector3(gluddleClone.transform.position.x, gluddleClone.transform.position.y, 10f), Quaternion.identity);
 	}
 
 	public virtual void StopGluddleFreezeAnimation()
@@ -3006,17 +2997,14 @@ public virtual void ResetPinchBlock()
 		// Stops once the music reaches the end state, 9.
 		if (musicScript.MusicState != 9)
 		{
-			float num = UnityEngine.Random.Range(2f, 2.2f);
 			Vector3 localScale = gluddleClone.transform.localScale;
-			localScale.x = num;
+			localScale.x = UnityEngine.Random.Range(2f, 2.2f);
 			gluddleClone.transform.localScale = localScale;
-			float num2 = UnityEngine.Random.Range(1.9f, 1.95f);
 			Vector3 localScale2 = gluddleClone.transform.localScale;
-			localScale2.y = num2;
+			localScale2.y = UnityEngine.Random.Range(1.9f, 1.95f);
 			gluddleClone.transform.localScale = localScale2;
-			float num3 = UnityEngine.Random.Range(2.05f, 2.09f);
 			Vector3 localScale3 = gluddleClone.transform.localScale;
-			localScale3.z = num3;
+			localScale3.z = UnityEngine.Random.Range(2.05f, 2.09f);
 			gluddleClone.transform.localScale = localScale3;
 			// Integer Range excludes the top value, so the easter egg has a 1 in 499 chance.
 			if (UnityEngine.Random.Range(1, 500) == 400)
@@ -3034,17 +3022,14 @@ public virtual void ResetPinchBlock()
 
 	public virtual void GluddleSizeReset()
 	{
-		float num = 2f;
 		Vector3 localScale = gluddleClone.transform.localScale;
-		localScale.x = num;
+		localScale.x = 2f;
 		gluddleClone.transform.localScale = localScale;
-		float num2 = 2f;
 		Vector3 localScale2 = gluddleClone.transform.localScale;
-		localScale2.y = num2;
+		localScale2.y = 2f;
 		gluddleClone.transform.localScale = localScale2;
-		float num3 = 2f;
 		Vector3 localScale3 = gluddleClone.transform.localScale;
-		localScale3.z = num3;
+		localScale3.z = 2f;
 		gluddleClone.transform.localScale = localScale3;
 	}
 
@@ -3095,20 +3080,18 @@ public virtual void ResetPinchBlock()
 			Debug.Log("MoveGluddle");
 		}
 		ArrowCircle.renderer.enabled = false;
-		GameObject[] array = GameObject.FindGameObjectsWithTag("gluddle");
-		foreach (GameObject gameObject in array)
+		foreach (GameObject creature in GameObject.FindGameObjectsWithTag("gluddle"))
 		{
-			if (gameObject.renderer.isVisible)
+			if (creature.renderer.isVisible)
 			{
-				StartCoroutine(MoveGluddleNow(gameObject));
+				StartCoroutine(MoveGluddleNow(creature));
 			}
 		}
 		HideLine();
 		HideArrow();
-		GameObject[] array2 = GameObject.FindGameObjectsWithTag("alwaysremove");
-		foreach (GameObject gameObject2 in array2)
+		foreach (GameObject removable in GameObject.FindGameObjectsWithTag("alwaysremove"))
 		{
-			Destroy(gameObject2);
+			Destroy(removable);
 			if (Debug.isDebugBuild)
 			{
 				Debug.Log("destroy alwaysremove object (tutorial, ...");
@@ -3118,12 +3101,11 @@ public virtual void ResetPinchBlock()
 		{
 			Debug.Log("Remove non visible signs");
 		}
-		GameObject[] array3 = GameObject.FindGameObjectsWithTag("sign");
-		foreach (GameObject gameObject3 in array3)
+		foreach (GameObject sign in GameObject.FindGameObjectsWithTag("sign"))
 		{
-			if (!gameObject3.renderer.isVisible)
+			if (!sign.renderer.isVisible)
 			{
-				Destroy(gameObject3);
+				Destroy(sign);
 				if (Debug.isDebugBuild)
 				{
 					Debug.Log("destroy a sign off screen");
@@ -3134,12 +3116,11 @@ public virtual void ResetPinchBlock()
 		{
 			Debug.Log("Remove non visible rocks");
 		}
-		GameObject[] array4 = GameObject.FindGameObjectsWithTag("rock");
-		foreach (GameObject gameObject4 in array4)
+		foreach (GameObject rock in GameObject.FindGameObjectsWithTag("rock"))
 		{
-			if (!gameObject4.renderer.isVisible)
+			if (!rock.renderer.isVisible)
 			{
-				Destroy(gameObject4);
+				Destroy(rock);
 				if (Debug.isDebugBuild)
 				{
 					Debug.Log("destroy a rock off screen");
@@ -3166,8 +3147,7 @@ public virtual void ResetPinchBlock()
 				  	// Integer Range excludes its top value: x is -2..1, y is -1..0, and the scale
 				  	// is 4..8.
 				  	gluddle.rigidbody.AddForce(new Vector3(UnityEngine.Random.Range(-2, 2), UnityEngine.Random.Range(-1, 1), 0f) * UnityEngine.Random.Range(4, 9), ForceMode.Impulse);				
-				  	GluddleScript gluddleScript = null;
-				  	gluddleScript = (GluddleScript)gluddle.GetComponent("GluddleScript");
+				  	GluddleScript gluddleScript = (GluddleScript)gluddle.GetComponent("GluddleScript");
 				  	if (gluddleScript)
 				  	{
 				   		gluddleScript.RedEye = false;
@@ -3219,11 +3199,11 @@ public virtual void ResetPinchBlock()
 		// stores 8, and replaying an earlier level changes nothing.
 		if (thislevel >= maxAllowedLevel)
 		{
-			int num = thislevel + 1;
-			PlayerPrefs.SetInt("MaxLevel", num);
+			int newMaxLevel = thislevel + 1;
+			PlayerPrefs.SetInt("MaxLevel", newMaxLevel);
 			if (Debug.isDebugBuild)
 			{
-				Debug.Log("set Maxallowedlevel to " + num);
+				Debug.Log("set Maxallowedlevel to " + newMaxLevel);
 			}
 		}
 		musicScript.MusicState = 9;
@@ -3234,56 +3214,55 @@ public virtual void ResetPinchBlock()
 		}
 		PlayerPrefs.SetInt("minlast" + thislevel, NumOfGluddles);
 		PlayerPrefs.SetInt("numofoilast" + thislevel, NumOfOis);
-		int num2 = PlayerPrefs.GetInt("KillBullTotal") + numBull;
-		PlayerPrefs.SetInt("KillBullTotal", num2);
+		int killBullTotal = PlayerPrefs.GetInt("KillBullTotal") + numBull;
+		PlayerPrefs.SetInt("KillBullTotal", killBullTotal);
 		PlayerPrefs.SetInt("coinslast" + thislevel, NumOfCoins);
 		PlayerPrefs.SetInt("scenerypoints" + thislevel, SceneryPoints);
 		PlayerPrefs.SetInt("stylepoints" + thislevel, StylePoints);
-		int num3 = PlayerPrefs.GetInt("BreakingBack");
-		int num4 = PlayerPrefs.GetInt("DeepImpact");
-		int num5 = PlayerPrefs.GetInt("Demonstration");
-		int num6 = PlayerPrefs.GetInt("Avalanche");
-		int num7 = PlayerPrefs.GetInt("Ballerina");
-		int num8 = PlayerPrefs.GetInt("Occupy");
-		PlayerPrefs.SetInt("BreakingBack", num3 + BreakingBackThislevel);
-		PlayerPrefs.SetInt("DeepImpact", num4 + DeepImpactThislevel);
-		PlayerPrefs.SetInt("Demonstration", num5 + DemonstrationThislevel);
-		PlayerPrefs.SetInt("Avalanche", num6 + AvalancheThislevel);
-		PlayerPrefs.SetInt("Ballerina", num7 + BallerinaThislevel);
-		PlayerPrefs.SetInt("Occupy", num8 + OccupyThislevel);
+		int breakingBack = PlayerPrefs.GetInt("BreakingBack");
+		int deepImpact = PlayerPrefs.GetInt("DeepImpact");
+		int demonstration = PlayerPrefs.GetInt("Demonstration");
+		int avalanche = PlayerPrefs.GetInt("Avalanche");
+		int ballerina = PlayerPrefs.GetInt("Ballerina");
+		int occupy = PlayerPrefs.GetInt("Occupy");
+		PlayerPrefs.SetInt("BreakingBack", breakingBack + BreakingBackThislevel);
+		PlayerPrefs.SetInt("DeepImpact", deepImpact + DeepImpactThislevel);
+		PlayerPrefs.SetInt("Demonstration", demonstration + DemonstrationThislevel);
+		PlayerPrefs.SetInt("Avalanche", avalanche + AvalancheThislevel);
+		PlayerPrefs.SetInt("Ballerina", ballerina + BallerinaThislevel);
+		PlayerPrefs.SetInt("Occupy", occupy + OccupyThislevel);
 		// Seconds since the first launch, rounded and at least 1.
-		int num9 = (int)Mathf.Round(Time.fixedTime - (float)TimeStartoffset);
-		if (!(num9 > 0))
+		int levelTime = (int)Mathf.Round(Time.fixedTime - TimeStartoffset);
+		if (!(levelTime > 0))
 		{
-			num9 = 1;
+			levelTime = 1;
 		}
-		PlayerPrefs.SetInt("mintimelast" + thislevel, num9);
+		PlayerPrefs.SetInt("mintimelast" + thislevel, levelTime);
 		showhicheck = 0;
-		int num10;
-		num10 = default(int);
+		int record;
 		if (PersonalRecord == 0)
 		{
-			num10 = 420000;
+			record = 420000;
 		}
 		else
 		{
-			num10 = PersonalRecord;
+			record = PersonalRecord;
 		}
 		// Strictly fewer launches sets a new record and adds bit 1. A strictly faster time adds
 		// bit 2.
-		if (NumOfGluddles < num10)
+		if (NumOfGluddles < record)
 		{
 			PlayerPrefs.SetInt("min" + thislevel, NumOfGluddles);
 			showhicheck++;
 		}
-		int num11 = PlayerPrefs.GetInt("mintime" + thislevel);
-		if (num11 == 0)
+		int bestTime = PlayerPrefs.GetInt("mintime" + thislevel);
+		if (bestTime == 0)
 		{
-			num11 = 400000;
+			bestTime = 400000;
 		}
-		if (!(num9 >= num11))
+		if (!(levelTime >= bestTime))
 		{
-			PlayerPrefs.SetInt("mintime" + thislevel, num9);
+			PlayerPrefs.SetInt("mintime" + thislevel, levelTime);
 			showhicheck += 2;
 		}
 		// Levels 1, 2, 5 and 8 never show popups.
@@ -3295,10 +3274,9 @@ public virtual void ResetPinchBlock()
 		{
 			showhicheck = 0;
 		}
-		int num12 = showhicheck;
 		// Popups are spaced 2 s apart, and the end menu follows the last one. The skip handlers in
 		// Update cancel these same names.
-		switch (num12)
+		switch (showhicheck)
 		{
 		case 0:
 			Invoke("ToggleEndMenu", 2f);
@@ -3354,25 +3332,25 @@ public virtual void ResetPinchBlock()
 	public virtual void ShowBestNewGluddle()
 	{
 		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
-		GameObject gameObject = (GameObject)Instantiate(BestNewGluddle, position, Quaternion.identity);
+		Instantiate(BestNewGluddle, position, Quaternion.identity);
 	}
 
 	public virtual void ShowBestNewTime()
 	{
 		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
-		GameObject gameObject = (GameObject)Instantiate(BestNewTime, position, Quaternion.identity);
+		Instantiate(BestNewTime, position, Quaternion.identity);
 	}
 
 	public virtual void ShowGluddleChallenge()
 	{
 		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
-		GameObject gameObject = (GameObject)Instantiate(GluddleChallenge, position, Quaternion.identity);
+		Instantiate(GluddleChallenge, position, Quaternion.identity);
 	}
 
 	public virtual void ShowTimeChallenge()
 	{
 		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
-		GameObject gameObject = (GameObject)Instantiate(TimeChallenge, position, Quaternion.identity);
+		Instantiate(TimeChallenge, position, Quaternion.identity);
 	}
 
 	/// <summary>
@@ -3387,7 +3365,7 @@ public virtual void ResetPinchBlock()
 		}
 		levelSelectmenu = (GameObject)Resources.Load("GUITouchScroll", typeof(GameObject));
 		EndMenuToggle = true;
-		Invoke("ToggleEndMenuNow", 0.1f + (float)EndMenuDelay);
+		Invoke("ToggleEndMenuNow", 0.1f + EndMenuDelay);
 		if (Debug.isDebugBuild)
 		{
 			Debug.Log("ToggleEndmenu");
@@ -3440,7 +3418,7 @@ public virtual void ResetPinchBlock()
 			gameObject.transform.LookAt(new Vector3(PointPosition.x, PointPosition.y, 10f));
 			gameObject.rigidbody.AddRelativeForce(transform.forward * 2000f);
 			Ammo--;
-			((Component)gluddleClone.transform.Find("Pickup")).transform.localScale = ((Component)gluddleClone.transform.Find("Pickup")).transform.localScale - new Vector3(0.25f, 0.25f, 0.25f);
+			gluddleClone.transform.Find("Pickup").localScale = gluddleClone.transform.Find("Pickup").localScale - new Vector3(0.25f, 0.25f, 0.25f);
 		}
 		else
 		{
@@ -3480,9 +3458,9 @@ public virtual void ResetPinchBlock()
 		if (bullState == 1 && BullFlaggy == 0)
 		{
 			BullFlaggy = 1;
-			float num = musicScript.idealTime - MusicScript.TimeFixedtime;
-			Invoke("FadeAudioOut", num);
-			Invoke("NextLevelTrigger", num);
+			float delay = musicScript.idealTime - MusicScript.TimeFixedtime;
+			Invoke("FadeAudioOut", delay);
+			Invoke("NextLevelTrigger", delay);
 		}
 	}
 
@@ -3692,7 +3670,6 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void ShowSelection()
 	{
-		bool check = true;
 		if (touchedGluddle)
 		{
 			if (touchedGluddle.name == "Gluddle(Clone)")
@@ -3700,7 +3677,7 @@ public virtual void ResetPinchBlock()
 				gluddleSelection_clone.transform.position = new Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, 3f);
 				gluddleSelection_clone.renderer.enabled = true;
 				GluddleScript gluddleScript = (GluddleScript)touchedGluddle.GetComponent(typeof(GluddleScript));
-				if (gluddleScript.Float == check && touchedGluddle.rigidbody)
+				if (gluddleScript.Float && touchedGluddle.rigidbody)
 				{
 					touchedGluddle.rigidbody.isKinematic = true;
 				}
@@ -3710,7 +3687,7 @@ public virtual void ResetPinchBlock()
 				gluddleSelection_clone.transform.position = new Vector3(touchedGluddle.transform.position.x - 0.1f, touchedGluddle.transform.position.y, 3f);
 				gluddleSelection_clone.renderer.enabled = true;
 				FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)touchedGluddle.GetComponent(typeof(FrozenGluddleScript));
-				if (frozenGluddleScript.Float == check && touchedGluddle.rigidbody)
+				if (frozenGluddleScript.Float && touchedGluddle.rigidbody)
 				{
 					touchedGluddle.rigidbody.isKinematic = true;
 				}
@@ -3720,13 +3697,12 @@ public virtual void ResetPinchBlock()
 
 	public virtual void HideSelection()
 	{
-		bool flag = true;
 		if (touchedGluddle)
 		{
 			if (touchedGluddle.name == "Gluddle(Clone)")
 			{
 				GluddleScript gluddleScript = (GluddleScript)touchedGluddle.GetComponent(typeof(GluddleScript));
-				if (gluddleScript.Float == flag && touchedGluddle.rigidbody)
+				if (gluddleScript.Float && touchedGluddle.rigidbody)
 				{
 					touchedGluddle.rigidbody.isKinematic = false;
 				}
@@ -3736,7 +3712,7 @@ public virtual void ResetPinchBlock()
 			else if (touchedGluddle.name == "FrozenGluddle")
 			{
 				FrozenGluddleScript frozenGluddleScript = (FrozenGluddleScript)touchedGluddle.GetComponent(typeof(FrozenGluddleScript));
-				if (frozenGluddleScript.Float == flag && touchedGluddle.rigidbody)
+				if (frozenGluddleScript.Float && touchedGluddle.rigidbody)
 				{
 					touchedGluddle.rigidbody.isKinematic = false;
 				}
@@ -3758,8 +3734,8 @@ public virtual void ResetPinchBlock()
 			{
 				gluddleScript.ReleasePickup();
 			}
-			ParticleAnimator particleAnimator = (ParticleAnimator)Instantiate(freezeburst, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
-			ParticleAnimator particleAnimator2 = (ParticleAnimator)Instantiate(disappear, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
+			Instantiate(freezeburst, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
+			Instantiate(disappear, new Vector3(touchedGluddle.transform.position.x, touchedGluddle.transform.position.y, 10f), Quaternion.identity);
 			PlayFreezeSound(TouchGluddleSounds[UnityEngine.Random.Range(0, TouchGluddleSounds.Length)], UnityEngine.Random.Range(0.9f, 1.1f), UnityEngine.Random.Range(0.2f, 0.3f));
 			Destroy(touchedGluddle);
 			HideSelection();
@@ -3826,9 +3802,9 @@ public virtual void ResetPinchBlock()
 		gameObject.tag = "gluddleexcitedsound";
 		audioSource.priority = 20;
 		audioSource.Play();
-		float num = sound.length + 0.1f;
-		Destroy(gameObject, num);
-		Invoke("ResetExcitedBool", num);
+		float lifetime = sound.length + 0.1f;
+		Destroy(gameObject, lifetime);
+		Invoke("ResetExcitedBool", lifetime);
 	}
 
 	public virtual void ResetExcitedBool()
@@ -3877,14 +3853,14 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void StoreStats()
 	{
-		int num = PlayerPrefs.GetInt("numofgluddlestored");
-		int num2 = PlayerPrefs.GetInt("totalnumofgluddlestored");
-		int num3 = PlayerPrefs.GetInt("numofoistored");
-		int num4 = PlayerPrefs.GetInt("totalnumofoistored");
-		PlayerPrefs.SetInt("numofgluddlestored", num + NumOfGluddles);
-		PlayerPrefs.SetInt("totalnumofgluddlestored", num2 + NumOfGluddles);
-		PlayerPrefs.SetInt("numofoistored", num3 + NumOfOis);
-		PlayerPrefs.SetInt("totalnumofoistored", num4 + NumOfOis);
+		int gluddlesStored = PlayerPrefs.GetInt("numofgluddlestored");
+		int totalGluddlesStored = PlayerPrefs.GetInt("totalnumofgluddlestored");
+		int oisStored = PlayerPrefs.GetInt("numofoistored");
+		int totalOisStored = PlayerPrefs.GetInt("totalnumofoistored");
+		PlayerPrefs.SetInt("numofgluddlestored", gluddlesStored + NumOfGluddles);
+		PlayerPrefs.SetInt("totalnumofgluddlestored", totalGluddlesStored + NumOfGluddles);
+		PlayerPrefs.SetInt("numofoistored", oisStored + NumOfOis);
+		PlayerPrefs.SetInt("totalnumofoistored", totalOisStored + NumOfOis);
 	}
 
 	/// <summary>
@@ -3895,26 +3871,23 @@ public virtual void ResetPinchBlock()
 	public virtual void simulatePath()
 	{
 		positions1[0] = new Vector3(hit.transform.position.x, hit.transform.position.y, 3f);
-		float num;
-		num = default(float);
+		float step;
 		// The starting velocity is one fixed step of the launch force along the arrow.
 		Vector3 vector = hit.transform.right * (GluddlePower + extraPower) * Time.fixedDeltaTime;
-		RaycastHit hitInfo;
-		hitInfo = default(RaycastHit);
 		hitObject1 = null;
 		for (int i = 1; i < numVertices; i++)
 		{
 			if (vector.sqrMagnitude != 0f)
 			{
-				num = segmentScale / vector.magnitude;
+				step = segmentScale / vector.magnitude;
 			}
 			else
 			{
-				num = 0f;
+				step = 0f;
 			}
-			vector += Physics.gravity * num;
+			vector += Physics.gravity * step;
 			maxnumofvertices = numVertices;
-			positions1[i] = positions1[i - 1] + vector * num;
+			positions1[i] = positions1[i - 1] + vector * step;
 		}
 		Color color = Color.white;
 		Color color2 = Color.white;
@@ -3981,21 +3954,17 @@ public virtual void ResetPinchBlock()
 		if (SwitchBallCount == SwitchBallOnCount)
 		{
 			RaiseSceneryScore(8);
-			GameObject[] array = null;
-			array = GameObject.FindGameObjectsWithTag("switchball");
-			GameObject[] array2 = array;
-			foreach (GameObject gameObject in array2)
+			foreach (GameObject switchBall in GameObject.FindGameObjectsWithTag("switchball"))
 			{
-				SwitchBallScript switchBallScript = (SwitchBallScript)gameObject.GetComponent(typeof(SwitchBallScript));
+				SwitchBallScript switchBallScript = (SwitchBallScript)switchBall.GetComponent(typeof(SwitchBallScript));
 				switchBallScript.Puff();
 			}
 		}
 		else
 		{
-			GameObject gameObject2 = null;
-			gameObject2 = GameObject.Find("SwitchBall");
-			SwitchBallScript switchBallScript2 = (SwitchBallScript)gameObject2.GetComponent(typeof(SwitchBallScript));
-			switchBallScript2.PlaySwitchBallOffSound();
+			GameObject switchBall = GameObject.Find("SwitchBall");
+			SwitchBallScript switchBallScript = (SwitchBallScript)switchBall.GetComponent(typeof(SwitchBallScript));
+			switchBallScript.PlaySwitchBallOffSound();
 		}
 	}
 
@@ -4027,13 +3996,11 @@ public virtual void ResetPinchBlock()
 			}
 			if (!EndMenuToggle)
 			{
-				GameObject[] array = GameObject.FindGameObjectsWithTag("music");
-				GameObject[] array2 = array;
-				foreach (GameObject gameObject in array2)
+				foreach (GameObject music in GameObject.FindGameObjectsWithTag("music"))
 				{
-					if (gameObject.audio)
+					if (music.audio)
 					{
-						gameObject.audio.Stop();
+						music.audio.Stop();
 					}
 				}
 			}
@@ -4054,17 +4021,15 @@ public virtual void ResetPinchBlock()
 
 	public virtual void LoadExcitedSounds()
 	{
-		int num;
-		num = default(int);
 		// One random clip per bullseye, numbered 1 to 41 because the top value is excluded.
 		// ExcitedSounds2 must have numBull slots.
 		for (int i = 0; i <= numBull - 1; i++)
 		{
-			num = UnityEngine.Random.Range(1, 42);
-			ExcitedSounds2[i] = (AudioClip)Resources.Load("oi-excited/excited" + num, typeof(AudioClip));
+			int clipNumber = UnityEngine.Random.Range(1, 42);
+			ExcitedSounds2[i] = (AudioClip)Resources.Load("oi-excited/excited" + clipNumber, typeof(AudioClip));
 			if (Debug.isDebugBuild)
 			{
-				Debug.Log("Loading - oi-excited/excited" + num);
+				Debug.Log("Loading - oi-excited/excited" + clipNumber);
 			}
 		}
 	}
@@ -4074,8 +4039,7 @@ public virtual void ResetPinchBlock()
 		// Scores stop once the end menu is toggled. Unknown types add nothing.
 		if (!EndMenuToggle)
 		{
-			int num = ScoreType;
-			switch (num)
+			switch (ScoreType)
 			{
 			case 1:
 				SceneryPoints += 17;
@@ -4155,8 +4119,7 @@ public virtual void ResetPinchBlock()
 		position = default(Vector3);
 		GameObject gameObject = null;
 		BullBadgeScript bullBadgeScript = null;
-		int num = StyleType;
-		switch (num)
+		switch (StyleType)
 		{
 		// A bullseye hit raises the multiplier. Hits within 3 s of each other keep it growing,
 		// because each hit cancels the pending payout.
@@ -4175,10 +4138,9 @@ public virtual void ResetPinchBlock()
 				gameObject = (GameObject)Instantiate(BullBadge, position, Quaternion.identity);
 				gameObject.transform.eulerAngles = gameObject.transform.eulerAngles + new Vector3(90f, -180f, 0f);
 				bullBadgeScript = (BullBadgeScript)gameObject.gameObject.GetComponent(typeof(BullBadgeScript));
-				int num2 = BullscoreMultiplyer;
 				// Multipliers 2, 3 and 4 show badges 0, 1 and 2. Above 4 the badge keeps its
 				// prefab setting.
-				switch (num2)
+				switch (BullscoreMultiplyer)
 				{
 				case 2:
 					bullBadgeScript.setBadge = 0;
