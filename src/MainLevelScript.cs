@@ -396,14 +396,13 @@ public class MainLevelScript : MonoBehaviour
 		// applied.
 		CamZoomDepth = CamZoomDepth * 2;
 		Physics.gravity = Gravity;
-		GameObject[] array = GameObject.FindGameObjectsWithTag("BullDestroy");
-		foreach (GameObject gameObject in array)
+		foreach (GameObject bullDestroy in GameObject.FindGameObjectsWithTag("BullDestroy"))
 		{
 			// Only clones with exactly this name are removed; other objects with the same tag are
 			// kept.
-			if (gameObject.name == "BullDestroy(Clone)")
+			if (bullDestroy.name == "BullDestroy(Clone)")
 			{
-				Destroy(gameObject);
+				Destroy(bullDestroy);
 				if (Debug.isDebugBuild)
 				{
 					Debug.Log("Bulldestroy in this level! Removed for You!");
@@ -729,21 +728,21 @@ public class MainLevelScript : MonoBehaviour
 		// ten slots.
 		for (int i = 0; i < 10; i++)
 		{
-			GameObject gameObject = (GameObject)Instantiate(Dot, new Vector3(-100f, -100f, 3f), Quaternion.identity);
-			gameObject.gameObject.transform.Rotate(-90f, 0f, 0f);
-			Color color = gameObject.renderer.material.color;
+			GameObject dot = (GameObject)Instantiate(Dot, new Vector3(-100f, -100f, 3f), Quaternion.identity);
+			dot.transform.Rotate(-90f, 0f, 0f);
+			Color color = dot.renderer.material.color;
 			if (PausebuttonStyle == "Pausebuttondark")
 			{
 				// Alpha fades along the path. The dark style goes from 0.8 down to 0.08 at the
 				// tenth dot, the light style from 0.5 down to 0.05.
-				color.a = 0.8f - (float)i * 0.08f;
+				color.a = 0.8f - i * 0.08f;
 			}
 			else
 			{
-				color.a = 0.5f - (float)i * 0.05f;
+				color.a = 0.5f - i * 0.05f;
 			}
-			gameObject.renderer.material.color = color;
-			Dots[i] = gameObject.gameObject;
+			dot.renderer.material.color = color;
+			Dots[i] = dot;
 		}
 		if (InSpace)
 		{
@@ -1101,10 +1100,9 @@ public class MainLevelScript : MonoBehaviour
 	{
 		// Scans every rigidbody in the scene on each call, so sleeping bodies react to the
 		// changing gravity.
-		Rigidbody[] array = FindObjectsOfType(typeof(Rigidbody)) as Rigidbody[];
-		foreach (Rigidbody rigidbody in array)
+		foreach (Rigidbody body in FindObjectsOfType(typeof(Rigidbody)) as Rigidbody[])
 		{
-			rigidbody.WakeUp();
+			body.WakeUp();
 		}
 	}
 
@@ -1704,7 +1702,6 @@ public class MainLevelScript : MonoBehaviour
 						{
 							if (!bulltouchflag)
 							{
-								MusicScript musicScript = (MusicScript)CamMain2.GetComponent(typeof(MusicScript));
 								float untilBeat = MusicScript.BeatTime - MusicScript.Timetime - 0.1f;
 								bulltouchflag = true;
 								bulltouch = true;
@@ -2005,8 +2002,6 @@ public class MainLevelScript : MonoBehaviour
 				foreach (Touch currentTouch in Input.touches)
 				{
 					Vector2 touchPosition = Input.GetTouch(0).position;
-					Vector3 arrowScreenPoint = CamMain2.WorldToScreenPoint(hit.transform.position);
-					Vector2 arrowPoint = new Vector2(arrowScreenPoint.x, arrowScreenPoint.y);
 					Vector2 deltaPosition = Input.GetTouch(0).deltaPosition;
 					Vector2 position = Input.touches[0].position;
 					Vector3 touchWorldPoint = new Vector3(position.x, position.y, 1f);
@@ -2082,7 +2077,6 @@ public class MainLevelScript : MonoBehaviour
 									{
 										if (!bulltouchflag)
 										{
-											MusicScript musicScript = (MusicScript)CamMain2.GetComponent(typeof(MusicScript));
 											float untilBeat = MusicScript.BeatTime - MusicScript.Timetime;
 											bulltouchflag = true;
 											bulltouch = true;
@@ -2572,107 +2566,106 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual Transform CheckTouch(Vector2 Position)
 	{
-		int num = 1024;
 		// ~1024 keeps every layer except layer 10.
-		num = ~num;
+		int layerMask = ~1024;
 		RaycastHit hitInfo = default(RaycastHit);
-		Transform transform = null;
-		Transform transform2 = null;
-		Transform transform3 = null;
-		Transform transform4 = null;
-		Transform transform5 = null;
-		float num2 = 10f;
-		Vector3 vector = new Vector3(0f, 0f, 0f);
-		Ray ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
-		if (Physics.Raycast(ray, out hitInfo, 200f, num))
+		Transform centreHit = null;
+		Transform topLeftHit = null;
+		Transform bottomLeftHit = null;
+		Transform bottomRightHit = null;
+		Transform topRightHit = null;
+		float offset = 10f;
+		Vector3 offsetVector = new Vector3(0f, 0f, 0f);
+		Ray ray = CamMain2.ScreenPointToRay(Position + (Vector2)offsetVector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask))
 		{
-			transform = (hitInfo.transform as Transform);
+			centreHit = hitInfo.transform;
 		}
 		else
 		{
 			// A miss yields this object's transform, so the name checks below never see null. The
 			// method therefore never returns null, and a miss looks like a hit on this object.
-			transform = this.transform;
+			centreHit = this.transform;
 		}
-		vector = new Vector3(0f - num2, num2, 0f);
-		ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
-		if (Physics.Raycast(ray, out hitInfo, 200f, num))
+		offsetVector = new Vector3(0f - offset, offset, 0f);
+		ray = CamMain2.ScreenPointToRay(Position + (Vector2)offsetVector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask))
 		{
-			transform2 = (hitInfo.transform as Transform);
-		}
-		else
-		{
-			transform2 = this.transform;
-		}
-		vector = new Vector3(0f - num2, 0f - num2, 0f);
-		ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
-		if (Physics.Raycast(ray, out hitInfo, 200f, num))
-		{
-			transform3 = (hitInfo.transform as Transform);
+			topLeftHit = hitInfo.transform;
 		}
 		else
 		{
-			transform3 = this.transform;
+			topLeftHit = this.transform;
 		}
-		vector = new Vector3(num2, 0f - num2, 0f);
-		ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
-		if (Physics.Raycast(ray, out hitInfo, 200f, num))
+		offsetVector = new Vector3(0f - offset, 0f - offset, 0f);
+		ray = CamMain2.ScreenPointToRay(Position + (Vector2)offsetVector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask))
 		{
-			transform4 = (hitInfo.transform as Transform);
-		}
-		else
-		{
-			transform4 = this.transform;
-		}
-		vector = new Vector3(num2, num2, 0f);
-		ray = CamMain2.ScreenPointToRay(Position + (Vector2)vector);
-		if (Physics.Raycast(ray, out hitInfo, 200f, num))
-		{
-			transform5 = (hitInfo.transform as Transform);
+			bottomLeftHit = hitInfo.transform;
 		}
 		else
 		{
-			transform5 = this.transform;
+			bottomLeftHit = this.transform;
 		}
-		if (transform.name == "Gluddle(Clone)")
+		offsetVector = new Vector3(offset, 0f - offset, 0f);
+		ray = CamMain2.ScreenPointToRay(Position + (Vector2)offsetVector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask))
 		{
-			mouseobjecthit = transform;
+			bottomRightHit = hitInfo.transform;
 		}
-		else if (transform2.name == "Gluddle(Clone)")
+		else
 		{
-			mouseobjecthit = transform2;
+			bottomRightHit = this.transform;
 		}
-		else if (transform3.name == "Gluddle(Clone)")
+		offsetVector = new Vector3(offset, offset, 0f);
+		ray = CamMain2.ScreenPointToRay(Position + (Vector2)offsetVector);
+		if (Physics.Raycast(ray, out hitInfo, 200f, layerMask))
 		{
-			mouseobjecthit = transform3;
+			topRightHit = hitInfo.transform;
 		}
-		else if (transform4.name == "Gluddle(Clone)")
+		else
 		{
-			mouseobjecthit = transform4;
+			topRightHit = this.transform;
 		}
-		else if (transform5.name == "Gluddle(Clone)")
+		if (centreHit.name == "Gluddle(Clone)")
 		{
-			mouseobjecthit = transform5;
+			mouseobjecthit = centreHit;
 		}
-		else if (transform)
+		else if (topLeftHit.name == "Gluddle(Clone)")
 		{
-			mouseobjecthit = transform;
+			mouseobjecthit = topLeftHit;
 		}
-		else if (transform2)
+		else if (bottomLeftHit.name == "Gluddle(Clone)")
 		{
-			mouseobjecthit = transform2;
+			mouseobjecthit = bottomLeftHit;
 		}
-		else if (transform3)
+		else if (bottomRightHit.name == "Gluddle(Clone)")
 		{
-			mouseobjecthit = transform3;
+			mouseobjecthit = bottomRightHit;
 		}
-		else if (transform4)
+		else if (topRightHit.name == "Gluddle(Clone)")
 		{
-			mouseobjecthit = transform4;
+			mouseobjecthit = topRightHit;
 		}
-		else if (transform5)
+		else if (centreHit)
 		{
-			mouseobjecthit = transform5;
+			mouseobjecthit = centreHit;
+		}
+		else if (topLeftHit)
+		{
+			mouseobjecthit = topLeftHit;
+		}
+		else if (bottomLeftHit)
+		{
+			mouseobjecthit = bottomLeftHit;
+		}
+		else if (bottomRightHit)
+		{
+			mouseobjecthit = bottomRightHit;
+		}
+		else if (topRightHit)
+		{
+			mouseobjecthit = topRightHit;
 		}
 		else
 		{
@@ -2804,14 +2797,14 @@ public virtual void ResetPinchBlock()
 				{
 					gluddleScript.ReleasePickup();
 				}
-				GameObject[] array = GameObject.FindGameObjectsWithTag("gluddleexcitedsound");
+				GameObject[] excitedSounds = GameObject.FindGameObjectsWithTag("gluddleexcitedsound");
 				GluddleExcited = false;
-				if (!RuntimeServices.EqualityOperator(array.Length, typeof(void)))
+				if (!RuntimeServices.EqualityOperator(excitedSounds.Length, typeof(void)))
 				{
 					int i = 0;
-					for (; i < array.Length; i++)
+					for (; i < excitedSounds.Length; i++)
 					{
-						AudioSource audioSource = (AudioSource)array[i].GetComponent(typeof(AudioSource));
+						AudioSource audioSource = (AudioSource)excitedSounds[i].GetComponent(typeof(AudioSource));
 						// Excited voices are silenced, not stopped, and are destroyed when their
 						// clip ends.
 						audioSource.volume = 0f;
@@ -3331,25 +3324,25 @@ public virtual void ResetPinchBlock()
 
 	public virtual void ShowBestNewGluddle()
 	{
-		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
+		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3(CamMain2.transform.position.x + Screen.width / 2, CamMain2.transform.position.y + Screen.width / 3, 1f));
 		Instantiate(BestNewGluddle, position, Quaternion.identity);
 	}
 
 	public virtual void ShowBestNewTime()
 	{
-		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
+		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3(CamMain2.transform.position.x + Screen.width / 2, CamMain2.transform.position.y + Screen.width / 3, 1f));
 		Instantiate(BestNewTime, position, Quaternion.identity);
 	}
 
 	public virtual void ShowGluddleChallenge()
 	{
-		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
+		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3(CamMain2.transform.position.x + Screen.width / 2, CamMain2.transform.position.y + Screen.width / 3, 1f));
 		Instantiate(GluddleChallenge, position, Quaternion.identity);
 	}
 
 	public virtual void ShowTimeChallenge()
 	{
-		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3((float)(CamMain2.transform.position.x + (float)(Screen.width / 2)), (float)(CamMain2.transform.position.y + (float)(Screen.width / 3)), 1f));
+		Vector3 position = CamMain2.ScreenToWorldPoint(new Vector3(CamMain2.transform.position.x + Screen.width / 2, CamMain2.transform.position.y + Screen.width / 3, 1f));
 		Instantiate(TimeChallenge, position, Quaternion.identity);
 	}
 
@@ -3414,9 +3407,9 @@ public virtual void ResetPinchBlock()
 	{
 		if (Ammo > 1)
 		{
-			GameObject gameObject = (GameObject)Instantiate(Bullet, gluddleClone.transform.position, Quaternion.identity);
-			gameObject.transform.LookAt(new Vector3(PointPosition.x, PointPosition.y, 10f));
-			gameObject.rigidbody.AddRelativeForce(transform.forward * 2000f);
+			GameObject bullet = (GameObject)Instantiate(Bullet, gluddleClone.transform.position, Quaternion.identity);
+			bullet.transform.LookAt(new Vector3(PointPosition.x, PointPosition.y, 10f));
+			bullet.rigidbody.AddRelativeForce(transform.forward * 2000f);
 			Ammo--;
 			gluddleClone.transform.Find("Pickup").localScale = gluddleClone.transform.Find("Pickup").localScale - new Vector3(0.25f, 0.25f, 0.25f);
 		}
@@ -3873,27 +3866,27 @@ public virtual void ResetPinchBlock()
 		positions1[0] = new Vector3(hit.transform.position.x, hit.transform.position.y, 3f);
 		float step;
 		// The starting velocity is one fixed step of the launch force along the arrow.
-		Vector3 vector = hit.transform.right * (GluddlePower + extraPower) * Time.fixedDeltaTime;
+		Vector3 pathVelocity = hit.transform.right * (GluddlePower + extraPower) * Time.fixedDeltaTime;
 		hitObject1 = null;
 		for (int i = 1; i < numVertices; i++)
 		{
-			if (vector.sqrMagnitude != 0f)
+			if (pathVelocity.sqrMagnitude != 0f)
 			{
-				step = segmentScale / vector.magnitude;
+				step = segmentScale / pathVelocity.magnitude;
 			}
 			else
 			{
 				step = 0f;
 			}
-			vector += Physics.gravity * step;
+			pathVelocity += Physics.gravity * step;
 			maxnumofvertices = numVertices;
-			positions1[i] = positions1[i - 1] + vector * step;
+			positions1[i] = positions1[i - 1] + pathVelocity * step;
 		}
-		Color color = Color.white;
-		Color color2 = Color.white;
-		color.a = 0f;
-		color2.a = 0f;
-		sightLine1.SetColors(color, color2);
+		Color startColor = Color.white;
+		Color endColor = Color.white;
+		startColor.a = 0f;
+		endColor.a = 0f;
+		sightLine1.SetColors(startColor, endColor);
 		sightLine1.SetVertexCount(maxnumofvertices);
 		for (int j = 1; j < maxnumofvertices; j++)
 		{
@@ -3916,12 +3909,11 @@ public virtual void ResetPinchBlock()
 	/// </summary>
 	public virtual void MuteTensionSound()
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag("tensionsound");
-		foreach (GameObject gameObject in array)
+		foreach (GameObject tension in GameObject.FindGameObjectsWithTag("tensionsound"))
 		{
-			FoundTension = gameObject;
+			FoundTension = tension;
 			FadeOut();
-			Destroy(gameObject, 1f);
+			Destroy(tension, 1f);
 			if (Debug.isDebugBuild)
 			{
 				Debug.Log("stop tensionsound MLS");
@@ -4116,8 +4108,7 @@ public virtual void ResetPinchBlock()
 	public virtual void RaiseStyleScore(int StyleType)
 	{
 		Vector3 position;
-		position = default(Vector3);
-		GameObject gameObject = null;
+		GameObject badge = null;
 		BullBadgeScript bullBadgeScript = null;
 		switch (StyleType)
 		{
@@ -4135,9 +4126,9 @@ public virtual void ResetPinchBlock()
 			if (BullscoreMultiplyer > 1)
 			{
 				position = new Vector3(GluddleScript.GluddlePos.x, GluddleScript.GluddlePos.y + 2f, 5f);
-				gameObject = (GameObject)Instantiate(BullBadge, position, Quaternion.identity);
-				gameObject.transform.eulerAngles = gameObject.transform.eulerAngles + new Vector3(90f, -180f, 0f);
-				bullBadgeScript = (BullBadgeScript)gameObject.gameObject.GetComponent(typeof(BullBadgeScript));
+				badge = (GameObject)Instantiate(BullBadge, position, Quaternion.identity);
+				badge.transform.eulerAngles = badge.transform.eulerAngles + new Vector3(90f, -180f, 0f);
+				bullBadgeScript = (BullBadgeScript)badge.GetComponent(typeof(BullBadgeScript));
 				// Multipliers 2, 3 and 4 show badges 0, 1 and 2. Above 4 the badge keeps its
 				// prefab setting.
 				switch (BullscoreMultiplyer)
@@ -4190,9 +4181,9 @@ public virtual void ResetPinchBlock()
 				break;
 			}
 			position = new Vector3(BullReboundSpot.x, BullReboundSpot.y + 2f, 5f);
-			gameObject = (GameObject)Instantiate(BullBadge, position, Quaternion.identity);
-			gameObject.transform.eulerAngles = gameObject.transform.eulerAngles + new Vector3(90f, -180f, 0f);
-			bullBadgeScript = (BullBadgeScript)gameObject.gameObject.GetComponent(typeof(BullBadgeScript));
+			badge = (GameObject)Instantiate(BullBadge, position, Quaternion.identity);
+			badge.transform.eulerAngles = badge.transform.eulerAngles + new Vector3(90f, -180f, 0f);
+			bullBadgeScript = (BullBadgeScript)badge.GetComponent(typeof(BullBadgeScript));
 			bullBadgeScript.setBadge = 3;
 			PreviousBullReboundSpot = BullReboundSpot;
 			break;
@@ -4223,24 +4214,24 @@ public virtual void ResetPinchBlock()
 		{
 			MinPosY = GluddleScript.GluddlePos.y;
 		}
-		float num = MaxPosX - MinPosX;
-		float num2 = MaxPosY - MinPosY;
+		float spanX = MaxPosX - MinPosX;
+		float spanY = MaxPosY - MinPosY;
 		// Spans are clamped to the border box size.
-		if (!(num <= BorderBoxSize.x))
+		if (!(spanX <= BorderBoxSize.x))
 		{
-			num = BorderBoxSize.x;
+			spanX = BorderBoxSize.x;
 		}
-		if (!(num2 <= BorderBoxSize.y))
+		if (!(spanY <= BorderBoxSize.y))
 		{
-			num2 = BorderBoxSize.y;
+			spanY = BorderBoxSize.y;
 		}
-		if (!(num <= num2 + num2 / 2f))
+		if (!(spanX <= spanY + spanY / 2f))
 		{
-			PinchZoom2 = (int)(num2 - ManualPinchModifier);
+			PinchZoom2 = (int)(spanY - ManualPinchModifier);
 		}
 		else
 		{
-			PinchZoom2 = (int)(num2 - ManualPinchModifier);
+			PinchZoom2 = (int)(spanY - ManualPinchModifier);
 		}
 		if (PinchZoom2 <= 10)
 		{
