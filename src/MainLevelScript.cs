@@ -1243,7 +1243,7 @@ public class MainLevelScript : MonoBehaviour
 				{
 					Halfrate2 = 0;
 					Camlefttop = CamMain2.ScreenToWorldPoint(new Vector3(0f, CamMain2.pixelHeight, 0f));
-					Camrightbottom = CamMain2.ScreenToWorldPoint(new Vector3((float)CamMain2.pixelWidth, 0f, 0f));
+					Camrightbottom = CamMain2.ScreenToWorldPoint(new Vector3(CamMain2.pixelWidth, 0f, 0f));
 				}
 				else
 				{
@@ -1337,15 +1337,15 @@ public class MainLevelScript : MonoBehaviour
 						float newY = CamMain2.transform.position.y + camDrag.y;
 						if (!(newX >= MaxPosX) && !(newX <= MinPosX))
 						{
-							Vector3 position3 = CamMain2.transform.position;
-							position3.x = newX;
-							CamMain2.transform.position = position3;
+							Vector3 position = CamMain2.transform.position;
+							position.x = newX;
+							CamMain2.transform.position = position;
 						}
 						if (!(newY >= MaxPosY) && !(newY <= MinPosY))
 						{
-							Vector3 position4 = CamMain2.transform.position;
-							position4.y = newY;
-							CamMain2.transform.position = position4;
+							Vector3 position = CamMain2.transform.position;
+							position.y = newY;
+							CamMain2.transform.position = position;
 						}
 					}
 					if (pinch && scrollwheeling)
@@ -1398,25 +1398,25 @@ public class MainLevelScript : MonoBehaviour
 						{
 							if (!(newY >= CamMainPosY))
 							{
-								Vector3 position5 = CamMain2.transform.position;
-								position5.y = newY;
-								CamMain2.transform.position = position5;
+								Vector3 position = CamMain2.transform.position;
+								position.y = newY;
+								CamMain2.transform.position = position;
 							}
 						}
 						else if (BottomBorderReached)
 						{
 							if (!(newY <= CamMainPosY))
 							{
-								Vector3 position6 = CamMain2.transform.position;
-								position6.y = newY;
-								CamMain2.transform.position = position6;
+								Vector3 position = CamMain2.transform.position;
+								position.y = newY;
+								CamMain2.transform.position = position;
 							}
 						}
 						else
 						{
-							Vector3 position7 = CamMain2.transform.position;
-							position7.y = newY;
-							CamMain2.transform.position = position7;
+							Vector3 position = CamMain2.transform.position;
+							position.y = newY;
+							CamMain2.transform.position = position;
 						}
 						// A glued creature always asks for the wide zoom. A free one asks for it
 						// at a scaled speed of 3 or more, a raw speed of about 30.
@@ -1445,25 +1445,25 @@ public class MainLevelScript : MonoBehaviour
 						{
 							if (!(newX <= CamMainPosX))
 							{
-								Vector3 position8 = CamMain2.transform.position;
-								position8.x = newX;
-								CamMain2.transform.position = position8;
+								Vector3 position = CamMain2.transform.position;
+								position.x = newX;
+								CamMain2.transform.position = position;
 							}
 						}
 						else if (RightBorderReached)
 						{
 							if (!(newX >= CamMainPosX))
 							{
-								Vector3 position9 = CamMain2.transform.position;
-								position9.x = newX;
-								CamMain2.transform.position = position9;
+								Vector3 position = CamMain2.transform.position;
+								position.x = newX;
+								CamMain2.transform.position = position;
 							}
 						}
 						else
 						{
-							Vector3 position10 = CamMain2.transform.position;
-							position10.x = newX;
-							CamMain2.transform.position = position10;
+							Vector3 position = CamMain2.transform.position;
+							position.x = newX;
+							CamMain2.transform.position = position;
 						}
 						// With both axes following, the zoom decision was already made in the
 						// vertical block.
@@ -3771,14 +3771,14 @@ public virtual void ResetPinchBlock()
 		{
 			Debug.Log("play freeze sound");
 		}
-		GameObject gameObject = new GameObject("Temporary GameObject (Sound)");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject soundObject = new GameObject("Temporary GameObject (Sound)");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.pitch = randomPitch;
 		audioSource.volume = randomVolume;
 		audioSource.priority = 30;
 		audioSource.Play();
-		Destroy(gameObject, sound.length + 0.1f);
+		Destroy(soundObject, sound.length + 0.1f);
 	}
 
 	/// <summary>
@@ -3787,16 +3787,16 @@ public virtual void ResetPinchBlock()
 	public virtual void PlayExcitedSound(AudioClip sound, float randomPitch, float randomVolume)
 	{
 		GluddleExcited = true;
-		GameObject gameObject = new GameObject("GluddleExcited");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject soundObject = new GameObject("GluddleExcited");
+		AudioSource audioSource = (AudioSource)soundObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.pitch = randomPitch;
 		audioSource.volume = randomVolume;
-		gameObject.tag = "gluddleexcitedsound";
+		soundObject.tag = "gluddleexcitedsound";
 		audioSource.priority = 20;
 		audioSource.Play();
 		float lifetime = sound.length + 0.1f;
-		Destroy(gameObject, lifetime);
+		Destroy(soundObject, lifetime);
 		Invoke("ResetExcitedBool", lifetime);
 	}
 

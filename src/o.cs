@@ -140,14 +140,14 @@ using System.Collections;
 	{
 		// The name must stay "MenuMusic", because Awake looks up that exact name to avoid starting
 		// a second copy.
-		GameObject gameObject = new GameObject("MenuMusic");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject musicObject = new GameObject("MenuMusic");
+		AudioSource audioSource = (AudioSource)musicObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.priority = 1;
 		audioSource.volume = 0.33f;
 		audioSource.Play();
 		audioSource.loop = true;
-		Object.DontDestroyOnLoad(gameObject);
+		DontDestroyOnLoad(musicObject);
 	}
 
 	public virtual void OnGUI()

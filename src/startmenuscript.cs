@@ -130,14 +130,14 @@ using System.Collections;
 
 	public virtual void PlayClip(AudioClip sound)
 	{
-		GameObject gameObject = new GameObject("MenuMusic");
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject musicObject = new GameObject("MenuMusic");
+		AudioSource audioSource = (AudioSource)musicObject.AddComponent(typeof(AudioSource));
 		audioSource.clip = sound;
 		audioSource.priority = 1;
 		audioSource.volume = 0.33f;
 		audioSource.Play();
 		audioSource.loop = true;
-		Object.DontDestroyOnLoad(gameObject);
+		DontDestroyOnLoad(musicObject);
 	}
 
 	public virtual void OnGUI()
